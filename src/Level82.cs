@@ -1,0 +1,130 @@
+using UnityEngine;
+
+/// <summary>
+/// Fixed 39-row table. Rows are read by index and columns by the keys "0" to "6".
+/// </summary>
+public class Level82 :CsvDataParent{
+	private const string _csvAllKey = "0|1|2|3|4|5|6";
+	private string[]_AllKey ;
+	private string[][] _DataArray;
+	/// <summary>
+	/// Rows 15 to 21 have eight cells, row 36 six, and rows 37 and 38 four. Only keys "0" to "3"
+	/// reach those last rows.
+	/// </summary>
+	private string[]_csvDataArray = {
+		"13|14|14|14|14|14|14",
+		"14|14|14|14|14|14|14",
+		"0|14|14|14|14|5|5",
+		"0|5|5|5|14|14|14",
+		"0|14|14|14|14|5|5",
+		"14|14|14|14|14|14|14",
+		"13|14|14|14|14|14|14",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|3|-1|-1|-1|-1|-1|-1",
+		"-1|3|-1|-1|-1|-1|-1|-1",
+		"-1|3|-1|-1|-1|-1|-1|-1",
+		"-1|3|-1|-1|-1|-1|-1|-1",
+		"-1|3|-1|-1|-1|-1|-1|-1",
+		"-1|3|-1|-1|-1|-1|-1|-1",
+		"-1|3|-1|-1|-1|-1|-1|-1",
+		"0|-1|-1|-1|-1|-1|-1",
+		"0|-1|-1|-1|-1|-1|-1",
+		"0|0|0|0|0|-1|-1",
+		"0|-1|-1|-1|0|0|0",
+		"0|0|0|0|0|-1|-1",
+		"0|-1|-1|-1|-1|-1|-1",
+		"0|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"-1|-1|-1|-1|-1|-1|-1",
+		"5|18|3|0|0|0",
+		"2|0|3|25",
+		"666|2000|3000|-1"
+	};
+	/// <summary>
+	/// Rows are split one at a time, so each keeps its own width.
+	/// </summary>
+	public Level82(){
+		_AllKey = _csvAllKey.Split('|');
+		int rNum = _csvDataArray.Length;
+		_DataArray = new string[rNum][];
+		
+		for(int i=0;i<rNum;i++){
+			_DataArray[i] = _csvDataArray[i].Split('|');
+		}
+	}
+	public override void print(){
+		int rNum = _DataArray.Length;
+		int tNum = _DataArray[0].Length;
+		for(int i=0;i<rNum;i++){
+			string res = i+"row: ";
+			for(int j=0;j<tNum && j<_DataArray[i].Length;j++){
+				res = res + _DataArray[i][j]+" ";
+			}
+		}
+	}
+	public override string[] getKeyArray(){
+		return _AllKey;
+	}
+	public override string[][] getDataArray(){
+		return _DataArray;
+	}
+	public override int num(){
+		return _DataArray.Length;
+	}
+	public override int keynum(){
+		return _AllKey.Length;
+	}
+	private int getTypeNum(string typeName){
+		for(int i =0;i<keynum();i++){
+			if(_AllKey[i] == typeName){
+				return i;
+			}
+		}
+		return -1;
+	}
+	/// <summary>
+	/// The column count is taken from row 0, so cells past the seventh are ignored. The result is
+	/// the first match in row order: "5" gives "5" from row 2. No match gives an empty string.
+	/// </summary>
+	public override string getKeyFromData(string _data){
+		int rNum = _DataArray.Length;
+		int tNum = _DataArray[0].Length;
+		for(int i=0;i<rNum;i++){
+			for(int j=0;j<tNum && j<_DataArray[i].Length;j++){
+				if(_DataArray[i][j].Equals(_data)){
+					return _AllKey[j];
+				}
+			}
+		}
+		return string.Empty;
+	}
+	/// <summary>
+	/// num must be a row from 0 to 38. An unknown key yields "-1". Example: get(37, "3") is "25".
+	/// </summary>
+	public override string get (int num, string typeName){
+		int r = getTypeNum(typeName);
+		if( r == -1){
+			return "-1";
+		}
+		return _DataArray[num][r];
+	}
+	/// <summary>
+	/// get(36, "1") parses to 18. An unknown key parses to -1.
+	/// </summary>
+	public override float getFloat(int num, string typeName){
+		string str = get(num, typeName);
+		return float.Parse(str);
+	}
+}
