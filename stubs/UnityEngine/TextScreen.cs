@@ -1,0 +1,101 @@
+// Stand-in for the Unity engine's renderer (not engine API): the screen as text.
+// The board grid (see Camera: one cell per textCellSize from textGridOrigin, row 0 at the bottom), each cell
+// the code of the topmost visible sprite's object there, with a legend; then each active Text as
+// "ObjectName: text" (neighbours of the same name share a line); the Animators' triggers and ints; the log.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    internal static class TextScreen
+    {
+        static Dictionary<string, string> codes = new Dictionary<string, string>();
+
+        internal static string Render()
+        {
+            StringBuilder sb = new StringBuilder();
+            List<GameObject> all = Engine.All(true);
+            Camera cam = Camera.main;
+            if (cam != null && cam.textGridOrigin != null && cam.textCellSize > 0) Grid(sb, all, cam);
+
+            string lastName = null;
+            foreach (Text t in all.SelectMany(g => g.comps).OfType<Text>())
+            {
+                if (!t.live || string.IsNullOrWhiteSpace(t.text)) continue;
+                string text = t.text.Replace("\r", "").Replace("\n", " / ");
+                if (t.name == lastName) sb.Append(" | " + text);
+                else sb.Append((lastName == null ? "" : "\n") + t.name + ": " + text);
+                lastName = t.name;
+            }
+            if (lastName != null) sb.AppendLine();
+
+            List<string> anims = all.SelectMany(g => g.comps).OfType<Animator>()
+                .Where(a => a.live && a.Describe() != "").Select(a => a.name + ":" + a.Describe()).ToList();
+            if (anims.Count > 0) sb.AppendLine("[anim] " + string.Join(" ", anims));
+
+            foreach (string line in Engine.Log) sb.AppendLine(line);
+            Engine.Log.Clear();
+            return sb.ToString();
+        }
+
+        static void Grid(StringBuilder sb, List<GameObject> all, Camera cam)
+        {
+            int cols = cam.textColumns, rows = cam.textRows;
+            GameObject[,] top = new GameObject[cols, rows];
+            long[,] keys = new long[cols, rows];
+            Vector3 o = cam.textGridOrigin.position;
+            float s = cam.textCellSize;
+            foreach (GameObject g in all)
+            {
+                SpriteRenderer r = g.GetComponent<SpriteRenderer>();
+                if (r == null || !r.enabled || r.sprite == null || r.color.a < 0.01f) continue;
+                Vector3 p = g.t.position;
+                int c = (int)Math.Round((p.x - o.x) / s), row = (int)Math.Round((p.y - o.y) / s);
+                if (c < 0 || c >= cols || row < 0 || row >= rows) continue;
+                long k = Engine.SortKey(g, cam);
+                if (top[c, row] == null || k >= keys[c, row]) { top[c, row] = g; keys[c, row] = k; }
+            }
+            SortedDictionary<string, string> legend = new SortedDictionary<string, string>(StringComparer.Ordinal);
+            sb.Append("   ");
+            for (int c = 0; c < cols; c++) sb.Append(c.ToString().PadLeft(3));
+            sb.AppendLine();
+            for (int row = rows - 1; row >= 0; row--)
+            {
+                sb.Append(row.ToString().PadLeft(3));
+                for (int c = 0; c < cols; c++)
+                {
+                    if (top[c, row] == null) { sb.Append("  ."); continue; }
+                    string name = Plain(top[c, row].name), code = Code(name);
+                    legend[code] = name;
+                    sb.Append(" " + code);
+                }
+                sb.AppendLine();
+            }
+            sb.AppendLine(string.Join("  ", legend.Select(p => p.Key + "=" + p.Value)));
+        }
+
+        static string Plain(string name)
+        {
+            int i = name.IndexOf("(Clone)");
+            return (i >= 0 ? name.Substring(0, i) : name).Trim();
+        }
+
+        /// <summary>A two-letter code per name, kept until Reset.</summary>
+        static string Code(string name)
+        {
+            string code;
+            if (codes.TryGetValue(name, out code)) return code;
+            string n = name.Length > 0 ? name : "?";
+            IEnumerable<string> tries = Enumerable.Range(1, Math.Max(0, n.Length - 1)).Select(i => char.ToUpper(n[0]) + n[i].ToString().ToLower())
+                .Concat(Enumerable.Range(0, 36 * 36).Select(i => "" + char.ToUpper(n[0]) + "0123456789abcdefghijklmnopqrstuvwxyz"[i % 36]))
+                .Concat(Enumerable.Range(0, 36 * 36).Select(i => "" + "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789"[i / 36] + "0123456789abcdefghijklmnopqrstuvwxyz"[i % 36]));
+            code = tries.First(x => x.All(char.IsLetterOrDigit) && !codes.ContainsValue(x));
+            return codes[name] = code;
+        }
+
+        internal static void Clear() { codes.Clear(); }
+    }
+}
