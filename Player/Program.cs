@@ -1,0 +1,80 @@
+// The start: loads the map scene, runs the frame loop, turns typed commands into touches and clicks,
+// and prints the screen through the engine stand-in's text renderer.
+//   dotnet run --project Player [--seed N] [commands-file]
+// Commands (one a line): click NAME|PATH, drag C,R C,R ..., tap C,R, wait SECONDS, show, quit.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+static class Program
+{
+    const float Settle = 0.5f;
+
+    static int Main(string[] args)
+    {
+        TextReader input = Console.In;
+        for (int i = 0; i < args.Length; i++)
+        {
+            if (args[i] == "--seed" && i + 1 < args.Length) UnityEngine.Random.InitState(int.Parse(args[++i]));
+            else input = new StreamReader(args[i]);
+        }
+        Engine.Start("main");
+        Console.Write(Engine.Render());
+        string line;
+        while ((line = input.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line == "" || line.StartsWith("#")) continue;
+            Console.WriteLine("> " + line);
+            string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            string rest = line.Substring(words[0].Length).Trim();
+            try
+            {
+                switch (words[0])
+                {
+                    case "click":
+                        if (!Engine.Click(rest)) Console.WriteLine("(nothing to click at " + rest + ")");
+                        Engine.Run(Settle);
+                        break;
+                    case "drag":
+                    case "tap":
+                        Vector3[] cells = words.Skip(1).Select(Cell).ToArray();
+                        for (int i = 0; i < cells.Length; i++) { Engine.Pointer(cells[i], true); Engine.Step(2); }
+                        Engine.Pointer(cells[cells.Length - 1], false);
+                        Engine.Step(1);
+                        Engine.Run(Settle);
+                        break;
+                    case "wait":
+                        Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture));
+                        break;
+                    case "show":
+                        break;
+                    case "quit":
+                        Application.Quit();
+                        Console.Write(Engine.Render());
+                        return 0;
+                    default:
+                        Console.WriteLine("commands: click NAME|PATH, drag C,R C,R ..., tap C,R, wait SECONDS, show, quit");
+                        continue;
+                }
+            }
+            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidOperationException)
+            {
+                Console.WriteLine("(" + e.Message + ")");
+                continue;
+            }
+            string screen = Engine.Render();
+            Console.Write(screen);
+            if (screen.Contains("[app] quit")) return 0;
+        }
+        return 0;
+    }
+
+    static Vector3 Cell(string cr)
+    {
+        string[] p = cr.Split(',');
+        return Engine.CellToWorld(int.Parse(p[0]), int.Parse(p[1]));
+    }
+}
