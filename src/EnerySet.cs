@@ -39,5 +39,20 @@ public class EnerySet : MonoBehaviour {
          {
              labEneryNum.text = DataManager.nowEnery.ToString() + "/" +DataManager.maxEnery.ToString();
          }
+         if(DataManager.nowEnery < DataManager.maxEnery)
+         {
+             DataManager.leftSeconds -= Time.fixedDeltaTime;
+             if(DataManager.leftSeconds <= 0)
+             {
+                 DataManager.AddEnery(1);
+                 DataManager.leftSeconds = DataManager.RECOVYTIME;
+             }
+             SetLabRecovyTime(DataManager.SecondsToString((int)Mathf.Ceil(DataManager.leftSeconds)));
+             ShowRecovyTime();
+         }
+         else
+         {
+             HideRecovyTime();
+         }
     }
 }

@@ -297,6 +297,7 @@ public class GameCtr : MonoBehaviour
 
     public void PlayPetAnim(DataManager.TiledType tiledType, int actType, bool iHit)
     {
+        petManager.PlayPetAnim(tiledType, actType, iHit);
     }
 
     public void RePlay()
@@ -487,6 +488,7 @@ public class GameCtr : MonoBehaviour
         moveManager.GameCtr = this;
       
         InitProps();
+        InitPet();
         pointManager.Reset();
         InitTarget();
     }

@@ -35,6 +35,7 @@ public class MainCtr : MonoBehaviour
         bgContent.anchoredPosition3D = new Vector3(0, PlayerPrefs.GetFloat("bgcontent", 0), 0);
         // Adding 0 gold changes nothing but goes through AddGold.
         DataManager.AddGold(0);
+        DataManager.AddEnery(0);
         DataManager.maxEnery = PlayerPrefs.GetInt("maxenery", 5);
         transform.FindChild("Setting").gameObject.SetActive(false);
     }

@@ -161,9 +161,9 @@ public partial class XiaochuControler : MonoBehaviour {
 				if(DataManager.qipanSize == 7)
 				{
 					// For a 7-wide board the level data is 7-based. Slots outside rows 2..8 and
-					// columns 3..8 become empty, and the rest are shifted by (-1,-2) into the
-					// data. For example, slot (2,3) reads data (1,1).
-					if(i < 2 || i > 8 || j < 3 || j > 8 )
+					// columns 2..8 become empty, and the rest are shifted by (-1,-2) into the
+					// data. For example, slot (2,2) reads data (1,0).
+					if(i < 2 || i > 8 || j < 2 || j > 8 )
 					{
 						type = -1;
 					}

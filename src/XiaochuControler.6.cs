@@ -568,6 +568,7 @@ public partial class XiaochuControler : MonoBehaviour
     }
     void setPetSkillPer(DataManager.TiledType tiledType)
     {
+        gameCtr.petManager.UpdateProgress(tiledType, ((int)trigerSkillNum[tiledType.ToString()] + (int)currentRoundXiaochuCount[tiledType.ToString()]) / (float)DataManager.PetSkillMaxNum);
     }
 
     Vector3[] getCurclePath(Vector3 startPos, Vector3 targetPos)

@@ -312,7 +312,7 @@ public partial class XiaochuControler : MonoBehaviour
     /// </summary>
     public void removeKuosan()
     {
-        for (int i = 0; i < getKuosanObject().Count; i++)
+        for (int i = getKuosanObject().Count - 1; i >= 0; i--)
         {
             ArrayList loadArrayList = getKuosanObject()[i] as ArrayList;
             for (int j = 0; j < loadArrayList.Count; j++)
@@ -320,8 +320,6 @@ public partial class XiaochuControler : MonoBehaviour
                 XiaochuObject xiaochuObject = loadArrayList[j] as XiaochuObject;
                 changeKuosanObjectToNomal(xiaochuObject, xiaochuObject.getXiaochuType());
             }
-            // RemoveAt inside an ascending loop shifts the next group down to index i, and i then
-            // moves past it. From one call, only groups at even starting positions get reverted.
             getKuosanObject().RemoveAt(i);
         }
     }

@@ -645,7 +645,7 @@ namespace Assets.Scripts.Xiaochu
 				{
 						//首先需要明确的是只有顶端的飞碟到了底部才需要收集，当交换的两物体都不是小乘的时候，分别收集生乘，当一个是小乘，一个不是的时候，只收集不是小乘的物体，当两个都是小乘的时候，不做处理
 				
-						if (xiaochuControler.getMiddleObject () [x, y].getMiddleType () == MiddleType.xiaochuObject && xiaochuControler.getMiddleObject () [x, y].getXiaochuType () == XiaochuType.demo && y == 0) {
+						if (xiaochuControler.getMiddleObject () [x, y].getMiddleType () == MiddleType.xiaochuObject && xiaochuControler.getMiddleObject () [x, y].getXiaochuType () == XiaochuType.demo && y == (DataManager.qipanSize == 7 ? 2 : 0)) {
 								GameObject item = xiaochuControler.getMiddleObject () [x, y].item;
 								// The slot is emptied at once, while the old item is kept only for
 								// the fly-away animation.
