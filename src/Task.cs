@@ -85,7 +85,7 @@ public class Task
     {
         switch (type)
         {
-            case DataManager.TiledType.Empty:
+            case DataManager.TiledType.Leave:
                 return 0;
             case DataManager.TiledType.Water:
                 return 1;

@@ -28,9 +28,9 @@ public class TouchItem : MonoBehaviour
             {
                 if (container.xiaochuControler.GuideManger.xiaochuGuideCanAdd(container))
                 {
-                    // In the match tutorial, only tiles can be added, and only when the zhuankuai
-                    // tool is active.
-                    if (container is Assets.Scripts.Xiaochu.XiaochuObject && container.xiaochuControler.getDaojuManager().getDaojuType() == Assets.Scripts.Xiaochu.DaojuType.zhuankuai)
+                    // In the match tutorial, only tiles can be added, and only when no prop is
+                    // armed.
+                    if (container is Assets.Scripts.Xiaochu.XiaochuObject && container.xiaochuControler.getDaojuManager().getDaojuType() == Assets.Scripts.Xiaochu.DaojuType.none)
                         container.xiaochuControler.decideAdd(container as Assets.Scripts.Xiaochu.XiaochuObject);
                 }
             }
@@ -79,7 +79,7 @@ public class TouchItem : MonoBehaviour
         {
             container.xiaochuControler.getDaojuManager().brushEffect(container.getX(), container.getY());
         }
-        else if (container.xiaochuControler.getDaojuManager().getDaojuType() == Assets.Scripts.Xiaochu.DaojuType.zhuankuai)
+        else if (container.xiaochuControler.getDaojuManager().getDaojuType() == Assets.Scripts.Xiaochu.DaojuType.none)
         {
             if (container is Assets.Scripts.Xiaochu.XiaochuObject)
                 container.xiaochuControler.decideAdd(container as Assets.Scripts.Xiaochu.XiaochuObject);
@@ -137,7 +137,7 @@ public class TouchItem : MonoBehaviour
     /// </summary>
     void mouseEnterController()
     {
-        if (container.xiaochuControler.getDaojuManager().getDaojuType() == Assets.Scripts.Xiaochu.DaojuType.zhuankuai)
+        if (container.xiaochuControler.getDaojuManager().getDaojuType() == Assets.Scripts.Xiaochu.DaojuType.none)
         {
             if (container is Assets.Scripts.Xiaochu.XiaochuObject)
             {

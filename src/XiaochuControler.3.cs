@@ -55,12 +55,12 @@ public partial class XiaochuControler : MonoBehaviour
                 }
                 else if (middleObjects[x, y].getMiddleType() == MiddleType.xiaochuObject)
                 {
-                    if (middleObjects[x, y].getXiaochuType() == XiaochuType.none || middleObjects[x, y].getXiaochuType() == XiaochuType.leaf
+                    if (middleObjects[x, y].getXiaochuType() == XiaochuType.flower || middleObjects[x, y].getXiaochuType() == XiaochuType.leaf
                     || middleObjects[x, y].getXiaochuType() == XiaochuType.stawberry || middleObjects[x, y].getXiaochuType() == XiaochuType.waterDrop
                     || middleObjects[x, y].getXiaochuType() == XiaochuType.mush)
                     {
                         //如果有爆炸技能的话，爆炸技能触发
-                        if (middleObjects[x, y].getSkillType() != SkillType.none && middleObjects[x, y].getSkillType() != SkillType.kuoshan)
+                        if (middleObjects[x, y].getSkillType() != SkillType.normal && middleObjects[x, y].getSkillType() != SkillType.kuoshan)
                         {                            
                             //爆炸技能触发
                             for (int k = 0; k < expFlyObject.Count; k++)    //找到对应爆炸技能
@@ -234,7 +234,7 @@ public partial class XiaochuControler : MonoBehaviour
                 if (expCircle[i, j] != null)
                 {
                     if (middleObjects[i, j].getMiddleType() == MiddleType.xiaochuObject && 
-                        (middleObjects[i, j].getXiaochuType() == XiaochuType.none ||
+                        (middleObjects[i, j].getXiaochuType() == XiaochuType.flower ||
                          middleObjects[i, j].getXiaochuType() == XiaochuType.leaf ||
                          middleObjects[i, j].getXiaochuType() == XiaochuType.stawberry ||
                          middleObjects[i, j].getXiaochuType() == XiaochuType.waterDrop ||
@@ -289,7 +289,7 @@ public partial class XiaochuControler : MonoBehaviour
         {
             return DataManager.pet[1];
         }
-        else if (tiledType == DataManager.TiledType.Leaf)
+        else if (tiledType == DataManager.TiledType.Leave)
         {
             return DataManager.pet[2];
         }

@@ -42,7 +42,7 @@ public partial class XiaochuControler : MonoBehaviour
                     {
                         // A bonus piece is only routed when the cell directly below it is empty;
                         // otherwise it keeps its own cell and a load of one entry.
-                        if (middleObjects[i, j - 1].getMiddleType() == MiddleType.empty)
+                        if (middleObjects[i, j - 1].getMiddleType() == MiddleType.none)
                         {
                             finnalFallingIndex = decideFallingIndex(i, j);
                         }
@@ -142,7 +142,7 @@ public partial class XiaochuControler : MonoBehaviour
             int j = getMaxRow() - 1;
             // lianxianZhangaiRow is indexed one past the top row here, so it has getMaxRow()+1
             // rows; a blocker above a column stops pieces spawning into it.
-            if (middleObjects[i, j].getMiddleType() == MiddleType.empty && (int)lianxianZhangaiRow[i, j + 1].getType() == 0)
+            if (middleObjects[i, j].getMiddleType() == MiddleType.none && (int)lianxianZhangaiRow[i, j + 1].getType() == 0)
             {
                 int temp_random_Xiaochu = ranJustXiaochuObject();
                 if (demoEmpty)
@@ -268,7 +268,7 @@ public partial class XiaochuControler : MonoBehaviour
         for (int i = 0; i < getMaxColumn(); i++)
         {
             int j = getMaxRow() - 1;
-            if (middleObjects[i, j].getMiddleType() == MiddleType.empty && (int)lianxianZhangaiRow[i, j + 1].getType() == 0)
+            if (middleObjects[i, j].getMiddleType() == MiddleType.none && (int)lianxianZhangaiRow[i, j + 1].getType() == 0)
             {
                 ifContinue = true;
 
@@ -666,20 +666,20 @@ public partial class XiaochuControler : MonoBehaviour
         // Nothing is below row 0, so the route ends there.
         if (j >= 1)
         {
-            if (middleObjects[i, j - 1].getMiddleType() == MiddleType.empty && (int)lianxianZhangaiRow[i, j].getType() == 0)
+            if (middleObjects[i, j - 1].getMiddleType() == MiddleType.none && (int)lianxianZhangaiRow[i, j].getType() == 0)
             {
                 result = decideFallingIndex(i, j - 1);
             }
             else
             {
-                if (i - 1 >= 0 && middleObjects[i - 1, j - 1].getMiddleType() == MiddleType.empty
+                if (i - 1 >= 0 && middleObjects[i - 1, j - 1].getMiddleType() == MiddleType.none
                     && !havaLianxianZhangai(new Vector2(i - 1, j - 1), new Vector2(i, j))
                     && !ifHavaObjectCanVerticalfallInto(i - 1, j - 1))
                 {
                     result = decideFallingIndex(i - 1, j - 1);
                     return result;
                 }
-                if (i + 1 < getMaxColumn() && middleObjects[i + 1, j - 1].getMiddleType() == MiddleType.empty
+                if (i + 1 < getMaxColumn() && middleObjects[i + 1, j - 1].getMiddleType() == MiddleType.none
                     && !havaLianxianZhangai(new Vector2(i + 1, j - 1), new Vector2(i, j))
                     && !ifHavaObjectCanVerticalfallInto(i + 1, j - 1))
 
@@ -744,12 +744,12 @@ public partial class XiaochuControler : MonoBehaviour
         Vector2 result = new Vector2(x, y);
 
         addFallingLoad(result);
-        if (x - 1 >= 0 && y - 1 >= 0 && middleObjects[x - 1, y - 1].getMiddleType() == MiddleType.empty && !havaLianxianZhangai(new Vector2(x - 1, y - 1), new Vector2(x, y)))
+        if (x - 1 >= 0 && y - 1 >= 0 && middleObjects[x - 1, y - 1].getMiddleType() == MiddleType.none && !havaLianxianZhangai(new Vector2(x - 1, y - 1), new Vector2(x, y)))
         {
             result = decideFallingIndex(x - 1, y - 1);
             return result;
         }
-        if (x + 1 < getMaxColumn() && y - 1 >= 0 && middleObjects[x + 1, y - 1].getMiddleType() == MiddleType.empty && !havaLianxianZhangai(new Vector2(x + 1, y - 1), new Vector2(x, y)))
+        if (x + 1 < getMaxColumn() && y - 1 >= 0 && middleObjects[x + 1, y - 1].getMiddleType() == MiddleType.none && !havaLianxianZhangai(new Vector2(x + 1, y - 1), new Vector2(x, y)))
         {
             result = decideFallingIndex(x + 1, y - 1);
             return result;

@@ -112,7 +112,7 @@ public partial class XiaochuControler : MonoBehaviour {
 		}
 		else
 		{
-			if(zhangaitype == XiaochuZhangaiType.muyan){
+			if(zhangaitype == XiaochuZhangaiType.mutong){
 				return new XiaochuZhangai(xiaochuZhangai, zhangaitype, destoryCount, i,j,MiddleType.zhangai, this,DataManager.TiledType.Barrel);
 			}else{
 				if(zhangaitype == XiaochuZhangaiType.muxiang){

@@ -214,7 +214,7 @@ public partial class XiaochuControler : MonoBehaviour
                 // on top and no skill already on it.
                 if (ifCanbeLianxian(j, i) || middleObjects[j, i].getMiddleType() == MiddleType.none)
                 {
-                    if (topObjects[j, i].getTopObjectType() == TopObjectType.none && middleObjects[j, i].getSkillType() == SkillType.none)
+                    if (topObjects[j, i].getTopObjectType() == TopObjectType.none && middleObjects[j, i].getSkillType() == SkillType.normal)
                     {
                         tempList.Add(new Vector2(j, i));
                     }
@@ -241,7 +241,7 @@ public partial class XiaochuControler : MonoBehaviour
         {
             for (int j = 0; j < getMaxRow(); ++j)
             {
-                if (ifCanbeLianxian(i, j) && topObjects[i, j].getTopObjectType() == TopObjectType.none && middleObjects[i, j].getSkillType() == SkillType.none)
+                if (ifCanbeLianxian(i, j) && topObjects[i, j].getTopObjectType() == TopObjectType.none && middleObjects[i, j].getSkillType() == SkillType.normal)
                 {
                     result.Add(new Vector2(i, j));
                 }

@@ -293,7 +293,7 @@ public partial class XiaochuControler : MonoBehaviour
     public XiaochuObject addXiaochuObjectToKuosanObject(int x, int y, XiaochuType type)
     {
         XiaochuObject item = null;
-        if (middleObjects[x, y].getMiddleType() == MiddleType.xiaochuObject && middleObjects[x, y].getXiaochuType() != XiaochuType.demo && middleObjects[x, y].getXiaochuType() != XiaochuType.bomb && middleObjects[x, y].getXiaochuType() != XiaochuType.present && topObjects[x, y].getTopObjectType() == TopObjectType.noThing && middleObjects[x, y].getSkillType() == SkillType.normal && !choseIndex.Contains(middleObjects[x, y]) && middleObjects[x, y].getXiaochuType() != type)
+        if (middleObjects[x, y].getMiddleType() == MiddleType.xiaochuObject && middleObjects[x, y].getXiaochuType() != XiaochuType.demo && middleObjects[x, y].getXiaochuType() != XiaochuType.bomb && middleObjects[x, y].getXiaochuType() != XiaochuType.present && topObjects[x, y].getTopObjectType() == TopObjectType.none && middleObjects[x, y].getSkillType() == SkillType.normal && !choseIndex.Contains(middleObjects[x, y]) && middleObjects[x, y].getXiaochuType() != type)
         {
             item = middleObjects[x, y] as XiaochuObject;
             // The old piece goes back to the pool before the slot is reassigned, so the old
@@ -553,7 +553,7 @@ public partial class XiaochuControler : MonoBehaviour
             remindList.Add(middleObjects[targetX, targetY]);
         }
     }
-    public void playSoundWithVolumn(string name, GameObject gameObject, float volumn)
+    public void playSoundWithVolumn(string name, GameObject gameObject, float volumn = 1f)
     {
         if (gameObject.GetComponent<SoumdPlayer>() != null)
         {
@@ -613,7 +613,7 @@ public partial class XiaochuControler : MonoBehaviour
             for (int y = 0; y < getMaxRow(); y++)
             {
                 // Covered pieces stay put, so a piece under ice never moves.
-                if (ifCanbeLianxian(x, y) && topObjects[x,y].getTopObjectType() == TopObjectType.noThing)
+                if (ifCanbeLianxian(x, y) && topObjects[x,y].getTopObjectType() == TopObjectType.none)
                 {
                     recreatRecordList.Add(middleObjects[x, y]);
                 }
@@ -710,7 +710,7 @@ public partial class XiaochuControler : MonoBehaviour
             {
                 if (middleObjects[x, y].getMiddleType() == MiddleType.xiaochuObject)
                 {
-                    if (middleObjects[x, y].getXiaochuType() == XiaochuType.CJ || middleObjects[x, y].getXiaochuType() == XiaochuType.leaf || middleObjects[x, y].getXiaochuType() == XiaochuType.mush
+                    if (middleObjects[x, y].getXiaochuType() == XiaochuType.flower || middleObjects[x, y].getXiaochuType() == XiaochuType.leaf || middleObjects[x, y].getXiaochuType() == XiaochuType.mush
                         || middleObjects[x, y].getXiaochuType() == XiaochuType.stawberry || middleObjects[x, y].getXiaochuType() == XiaochuType.waterDrop)
                     {
                         if (middleObjects[x, y].getXiaochuType() != type)

@@ -714,7 +714,7 @@ namespace Assets.Scripts.Xiaochu
 								xiaotype = XiaochuType.flower;
 						} else if (type == DataManager.TiledType.Mush) {
 								xiaotype = XiaochuType.mush;
-						} else if (type == DataManager.TiledType.Leaf) {
+						} else if (type == DataManager.TiledType.Leave) {
 								xiaotype = XiaochuType.leaf;
 						} else if (type == DataManager.TiledType.Strawberry) {
 								xiaotype = XiaochuType.stawberry;
