@@ -161,9 +161,9 @@ public partial class XiaochuControler : MonoBehaviour {
 				if(DataManager.qipanSize == 7)
 				{
 					// For a 7-wide board the level data is 7-based. Slots outside rows 2..8 and
-					// columns 3..8 become empty, and the rest are shifted by (-1,-2) into the
-					// data. For example, slot (2,3) reads data (1,1).
-					if(i < 2 || i > 8 || j < 3 || j > 8 )
+					// columns 2..8 become empty, and the rest are shifted by (-1,-2) into the
+					// data. For example, slot (2,2) reads data (1,0).
+					if(i < 2 || i > 8 || j < 2 || j > 8 )
 					{
 						type = -1;
 					}
@@ -386,134 +386,6 @@ public partial class XiaochuControler : MonoBehaviour {
 		mouseonclick = false;
 	}
 
-	/// <summary>
-	/// Rebuilds the whole board from DataManager.qipan. Old pieces go back to their pool when their
-	/// parent is tagged "spawned", and all others are destroyed.
-	/// </summary>
-	public IEnumerator recreatQipan(){
-
-		for(int i = 0; i < DataManager.qipanSize; i++){
-			for(int j = 0; j < DataManager.qipanSize; j++){
-				if(middleObjects[i,j].getMiddleType() == MiddleType.xiaochu || middleObjects[i,j].getMiddleType() == MiddleType.zhangai){
-					Transform oldXiaochu = middleObjects[i,j].getMiddleObjectTransform();
-					if(oldXiaochu.parent.CompareTag("spawned")){
-						PoolManager.Pools["objectPool"].Despawn(oldXiaochu);
-					}else{
-						GameObject.Destroy(oldXiaochu.gameObject);
-					}
-				}
-				if(topObjects[i,j].getTopObjectType() == TopObjectType.obstacle){
-					if(topObjects[i,j].getTopObjectTransform().parent.CompareTag("spawned")){
-						PoolManager.Pools["obstaclePool"].Despawn(topObjects[i,j].getTopObjectTransform());
-					}else{
-						GameObject.Destroy(topObjects[i,j].getTopObjectTransform().gameObject);
-					}
-				}
-			}
-		}
-		middleObjects = null;
-		topObjects = null;
-		ArrayList neuXiaochuIndex = new ArrayList();
-		middleObjects = new MiddleObject[DataManager.qipanSize,DataManager.qipanSize];
-		topObjects = new TopObject[DataManager.qipanSize,DataManager.qipanSize];
-		for (int i = 0; i < DataManager.qipanSize; i++) {
-			for(int j = 0; j < DataManager.qipanSize; j++){
-				int type = DataManager.qipan[i,j];
-				//如果是奶油小触类型 先创建为5个小触中的一种  后面再由需求创建
-				switch(type){
-				case 0://白色奶油脆
-					type = DataManager.TiledType.Flower.GetHashCode();
-						break;
-				case 1://紫色奶油脆
-					type = DataManager.TiledType.Leave.GetHashCode();
-						break;
-				case 2://红色奶油脆
-					type = DataManager.TiledType.Mush.GetHashCode();
-						break;
-				case 3://粉色奶油脆
-					type = DataManager.TiledType.Strawberry.GetHashCode();
-						break;
-				case 4://蓝色奶油脆
-					type = DataManager.TiledType.Water.GetHashCode();
-						break;
-				}
-				// Which tile family a value belongs to depends on the order of the TiledType enum
-				// values (Water..Flower, Shizi..Pearl, NNaiyou..ZSuiqueziaobai). Reordering the
-				// enum changes which branch a value takes.
-				if(type >= DataManager.TiledType.Water.GetHashCode() && type<= DataManager.TiledType.Flower.GetHashCode()){
-					middleObjects[i,j] = creatXiaochuObjectFromPool(((XiaochuAndObstacle)DataManager.tileDic[type]).prefab,i,j,
-					                                                ((XiaochuAndObstacle)DataManager.tileDic[type]).TileType,SkillType.normal,indexToLocalPositionXiaochu(i,j));
-					neuXiaochuIndex.Add(middleObjects[i,j]);
-					topObjects[i,j] = new TopObject(null,TopObjectType.none,i,j);
-				}
-				//创建特殊小触
-				else if(type >= DataManager.TiledType.Shizi.GetHashCode() && type <= DataManager.TiledType.Pearl.GetHashCode()){
-					playSound(((XiaochuAndObstacle)DataManager.tileDic[type]).soundFile,gameObject);
-					middleObjects[i,j] = creatXiaochuObjectFromPool(((XiaochuAndObstacle)DataManager.tileDic[type]).prefab,i,j,
-					                                                ((XiaochuAndObstacle)DataManager.tileDic[type]).TileType,SkillType.normal,indexToLocalPositionXiaochu(i,j));
-					topObjects[i,j] = new TopObject(null,TopObjectType.none,i,j);
-				}
-				//创建奶油等障碍
-				else if(type >= DataManager.TiledType.NNaiyou.GetHashCode() && type <=DataManager.TiledType.ZSuiqueziaobai.GetHashCode()){
-					middleObjects[i,j] = creatXiaochuZhangaiFromPool(((XiaochuAndObstacle)DataManager.tileDic[type]).prefab,DataManager.qipan,i,j,
-					                                                 ((XiaochuAndObstacle)DataManager.tileDic[type]).TileType,indexToLocalPositionXiaochu(i,j));
-					topObjects[i,j] = new TopObject(null,TopObjectType.none,i,j);
-				}
-				else if(type == DataManager.TiledType.Leaf.GetHashCode()){
-					topObjects[i,j] = creatTopObjectFromPool(((XiaochuAndObstacle)DataManager.tileDic[type]).prefab,TopObjectType.obstacle,i,j);
-					((Obstacle)topObjects[i,j]).setObstacleType(TopObjectType.obstacle);
-					// While the obstacle counter is still above zero, the cell under the leaf
-					// stays empty. Otherwise an empty placeholder tile is created.
-					if(getObstacleCount(TopObjectType.obstacle) > 0){
-						middleObjects[i,j] = new MiddleObject(null,MiddleType.none,i,j);
-					}else{
-						middleObjects[i,j] = creatXiaochuObjectFromPool("XiaochuNone",i,j,
-						                                                XiaochuType.none,SkillType.normal,indexToLocalPositionXiaochu(i,j));
-					}
-				}else if(type == DataManager.TiledType.Tainan.GetHashCode()){
-					topObjects[i,j] = creatTopObjectFromPool(((XiaochuAndObstacle)DataManager.tileDic[type]).prefab,TopObjectType.obstacle,i,j);
-					((Obstacle)topObjects[i,j]).setObstacleType(TopObjectType.tainan);
-					//只出了一个obstacle就算两个都出了
-					setObstacleCountToTwoTainan(TopObjectType.obstacle);
-					if(getObstacleCount(TopObjectType.tainan) > 0){
-						middleObjects[i,j] = new MiddleObject(null,MiddleType.none,i,j);
-					}else{
-						middleObjects[i,j] = creatXiaochuObjectFromPool("XiaochuNone",i,j,
-						                                                XiaochuType.none,SkillType.normal,indexToLocalPositionXiaochu(i,j));
-					}
-				}else if(type == DataManager.TiledType.Fruitbing.GetHashCode()){
-					topObjects[i,j] = creatTopObjectFromPool(((XiaochuAndObstacle)DataManager.tileDic[type]).prefab,TopObjectType.fruitBsket,i,j);
-					middleObjects[i,j] = creatXiaochuObjectFromPool("XiaochuNone",i,j,
-					                                                XiaochuType.none,SkillType.normal,indexToLocalPositionXiaochu(i,j));
-					((FruitBasket)topObjects[i,j]).setMiddleXiaochu(middleObjects[i,j]);
-				}else if(type == DataManager.TiledType.Zhizhuwang.GetHashCode()){
-					topObjects[i,j] = creatTopObjectFromPool(((XiaochuAndObstacle)DataManager.tileDic[type]).prefab,TopObjectType.zhizhuwang,i,j);
-					middleObjects[i,j] = creatXiaochuObjectFromPool("XiaochuNone",i,j,
-					                                                XiaochuType.none,SkillType.normal,indexToLocalPositionXiaochu(i,j));
-					((Zhizhuwang)topObjects[i,j]).setMiddleXiaochu(middleObjects[i,j]);
-				}
-			}
-		}
-		// After a rebuild, a board with no move is reshuffled on the next frame, within the same
-		// limit of retries. A playable board resets the retry budget to 8.
-		if(!checkRemindXiaochu()){
-			//重排棋盘
-			if(lianxuRemindCount > 0) {
-				lianxuRemindCount --;
-				yield return null;
-				reSetQipan();
-			}
-			else {
-				//游戏结束！
-				gameCtr.stepManager.SetStep(0);
-				gameCtr.AccountEnd();
-			}
-		}
-		else
-		{
-			lianxuRemindCount = 8;
-		}
-	}
 	void useSkill(){
 		// A successful move resets the reshuffle budget to 8.
 		lianxuRemindCount = 8;
