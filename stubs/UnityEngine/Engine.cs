@@ -323,6 +323,7 @@ namespace UnityEngine
             {
                 string name = nextScene;
                 nextScene = null;
+                if (!File.Exists(Path.Combine(AssetsPath, "Scenes", name + ".json"))) { Views.Missing("Scenes/" + name + ".json"); return; }
                 foreach (GameObject g in roots.ToArray()) Kill(g);
                 LoadScene(name);
                 nextSceneOp.isDone = true;

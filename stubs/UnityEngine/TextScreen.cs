@@ -32,9 +32,15 @@ namespace UnityEngine
             }
             if (lastName != null) sb.AppendLine();
 
-            List<string> anims = all.SelectMany(g => g.comps).OfType<Animator>()
-                .Where(a => a.live && a.Describe() != "").Select(a => a.name + ":" + a.Describe()).ToList();
-            if (anims.Count > 0) sb.AppendLine("[anim] " + string.Join(" ", anims));
+            // Neighbours in the same state share an entry: "2..100:disable".
+            List<Animator> anims = all.SelectMany(g => g.comps).OfType<Animator>().Where(a => a.live && a.Describe() != "").ToList();
+            List<string> parts = new List<string>();
+            for (int i = 0, j; i < anims.Count; i = j)
+            {
+                for (j = i + 1; j < anims.Count && anims[j].Describe() == anims[i].Describe(); j++) { }
+                parts.Add(anims[i].name + (j - i > 1 ? ".." + anims[j - 1].name : "") + ":" + anims[i].Describe());
+            }
+            if (parts.Count > 0) sb.AppendLine("[anim] " + string.Join(" ", parts));
 
             foreach (string line in Engine.Log) sb.AppendLine(line);
             Engine.Log.Clear();

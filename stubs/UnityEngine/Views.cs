@@ -30,7 +30,7 @@ namespace UnityEngine
 
         static string Resources { get { return Path.Combine(Engine.AssetsPath, "Resources"); } }
 
-        static void Missing(string what)
+        internal static void Missing(string what)
         {
             Engine.Say("[missing] " + what);
             Console.Error.WriteLine("[missing] " + what);
@@ -155,6 +155,13 @@ namespace UnityEngine
         {
             Type t;
             if (types.TryGetValue(name, out t)) return t;
+            if (types.Count == 0)
+            {
+                // The script assembly may not be loaded yet: load the start's references (and "Game").
+                Assembly entry = Assembly.GetEntryAssembly();
+                foreach (AssemblyName n in (entry == null ? new AssemblyName[0] : entry.GetReferencedAssemblies()).Concat(new[] { new AssemblyName("Game") }))
+                    try { Assembly.Load(n); } catch (IOException) { }
+            }
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] all;
