@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's renderer (not engine API): the screen as text.
 // The board grid (see Camera: one cell per textCellSize from textGridOrigin, row 0 at the bottom), each cell
 // the code of the topmost visible sprite's object there, with a legend; then each active Text as
-// "ObjectName: text" (neighbours of the same name share a line); the Animators' triggers and ints; the log.
+// "ObjectName: text" (a Toggle as "ObjectName: [x]" or "[ ]") (neighbours of the same name share a line); the Animators' triggers and ints; the log.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,10 +22,11 @@ namespace UnityEngine
             if (cam != null && cam.textGridOrigin != null && cam.textCellSize > 0) Grid(sb, all, cam);
 
             string lastName = null;
-            foreach (Text t in all.SelectMany(g => g.comps).OfType<Text>())
+            foreach (Behaviour t in all.SelectMany(g => g.comps).Where(c => c is Text || c is Toggle))
             {
-                if (!t.live || string.IsNullOrWhiteSpace(t.text)) continue;
-                string text = t.text.Replace("\r", "").Replace("\n", " / ");
+                string text = t is Toggle ? (((Toggle)t).isOn ? "[x]" : "[ ]") : ((Text)t).text;
+                if (!t.live || string.IsNullOrWhiteSpace(text)) continue;
+                text = text.Replace("\r", "").Replace("\n", " / ");
                 if (t.name == lastName) sb.Append(" | " + text);
                 else sb.Append((lastName == null ? "" : "\n") + t.name + ": " + text);
                 lastName = t.name;
