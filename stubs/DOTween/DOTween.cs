@@ -143,7 +143,7 @@ namespace DG.Tweening
         // A dying oscillation: 0 at both ends, vibrato half-swings, the backward swings scaled by elasticity.
         static float Wave(float p, int vibrato, float elasticity)
         {
-            float k = MathF.Sin(p * MathF.PI * vibrato) * (1 - p);
+            float k = Mathf.Sin(p * Mathf.PI * vibrato) * (1 - p);
             return k < 0 ? k * elasticity : k;
         }
 

@@ -83,8 +83,8 @@ namespace DG.Tweening
         {
             switch (e)
             {
-                case Ease.InSine: return 1 - MathF.Cos(p * MathF.PI / 2);
-                case Ease.OutSine: return MathF.Sin(p * MathF.PI / 2);
+                case Ease.InSine: return 1 - Mathf.Cos(p * Mathf.PI / 2);
+                case Ease.OutSine: return Mathf.Sin(p * Mathf.PI / 2);
                 case Ease.OutQuad: return -p * (p - 2);
                 case Ease.InCubic: return p * p * p;
                 case Ease.OutCubic: return (p - 1) * (p - 1) * (p - 1) + 1;
