@@ -27,9 +27,10 @@ namespace UnityEngine
                 string text = t is Toggle ? (((Toggle)t).isOn ? "[x]" : "[ ]") : ((Text)t).text;
                 if (!t.live || string.IsNullOrWhiteSpace(text)) continue;
                 text = text.Replace("\r", "").Replace("\n", " / ");
-                if (t.name == lastName) sb.Append(" | " + text);
-                else sb.Append((lastName == null ? "" : "\n") + t.name + ": " + text);
-                lastName = t.name;
+                string name = Plain(t.name);
+                if (name == lastName) sb.Append(" | " + text);
+                else sb.Append((lastName == null ? "" : "\n") + name + ": " + text);
+                lastName = name;
             }
             if (lastName != null) sb.AppendLine();
 
@@ -39,7 +40,7 @@ namespace UnityEngine
             for (int i = 0, j; i < anims.Count; i = j)
             {
                 for (j = i + 1; j < anims.Count && anims[j].Describe() == anims[i].Describe(); j++) { }
-                parts.Add(anims[i].name + (j - i > 1 ? ".." + anims[j - 1].name : "") + ":" + anims[i].Describe());
+                parts.Add(Plain(anims[i].name) + (j - i > 1 ? ".." + Plain(anims[j - 1].name) : "") + ":" + anims[i].Describe());
             }
             if (parts.Count > 0) sb.AppendLine("[anim] " + string.Join(" ", parts));
 
