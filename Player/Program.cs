@@ -8,7 +8,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
     const float Settle = 0.5f;
 
@@ -28,48 +28,51 @@ static class Program
             line = line.Trim();
             if (line == "" || line.StartsWith("#")) continue;
             Console.WriteLine("> " + line);
-            string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            string rest = line.Substring(words[0].Length).Trim();
-            try
-            {
-                switch (words[0])
-                {
-                    case "click":
-                        if (!Engine.Click(rest)) Console.WriteLine("(nothing to click at " + rest + ")");
-                        Engine.Run(Settle);
-                        break;
-                    case "drag":
-                    case "tap":
-                        Vector3[] cells = words.Skip(1).Select(Cell).ToArray();
-                        for (int i = 0; i < cells.Length; i++) { Engine.Pointer(cells[i], true); Engine.Step(2); }
-                        Engine.Pointer(cells[cells.Length - 1], false);
-                        Engine.Step(1);
-                        Engine.Run(Settle);
-                        break;
-                    case "wait":
-                        Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture));
-                        break;
-                    case "show":
-                        break;
-                    case "quit":
-                        Application.Quit();
-                        Console.Write(Engine.Render());
-                        return 0;
-                    default:
-                        Console.WriteLine("commands: click NAME|PATH, drag C,R C,R ..., tap C,R, wait SECONDS, show, quit");
-                        continue;
-                }
-            }
-            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidOperationException)
-            {
-                Console.WriteLine("(" + e.Message + ")");
-                continue;
-            }
-            string screen = Engine.Render();
+            string screen = Command(line);
             Console.Write(screen);
             if (screen.Contains("[app] quit")) return 0;
         }
         return 0;
+    }
+
+    /// <summary>Runs one command as typed and returns the screen printed after it (tests call this too).</summary>
+    public static string Command(string line)
+    {
+        string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+        string rest = line.Substring(words[0].Length).Trim();
+        try
+        {
+            switch (words[0])
+            {
+                case "click":
+                    string missed = Engine.Click(rest) ? "" : "(nothing to click at " + rest + ")\n";
+                    Engine.Run(Settle);
+                    return missed + Engine.Render();
+                case "drag":
+                case "tap":
+                    Vector3[] cells = words.Skip(1).Select(Cell).ToArray();
+                    for (int i = 0; i < cells.Length; i++) { Engine.Pointer(cells[i], true); Engine.Step(2); }
+                    Engine.Pointer(cells[cells.Length - 1], false);
+                    Engine.Step(1);
+                    Engine.Run(Settle);
+                    break;
+                case "wait":
+                    Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture));
+                    break;
+                case "show":
+                    break;
+                case "quit":
+                    Application.Quit();
+                    break;
+                default:
+                    return "commands: click NAME|PATH, drag C,R C,R ..., tap C,R, wait SECONDS, show, quit\n";
+            }
+        }
+        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidOperationException)
+        {
+            return "(" + e.Message + ")\n";
+        }
+        return Engine.Render();
     }
 
     static Vector3 Cell(string cr)
