@@ -25,7 +25,11 @@ namespace Assets.Scripts.Xiaochu
 
         private string descrip = "";
 
-        private Vector3 woodPos = Vector3.zero;
+        /// <summary>
+        /// Below the board (rows 2-8 span y -2.1..2.1), where the props bar is hidden while a dialog
+        /// shows.
+        /// </summary>
+        private Vector3 woodPos = new Vector3(0, -3.3f, 0);
 
         /// <summary>
         /// Outside the prop guides this matches none of the four props, so a gift there still gives
@@ -42,14 +46,12 @@ namespace Assets.Scripts.Xiaochu
                     lianxianIndex.Add(new ArrayList());
                     lianxianIndex.Add(new ArrayList { new Vector2(3, 6), new Vector2(4, 6), new Vector2(5, 6) });
                     descrip = "Drag across three or more same tiles to clear them. Link the three leaves!";
-                    woodPos = new Vector3(0, -2.2f, 0);
                     break;
                 case 2:
                     guideXiaochu = new int[] { 0, 1 };
                     lianxianIndex.Add(new ArrayList());
                     lianxianIndex.Add(new ArrayList { new Vector2(1, 7), new Vector2(2, 6), new Vector2(3, 5), new Vector2(4, 4), new Vector2(5, 5) });
                     descrip = "Tiles link diagonally too. Link the five leaves!";
-                    woodPos = new Vector3(0, -2.2f, 0);
                     break;
                 case 3:
                     // The second board carries its own text and place.
@@ -61,7 +63,6 @@ namespace Assets.Scripts.Xiaochu
                     lianxianIndex.Add(new ArrayList());
                     lianxianIndex.Add(new ArrayList { new Vector2(3, 4), new Vector2(4, 4), new Vector2(5, 4) });
                     descrip = "Clear tiles next to a barrel to break it. Link the flowers between the barrels!";
-                    woodPos = new Vector3(0, 2.2f, 0);
                     break;
                 case 6:
                     // Only the first two cells are held to the path; the spread flower then turns its
@@ -70,14 +71,12 @@ namespace Assets.Scripts.Xiaochu
                     lianxianIndex.Add(new ArrayList());
                     lianxianIndex.Add(new ArrayList { new Vector2(4, 6), new Vector2(4, 5), new Vector2(4, 4) });
                     descrip = "A spreading flower turns the tiles around it into flowers. Link it and keep going!";
-                    woodPos = new Vector3(0, -2.2f, 0);
                     break;
                 case 8:
                     guideXiaochu = new int[] { 0, 1 };
                     lianxianIndex.Add(new ArrayList());
                     lianxianIndex.Add(new ArrayList { new Vector2(2, 3), new Vector2(3, 3), new Vector2(4, 3), new Vector2(5, 3), new Vector2(6, 3) });
                     descrip = "Clear the tiles standing on the swamp to dry it up. Link the five flowers!";
-                    woodPos = new Vector3(0, 2.2f, 0);
                     break;
                 case 10:
                     guideXiaochu = new int[] { 0, 1 };
@@ -85,20 +84,17 @@ namespace Assets.Scripts.Xiaochu
                     lianxianIndex.Add(new ArrayList { new Vector2(3, 7), new Vector2(3, 6), new Vector2(3, 5), new Vector2(3, 4), new Vector2(4, 4),
                         new Vector2(5, 4), new Vector2(5, 5), new Vector2(5, 6), new Vector2(5, 7) });
                     descrip = "The longer the chain, the more points. Link all nine flowers!";
-                    woodPos = new Vector3(0, -2.2f, 0);
                     break;
                 case 12:
                     guideXiaochu = new int[] { 0, 1 };
                     lianxianIndex.Add(new ArrayList());
                     lianxianIndex.Add(new ArrayList { new Vector2(4, 7), new Vector2(4, 6), new Vector2(4, 5), new Vector2(4, 4), new Vector2(4, 3), new Vector2(4, 2) });
                     descrip = "Bring the diamond down to the bottom row to collect it. Clear the leaves under it!";
-                    woodPos = new Vector3(0, 2.2f, 0);
                     break;
                 case 20:
                     guideXiaochu = new int[] { 0 };
                     lianxianIndex.Add(new ArrayList());
                     descrip = "Jelly spreads after every move that leaves it alone. Clear tiles next to it to wipe it out!";
-                    woodPos = new Vector3(0, -2.2f, 0);
                     break;
                 case 21:
                     daojuGuideType = DaojuGuideType.hammer;
@@ -108,7 +104,6 @@ namespace Assets.Scripts.Xiaochu
                     lianxianIndex.Add(new ArrayList());
                     lianxianIndex.Add(new ArrayList { new Vector2(4, 2) });
                     descrip = "Gifts hold props. Clear the tiles next to them to open them!";
-                    woodPos = new Vector3(0, -2.2f, 0);
                     break;
                 case 22:
                     daojuGuideType = DaojuGuideType.brush;
@@ -120,7 +115,6 @@ namespace Assets.Scripts.Xiaochu
                     lianxianIndex.Add(new ArrayList());
                     lianxianIndex.Add(new ArrayList());
                     descrip = "Open the gifts to get brushes. A brush paints a tile in the colour you pick!";
-                    woodPos = new Vector3(0, -2.2f, 0);
                     break;
                 case 23:
                     daojuGuideType = DaojuGuideType.forceSwap;
@@ -130,7 +124,6 @@ namespace Assets.Scripts.Xiaochu
                     lianxianIndex.Add(new ArrayList());
                     lianxianIndex.Add(new ArrayList { new Vector2(4, 3), new Vector2(4, 2) });
                     descrip = "Open the gifts to get swaps. A swap trades two neighbouring tiles!";
-                    woodPos = new Vector3(0, 2.2f, 0);
                     break;
                 case 24:
                     daojuGuideType = DaojuGuideType.magic;
@@ -140,7 +133,6 @@ namespace Assets.Scripts.Xiaochu
                     lianxianIndex.Add(new ArrayList());
                     lianxianIndex.Add(new ArrayList { new Vector2(4, 2) });
                     descrip = "Open the gifts to get magic wands. A wand turns a tile into its pet's skill tile!";
-                    woodPos = new Vector3(0, 2.2f, 0);
                     break;
             }
         }
