@@ -58,6 +58,13 @@ namespace Assets.Scripts.Xiaochu
                     guideXiaochu = new int[] { 0 };
                     lianxianIndex.Add(new ArrayList());
                     break;
+                case 4:
+                    // The top leaf is the row-blast leaf that XiaochuControler puts at (4,7).
+                    guideXiaochu = new int[] { 0, 1 };
+                    lianxianIndex.Add(new ArrayList());
+                    lianxianIndex.Add(new ArrayList { new Vector2(4, 5), new Vector2(4, 6), new Vector2(4, 7) });
+                    descrip = "A leaf with a stripe blasts its whole row. Link it with the leaves below!";
+                    break;
                 case 5:
                     guideXiaochu = new int[] { 0, 1 };
                     lianxianIndex.Add(new ArrayList());
