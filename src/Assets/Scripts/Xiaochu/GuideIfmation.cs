@@ -26,8 +26,7 @@ namespace Assets.Scripts.Xiaochu
         private string descrip = "";
 
         /// <summary>
-        /// Below the board (rows 2-8 span y -2.1..2.1), where the props bar is hidden while a dialog
-        /// shows.
+        /// Below the board, whose rows 2-8 span y -2.1..2.1 in the game scene.
         /// </summary>
         private Vector3 woodPos = new Vector3(0, -3.3f, 0);
 
