@@ -26,8 +26,7 @@ namespace Assets.Scripts.Xiaochu
         private string descrip = "";
 
         /// <summary>
-        /// Below the board (rows 2-8 span y -2.1..2.1), where the props bar is hidden while a dialog
-        /// shows.
+        /// Below the board, whose rows 2-8 span y -2.1..2.1 in the game scene.
         /// </summary>
         private Vector3 woodPos = new Vector3(0, -3.3f, 0);
 
@@ -57,6 +56,13 @@ namespace Assets.Scripts.Xiaochu
                     // The second board carries its own text and place.
                     guideXiaochu = new int[] { 0 };
                     lianxianIndex.Add(new ArrayList());
+                    break;
+                case 4:
+                    // The top leaf is the row-blast leaf that XiaochuControler puts at (4,7).
+                    guideXiaochu = new int[] { 0, 1 };
+                    lianxianIndex.Add(new ArrayList());
+                    lianxianIndex.Add(new ArrayList { new Vector2(4, 5), new Vector2(4, 6), new Vector2(4, 7) });
+                    descrip = "A leaf with a stripe blasts its whole row. Link it with the leaves below!";
                     break;
                 case 5:
                     guideXiaochu = new int[] { 0, 1 };
