@@ -244,6 +244,7 @@ public class PropsManager : MonoBehaviour
 
 	private void BtnWhatClick()
     {
+        BtnEventMaskClick();
         checkIndex = 0;
         PropsClick(btnWhat.gameObject);
         propHelp.SetActive(true);
