@@ -256,6 +256,7 @@ public class PropsManager : MonoBehaviour
     /// </summary>
     private void PropsClick(GameObject button)
     {
+        HideChangeColor();
         for(int i = 0; i < btnProps.Count; i++)
         {
             if(i == checkIndex)

@@ -121,7 +121,7 @@ public class PropsTests
     [Fact]
     public void PropsArePaidFromTheLevelCountThenSavedThenGoldElseRefused()
     {
-        Start(21, 50, 1);
+        Start(21, 50, ("hammer", 1));
         string screen = Play.Do("click GuideWood", "drag 3,7 4,7 5,7", "wait 2", "click center", "tap 4,2", "wait 2");
         Assert.Contains("Num: 2", screen);
         foreach (string left in new[] { "Num: 1", "Num: 1", "HammerPrice", "GoldNum: 0" })
@@ -136,12 +136,13 @@ public class PropsTests
         Assert.Equal(tile, At(Play.Do("tap 4,5", "wait 2"), 4, 5));
     }
 
-    // A chosen prop is paid only when it acts: the help button and the mask cancel it, and a hammer
-    // on a bomb shakes and stays chosen.
+    // A chosen prop is paid only when it acts, and as itself: the help button and the mask cancel
+    // it; choosing another closes the brush's colour picker; a hammer on a bomb shakes and stays
+    // chosen.
     [Fact]
     public void CancelledOrRefusedPropsAreNotPaid()
     {
-        string screen = Start(79, 50);
+        string screen = Start(79, 50, ("brush", 1));
         string tile = At(screen, 1, 3);
         Assert.Contains("PropHelp: ", Play.Do("click BtnHammer", "click BtnWhat"));
         Assert.Equal(tile, At(Play.Do("tap 1,3", "wait 2"), 1, 3));
@@ -153,22 +154,27 @@ public class PropsTests
         screen = Play.Do("click EventMask", "tap 1,3", "wait 2");
         Assert.Equal(tile, At(screen, 1, 3));
         Assert.DoesNotContain("PickColour", screen);
+        Assert.Contains("PickColour: ", Play.Do("click BtnBrush", "tap 1,3"));
+        screen = Play.Do("click BtnHammer", "click BtnYellow");
+        Assert.Equal(tile, At(screen, 1, 3));
+        Assert.Contains("GoldNum: 50", screen);
 
         Assert.Equal("bomb", At(screen, 4, 5));
-        screen = Play.Do("click BtnHammer", "tap 4,5", "wait 2");
+        screen = Play.Do("tap 4,5", "wait 2");
         Assert.Equal("bomb", At(screen, 4, 5));
         Assert.Contains("PropHint: ", screen);
         Assert.Contains("GoldNum: 50", screen);
         Assert.NotEqual(tile, At(Play.Do("tap 1,3", "wait 2"), 1, 3));
         Assert.Equal(0, DataManager.GetGold());
+        Assert.Equal(1, DataManager.GetPropNum("brush"));
     }
 
-    /// <summary>Starts the level from the map with this much gold and these many saved hammers.</summary>
-    static string Start(int level, int gold, int hammers = 0)
+    /// <summary>Starts the level from the map with this much gold and these saved props.</summary>
+    static string Start(int level, int gold, params (string prop, int count)[] props)
     {
         Play.Launch(1, ("maxlevel", level));
         DataManager.AddGold(gold);
-        DataManager.AddProp("hammer", hammers);
+        foreach (var prop in props) DataManager.AddProp(prop.prop, prop.count);
         return Play.Do("click " + level, "click Start", "wait 3");
     }
 
