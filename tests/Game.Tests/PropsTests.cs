@@ -124,12 +124,13 @@ public class PropsTests
         Start(21, 50, ("hammer", 1));
         string screen = Play.Do("click GuideWood", "drag 3,7 4,7 5,7", "wait 2", "click center", "tap 4,2", "wait 2");
         Assert.Contains("Num: 2", screen);
-        foreach (string left in new[] { "Num: 1", "Num: 1", "HammerPrice", "GoldNum: 0" })
+        // After each use: level count 1; level count 0, so the saved 1 shows; the price; no gold.
+        foreach (string shown in new[] { "Num: 1", "Num: 1", "HammerPrice", "GoldNum: 0" })
         {
             screen = Play.Do("click BtnHammer", "tap 4,5", "wait 2");
-            Assert.Contains(left, screen);
-            Assert.Equal(left == "Num: 1" ? 1 : 0, DataManager.GetPropNum("hammer"));
-            Assert.Equal(left == "GoldNum: 0" ? 0 : 50, DataManager.GetGold());
+            Assert.Contains(shown, screen);
+            Assert.Equal(shown == "Num: 1" ? 1 : 0, DataManager.GetPropNum("hammer"));
+            Assert.Equal(shown == "GoldNum: 0" ? 0 : 50, DataManager.GetGold());
         }
         Assert.DoesNotContain("PropHint", Play.Do("click BtnHammer"));
         string tile = At(screen, 4, 5);
