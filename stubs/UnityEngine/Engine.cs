@@ -25,6 +25,7 @@ namespace UnityEngine
         internal static HashSet<Animator> animators = new HashSet<Animator>();
         static string nextScene;
         static AsyncOperation nextSceneOp;
+        static double nextSceneAt;
         static double fixedClock;
         static Vector3 pointerAt, pointerNext;
         static bool pointerNextDown;
@@ -46,7 +47,7 @@ namespace UnityEngine
             Log.Clear();
             Time.now = 0;
             Time.frameCount = 0;
-            fixedClock = 0;
+            fixedClock = -0.02; // the fixed step of time 0 runs in the first frame, before its Update, as in the engine
             pointerNextDown = Input.held = Input.down = Input.up = false;
             lastHit = null;
         }
@@ -126,9 +127,10 @@ namespace UnityEngine
             foreach (GameObject g in Views.LoadScene(name)) { AddRoot(g); }
             foreach (GameObject g in roots.ToArray()) Refresh(g);
         }
-        internal static AsyncOperation LoadSceneAtFrameEnd(string name)
+        internal static AsyncOperation LoadSceneAtFrameEnd(string name, float delay = 0)
         {
             nextScene = name;
+            nextSceneAt = Time.now + delay;
             return nextSceneOp = new AsyncOperation();
         }
 
@@ -319,7 +321,7 @@ namespace UnityEngine
             if (Frame != null) Frame();
             foreach (KeyValuePair<Object, double> d in doomed.ToArray())
                 if (d.Value <= Time.now + 1e-6) { doomed.Remove(d); Kill(d.Key); }
-            if (nextScene != null)
+            if (nextScene != null && nextSceneAt <= Time.now + 1e-6)
             {
                 string name = nextScene;
                 nextScene = null;
