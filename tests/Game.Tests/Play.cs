@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -5,6 +7,13 @@ using UnityEngine;
 /// </summary>
 static class Play
 {
+    // DataManager's statics as the app starts (arrays copied). Invoking its type initializer again does
+    // not run it a second time, so a launch sets these back.
+    static readonly FieldInfo[] statics = typeof(DataManager).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
+        .Where(f => !f.IsLiteral && !f.IsInitOnly).ToArray();
+    static readonly object[] fresh = statics.Select(f => Copy(f.GetValue(null))).ToArray();
+    static object Copy(object v) { return v is System.Array ? ((System.Array)v).Clone() : v; }
+
     /// <summary>
     /// A fresh launch: empty save except for the given keys, the game's static state as at start,
     /// a fixed random seed, the map scene loaded.
@@ -13,7 +22,7 @@ static class Play
     {
         PlayerPrefs.DeleteAll();
         foreach (var kv in saved) PlayerPrefs.SetInt(kv.key, kv.value);
-        typeof(DataManager).TypeInitializer.Invoke(null, null);
+        for (int i = 0; i < statics.Length; i++) statics[i].SetValue(null, Copy(fresh[i]));
         Random.InitState(seed);
         Engine.Start("main");
         return Engine.Render();
