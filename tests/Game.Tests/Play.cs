@@ -36,10 +36,10 @@ static class Play
         return screen;
     }
 
-    /// <summary>Launches with the level open and starts it from the map; returns the game screen.</summary>
+    /// <summary>Launches with the level open and starts it from the map (1 s of loading, 3 s of play); returns the game screen.</summary>
     public static string Level(int level, int seed = 1, params (string key, int value)[] saved)
     {
         Launch(seed, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Append(saved, ("maxlevel", level))));
-        return Do("click " + level, "click Start", "wait 3");
+        return Do("click " + level, "click Start", "wait 4");
     }
 }
