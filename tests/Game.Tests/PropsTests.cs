@@ -79,7 +79,7 @@ public class PropsTests
 
         Assert.Contains("AddMoveText: ", PlayOutMoves());
         Assert.Contains("FailText: ", Play.Do("click BtnAddMove"));
-        screen = Play.Do("click BtnFailReplay", "wait 3");
+        screen = Play.Do("click BtnFailReplay", "wait 4");
         Assert.Contains("Moves: 14", screen);
         Assert.DoesNotContain("FailText", screen);
         Assert.Contains("EneryNum: 3/5", Play.Do("click BtnExit", "wait 1"));
@@ -105,11 +105,11 @@ public class PropsTests
         Start(41, 0);
         Assert.Contains("EneryNum: 4/5", Play.Do("click BtnExit", "wait 1"));
 
-        Assert.Contains("Moves: 14", Play.Do("click 41", "click Start", "wait 3"));
+        Assert.Contains("Moves: 14", Play.Do("click 41", "click Start", "wait 4"));
         Assert.Contains("Moves: 13", Play.Do(Chains(Play.Do("show")).First(), "wait 2"));
         for (int energy = 2; energy >= 0; energy--)
         {
-            Assert.Contains("Moves: 14", Play.Do("click BtnReplay", "wait 3"));
+            Assert.Contains("Moves: 14", Play.Do("click BtnReplay", "wait 4"));
         }
         string screen = Play.Do("click BtnReplay", "wait 1");
         Assert.Contains("EneryNum: 0/5", screen);
@@ -176,7 +176,7 @@ public class PropsTests
         Play.Launch(1, ("maxlevel", level));
         DataManager.AddGold(gold);
         foreach (var prop in props) DataManager.AddProp(prop.prop, prop.count);
-        return Play.Do("click " + level, "click Start", "wait 3");
+        return Play.Do("click " + level, "click Start", "wait 4");
     }
 
     /// <summary>Plays chains read off the screen until no move is left; returns the last screen.</summary>

@@ -11,15 +11,7 @@ public class WinTests
     [Fact]
     public void WinWithMovesLeftRunsTheBonusThenSavesAndShowsTheSuccessPanel()
     {
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("maxlevel", 7);
-        Random.InitState(7);
-        Engine.Start("main");
-        Assert.True(Engine.Click("7"));
-        Engine.Run(0.5f);
-        Assert.True(Engine.Click("Start"));
-        Engine.Run(3f);
-        Engine.Render();
+        Play.Level(7, 7);
 
         GameCtr gameCtr = Camera.main.GetComponent<GameCtr>();
         XiaochuControler board = gameCtr.xiaochuController;
