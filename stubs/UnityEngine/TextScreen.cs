@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's renderer (not engine API): the screen as text.
 // The board grid (see Camera: one cell per textCellSize from textGridOrigin, row 0 at the bottom), each cell
 // the code of the topmost visible sprite's object there, with a legend; then each active Text as
-// "ObjectName: text" (a Toggle as "ObjectName: [x]" or "[ ]") (neighbours of the same name share a line); the Animators' triggers and ints; the log.
+// "ObjectName: text" (a Toggle as "ObjectName: [x]" or "[ ]", an Image filled less than full as "ObjectName: sprite 40%")
+// (neighbours of the same name share a line); the Animators' triggers and ints; the log.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,9 +23,11 @@ namespace UnityEngine
             if (cam != null && cam.textGridOrigin != null && cam.textCellSize > 0) Grid(sb, all, cam);
 
             string lastName = null;
-            foreach (Behaviour t in all.SelectMany(g => g.comps).Where(c => c is Text || c is Toggle))
+            foreach (Behaviour t in all.SelectMany(g => g.comps).Where(c => c is Text || c is Toggle || (c is Image && ((Image)c).fillAmount < 1)))
             {
-                string text = t is Toggle ? (((Toggle)t).isOn ? "[x]" : "[ ]") : ((Text)t).text;
+                Image bar = t as Image;
+                string text = t is Toggle ? (((Toggle)t).isOn ? "[x]" : "[ ]") : bar != null
+                    ? (bar.sprite != null ? bar.sprite.name + " " : "") + Math.Round(Math.Max(0, bar.fillAmount) * 100) + "%" : ((Text)t).text;
                 if (!t.live || string.IsNullOrWhiteSpace(text)) continue;
                 text = text.Replace("\r", "").Replace("\n", " / ");
                 string name = Plain(t.name);
