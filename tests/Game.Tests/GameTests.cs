@@ -91,6 +91,59 @@ public class GameTests
         foreach (var cell in new[] { (2, 7), (2, 8), (3, 8) }) Assert.Contains(after[cell.Item1, cell.Item2], Tiles);
     }
 
+    // Job 11: eight flowers in a chain charge the flower pet (8 on levels up to 15), and on release the chain's
+    // last cell becomes the pet's skill tile (saved choice 2: a row blast). A wand makes a leaf in that row a column
+    // blast (saved choice 1). A chain through the row tile blasts its row in waves, a cell further each 0.2 s; the
+    // wave that reaches the column tile sets it off, and its column goes in waves after it.
+    [Fact]
+    public void LongChainComposesASkillTileWhoseWavesSetOffAnother()
+    {
+        string[,] board = Board(Play.Level(7, 10, ("ypet", 2), ("gpet", 1), ("magic", 1), ("magicdef", 1)));
+        var chain = new[] { (4, 2), (4, 3), (3, 3), (4, 4), (3, 5), (2, 5), (2, 6), (1, 6) };
+        Assert.All(chain, cell => Assert.Equal("flower", board[cell.Item1, cell.Item2]));
+        string screen = Play.Do("drag 4,2 4,3 3,3 4,4 3,5 2,5 2,6 1,6", "wait 2");
+        Assert.Contains("[sound] Sound_skilldrop", screen);
+        Assert.Equal("flowerhengxiao", Board(screen)[1, 6]);
+
+        board = Board(Play.Do("click BtnWand", "tap 5,6", "wait 0.5"));
+        Assert.Equal("leafzhongxiao", board[5, 6]);
+        Assert.Equal(new[] { "flower", "flower" }, new[] { board[2, 7], board[2, 6] });
+        screen = Play.Do("drag 2,7 2,6 1,6");
+        Assert.Contains("[sound] Sound_bombhs", screen);
+        int[,] emptied = Emptying(1.5f);
+        Assert.True(emptied[3, 6] < emptied[4, 6] && emptied[4, 6] < emptied[5, 6], "row waves");
+        Assert.True(emptied[5, 6] < emptied[5, 5] && emptied[5, 5] == emptied[5, 7], "set off");
+        Assert.True(emptied[5, 7] < emptied[5, 8] && emptied[5, 8] == emptied[5, 4], "column waves");
+        Assert.Contains("Moves: 18\n", Play.Do("wait 1.5"));
+    }
+
+    // Job 14: a chain of fourteen shows the combo counter as it grows (x1.2 from 6 tiles, x1.5 from 9, x2 from 12);
+    // on release the combo goes, the top praise word plays, the tiles pop up +20 one after another (10 times the
+    // combo) and the move scores 14 * 20.
+    [Fact]
+    public void LongChainShowsComboThenPraiseAndScorePopUps()
+    {
+        string[,] board = Board(Play.Level(7, 10));
+        string[] chain = { "1,6", "2,5", "2,6", "1,7", "2,8", "3,7", "4,7", "5,7", "4,6", "3,5", "4,4", "3,3", "4,2", "4,3" };
+        Assert.All(chain, cell => Assert.Equal("flower", board[int.Parse(cell.Split(',')[0]), int.Parse(cell.Split(',')[1])]));
+
+        Assert.DoesNotContain("ComboMul", Hold(chain.Take(5).ToArray()));
+        Assert.Contains("ComboMul: X 1.2\n", Hold(chain.Skip(5).Take(1).ToArray()));
+        Assert.Contains("ComboMul: X 1.5\n", Hold(chain.Skip(6).Take(3).ToArray()));
+        Assert.Contains("ComboMul: X 2\n", Hold(chain.Skip(9).Take(3).ToArray()));
+        Hold(chain.Skip(12).ToArray());
+        Engine.Pointer(Cell(chain[13]), false);
+        Engine.Step(1);
+        string screen = Play.Do("wait 0.3");
+        Assert.DoesNotContain("ComboMul", screen);
+        Assert.Contains("[sound] Sound_praiseword3", screen);
+        Assert.Contains("praiseword3", Board(screen).Cast<string>());
+        Transform[] popUps = Spawned("piaoziNum1");
+        Assert.True(popUps.Length >= 5, popUps.Length + " pop-ups");
+        Assert.All(popUps, p => Assert.Equal("20", Digits(p)));
+        Assert.Equal(280, Points().Points);
+    }
+
     static XiaochuControler Game()
     {
         return Camera.main.GetComponent<GameCtr>().xiaochuController;
@@ -99,6 +152,50 @@ public class GameTests
     static PointManager Points()
     {
         return Camera.main.GetComponent<GameCtr>().mainUICanvas.FindChild("PointManager").GetComponent<PointManager>();
+    }
+
+    /// <summary>Presses on the first cell (unless already held) and moves through the others, as the Player's drag
+    /// does, without releasing; returns the screen.</summary>
+    static string Hold(params string[] cells)
+    {
+        foreach (string cell in cells) { Engine.Pointer(Cell(cell), true); Engine.Step(2); }
+        return Engine.Render();
+    }
+
+    static Vector3 Cell(string cell)
+    {
+        string[] p = cell.Split(',');
+        return Engine.CellToWorld(int.Parse(p[0]), int.Parse(p[1]));
+    }
+
+    /// <summary>Runs the game for the time in 0.05 s steps; per cell, the first step at which it held no tile (or 999).</summary>
+    static int[,] Emptying(float seconds)
+    {
+        int[,] at = new int[9, 9];
+        for (int c = 0; c < 9; c++) for (int r = 0; r < 9; r++) at[c, r] = 999;
+        for (int step = 0; step * 0.05f < seconds; step++)
+        {
+            Engine.Run(0.05f);
+            for (int c = 0; c < 9; c++)
+                for (int r = 0; r < 9; r++)
+                    if (at[c, r] == 999 && Game().getMiddleObject()[c, r].getMiddleType() == MiddleType.none) at[c, r] = step;
+        }
+        return at;
+    }
+
+    /// <summary>The active pool instances of a prefab (score pop-ups, effects).</summary>
+    static Transform[] Spawned(string name)
+    {
+        Transform pool = PathologicalGames.PoolManager.Pools["objectPool"].transform;
+        return Enumerable.Range(0, pool.childCount).Select(i => pool.GetChild(i))
+            .Where(t => t.name == name && t.gameObject.activeSelf).ToArray();
+    }
+
+    /// <summary>The number a pop-up shows: the digits of its active num1..num3 sprites ("num1_2" is a 2).</summary>
+    static string Digits(Transform popUp)
+    {
+        return string.Concat(new[] { "num1", "num2", "num3" }.Select(n => popUp.FindChild(n))
+            .Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<SpriteRenderer>().sprite.name.Last()));
     }
 
     /// <summary>What a level's middle value shows (tiles 0-4, barrels 10-12, jelly 13, ...).</summary>
