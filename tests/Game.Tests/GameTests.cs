@@ -117,6 +117,251 @@ public class GameTests
         Assert.Contains("Moves: 18\n", Play.Do("wait 1.5"));
     }
 
+    // Job 12, what a clear hits beside it and under it: three flowers inside level 16's ring of barrels break the
+    // three barrels next to them (not the ones that touch only at a corner) and dry the swamp under two of them
+    // (goal 9 -> 7). On level 65 the wooden fences around four cleared leaves break, and while they stood they
+    // shielded the barrels behind them.
+    [Fact]
+    public void ClearsBreakBarrelsBesideThemDryTheSwampUnderThemAndBreakWoodenFences()
+    {
+        string screen = Play.Level(16, 1);
+        string[,] board = Board(screen);
+        var chain = new[] { (5, 6), (4, 5), (4, 4) };
+        var beside = new[] { (4, 3), (5, 7), (6, 6) };
+        var corner = new[] { (3, 3), (5, 3), (6, 7) };
+        Assert.All(chain, c => Assert.Equal("flower", board[c.Item1, c.Item2]));
+        Assert.All(beside.Concat(corner), c => Assert.Equal("mutong", board[c.Item1, c.Item2]));
+        Assert.Contains("TaskNum: 9\n", screen);
+        screen = Play.Do("drag 5,6 4,5 4,4");
+        Assert.Contains("[sound] Sound_mutongexp", screen);
+        Assert.Contains("[sound] Sound_zaozeexp", screen);
+        screen = Play.Do("wait 3");
+        board = Board(screen);
+        Assert.All(beside, c => Assert.Contains(board[c.Item1, c.Item2], Tiles));
+        Assert.All(corner, c => Assert.Equal("mutong", board[c.Item1, c.Item2]));
+        Assert.Contains("TaskNum: 7\n", screen);
+        Assert.Equal(new[] { (3, 5), (4, 6), (5, 5) }, Swamp(new[] { (4, 4), (4, 5), (3, 5), (4, 6), (5, 5) }));
+
+        board = Board(Play.Level(65, 1));
+        chain = new[] { (3, 6), (3, 7), (4, 7), (5, 6) };
+        var walls = new[] { ((3, 6), (4, 6)), ((3, 6), (3, 5)), ((4, 7), (4, 6)), ((5, 6), (4, 6)), ((5, 6), (5, 5)) };
+        Assert.All(chain, c => Assert.Equal("leaf", board[c.Item1, c.Item2]));
+        Assert.All(walls, w => Assert.True(Fence(w.Item1, w.Item2)));
+        screen = Play.Do("drag 3,6 3,7 4,7 5,6");
+        Assert.Contains("[sound] Sound_mashengexp", screen);
+        Assert.DoesNotContain("Sound_mutongexp", screen);
+        board = Board(Play.Do("wait 3"));
+        Assert.All(walls, w => Assert.False(Fence(w.Item1, w.Item2)));
+        Assert.All(new[] { (3, 5), (4, 6), (5, 5) }, c => Assert.Equal("mutong", board[c.Item1, c.Item2]));
+    }
+
+    // Job 12, covers that pin their tile: a tile under ice or a fur ball does not link even when it is of the chain's
+    // kind; a clear beside breaks a one-layer ice (not one at the corner) and kills a fur ball (goal 11 -> 10), and
+    // after the move the other fur balls (riding their tiles as these fall) hop onto tiles next to them.
+    [Fact]
+    public void IceAndFurBallsPinTheirTileAndBreakFromAClearBesideAndFurBallsHop()
+    {
+        string[,] board = Board(Play.Level(59, 1));
+        Assert.All(new[] { (1, 5), (2, 5), (3, 5) }, c => Assert.Equal("stawberry", board[c.Item1, c.Item2]));
+        Assert.Equal(new[] { "bingzhao", "bingzhao" }, new[] { board[3, 4], board[4, 4] });
+        Assert.Equal(XiaochuType.stawberry, Game().getMiddleObject()[4, 4].getXiaochuType());
+        string screen = Play.Do("drag 1,5 2,5 3,5 4,4");
+        Assert.Contains("[sound] Sound_iceExp", screen);
+        Assert.Equal(MiddleType.xiaochuObject, Game().getMiddleObject()[4, 4].getMiddleType());
+        board = Board(Play.Do("wait 3"));
+        Assert.Contains(board[3, 4], Tiles);
+        Assert.Equal("bingzhao", board[4, 4]);
+
+        screen = Play.Level(50, 1);
+        board = Board(screen);
+        Assert.All(new[] { (3, 2), (4, 2), (5, 2) }, c => Assert.Equal("leaf", board[c.Item1, c.Item2]));
+        Assert.Equal("maoqiu", board[4, 3]);
+        Assert.Equal(XiaochuType.leaf, Game().getMiddleObject()[4, 3].getXiaochuType());
+        Assert.Contains("TaskNum: 11\n", screen);
+        var furBefore = Cells(board, "maoqiu").Where(c => c != (4, 3)).ToArray();
+        screen = Play.Do("drag 3,2 4,2 5,2 4,3");
+        Assert.Contains("[sound] Soung_maoqiudie", screen);
+        Assert.Equal(MiddleType.xiaochuObject, Game().getMiddleObject()[4, 3].getMiddleType());
+        screen = Play.Do("wait 3");
+        Assert.Contains("TaskNum: 10\n", screen);
+        Assert.Contains("[sound] Sound_maoqiumove", screen);
+        var furAfter = Cells(Board(screen), "maoqiu");
+        Assert.Equal(10, furAfter.Length);
+        Assert.NotEqual(furBefore, furAfter);
+    }
+
+    // Job 12, covers that let their tile link: a chain through a webbed leaf tears one layer of the web and leaves
+    // the leaf; the next one tears the last layer (web goal 4 -> 3). A basket shows how many tiles it still needs,
+    // counting down as the chain through its tile grows; when the chain reaches its count it opens (goal 4 -> 3).
+    [Fact]
+    public void WebsAndBasketsLetTheirTileLinkAndTakeTheChain()
+    {
+        string screen = Play.Level(41, 1);
+        string[,] board = Board(screen);
+        Assert.Equal("zhizhuwang", board[3, 4]);
+        Assert.Equal(XiaochuType.leaf, Game().getMiddleObject()[3, 4].getXiaochuType());
+        Assert.Equal(new[] { "leaf", "leaf" }, new[] { board[3, 5], board[4, 4] });
+        screen = Play.Do("drag 3,4 3,5 4,4");
+        Assert.Contains("[sound] Sound_zhizhuwangexp", screen);
+        screen = Play.Do("wait 3");
+        board = Board(screen);
+        Assert.Equal("zhizhuwang", board[3, 4]);
+        Assert.Contains("TaskNum: 4\n", screen);
+        Assert.Equal(new[] { "leaf", "leaf" }, new[] { board[4, 4], board[5, 5] });
+        screen = Play.Do("drag 3,4 4,4 5,5", "wait 3");
+        Assert.Equal("leaf", Board(screen)[3, 4]);
+        Assert.Contains("TaskNum: 3\n", screen);
+
+        screen = Play.Level(38, 10);
+        board = Board(screen);
+        string[] chain = { "4,6", "4,7", "4,8", "5,8", "6,7", "7,7", "6,6", "6,5", "5,4", "6,4" };
+        Assert.Equal("fruitBsket", board[4, 6]);
+        Assert.All(chain.Skip(1), c => Assert.Equal("flower", board[int.Parse(c.Split(',')[0]), int.Parse(c.Split(',')[1])]));
+        Transform basket = Game().getTopObjects()[4, 6].item.transform;
+        Assert.Equal("10", Digits(basket));
+        Hold(chain.Take(4).ToArray());
+        Assert.Equal("6", Digits(basket));
+        Hold(chain.Skip(4).ToArray());
+        Assert.Equal("0", Digits(basket));
+        Engine.Pointer(Cell(chain[9]), false);
+        Engine.Step(1);
+        screen = Play.Do("wait 3");
+        Assert.NotEqual("fruitBsket", Board(screen)[4, 6]);
+        Assert.Contains("TaskNum: 3\n", screen);
+    }
+
+    // Job 12, jelly: after a move that leaves it alone, one jelly spreads onto a tile next to it (goal 18 -> 19);
+    // a move that clears beside jelly wipes those out (19 -> 16) and none spreads.
+    [Fact]
+    public void JellySpreadsAfterAMoveThatLeavesItAloneAndGoesFromAClearBeside()
+    {
+        string screen = Play.Level(56, 1);
+        string[,] board = Board(screen);
+        Assert.All(new[] { (1, 7), (2, 7), (3, 8), (1, 6), (2, 5), (2, 4) }, c => Assert.Equal("stawberry", board[c.Item1, c.Item2]));
+        Assert.Contains("TaskNum: 18\n", screen);
+        var jelly = Cells(board, "guodongguai");
+        Assert.Equal(18, jelly.Length);
+        screen = Play.Do("drag 1,7 2,7 3,8", "wait 3");
+        Assert.Contains("[sound] Sound_guodongguai", screen);
+        Assert.Contains("TaskNum: 19\n", screen);
+        var spread = Cells(Board(screen), "guodongguai");
+        Assert.Equal(19, spread.Length);
+        var grown = spread.Except(jelly).Single();
+        Assert.Contains(jelly, j => Math.Abs(j.Item1 - grown.Item1) + Math.Abs(j.Item2 - grown.Item2) == 1);
+
+        board = Board(screen);
+        Assert.All(new[] { (1, 6), (2, 5), (2, 4) }, c => Assert.Equal("stawberry", board[c.Item1, c.Item2]));
+        screen = Play.Do("drag 1,6 2,5 2,4", "wait 3");
+        Assert.Contains("TaskNum: 16\n", screen);
+        Assert.Equal(spread.Except(new[] { (1, 5), (1, 4), (2, 3) }), Cells(Board(screen), "guodongguai"));
+    }
+
+    // Job 12, rewards: on level 21 (following its tutorial's chain) the three gifts above the chain open, each
+    // flying a hammer to the props bar (the hammer shows a count of 3); on level 13 clearing the bottom-left leaves lets the
+    // lowest diamond drop into the bottom row, where it is collected (goal 5 -> 4).
+    [Fact]
+    public void GiftsBesideAClearGivePropsAndDiamondsReachingTheBottomAreCollected()
+    {
+        string screen = Play.Level(21, 1);
+        string[,] board = Board(screen);
+        Assert.All(new[] { (3, 8), (4, 8), (5, 8) }, c => Assert.Equal("present", board[c.Item1, c.Item2]));
+        Assert.All(new[] { (3, 7), (4, 7), (5, 7) }, c => Assert.Equal("waterDrop", board[c.Item1, c.Item2]));
+        Assert.DoesNotContain("\nNum:", screen);
+        screen = Play.Do("click GuideWood", "drag 3,7 4,7 5,7");
+        Assert.Contains("skill1", Board(screen).Cast<string>());
+        Assert.Contains("\nNum: 3\n", Play.Do("wait 1"));
+        Assert.Equal("3", Camera.main.GetComponent<GameCtr>().propsManager.transform.FindChild("BtnHammer/Num").GetComponent<Text>().text);
+
+        screen = Play.Level(13, 1);
+        board = Board(screen);
+        Assert.All(new[] { (1, 2), (2, 2), (3, 2) }, c => Assert.Equal("leaf", board[c.Item1, c.Item2]));
+        Assert.Equal(4, Cells(board, "demo").Length);
+        Assert.Contains("TaskNum: 5\n", screen);
+        screen = Play.Do("drag 1,2 2,2 3,2", "wait 1");
+        Assert.Contains("[sound] Sound_demoDrop", screen);
+        Assert.Contains("TaskNum: 4\n", screen);
+        Assert.Equal(3, Cells(Board(Play.Do("wait 2")), "demo").Length);
+    }
+
+    // A chain links across diagonals, passes over a tile of another kind or out of reach, and stepping back onto
+    // its last-but-one tile drops the last; stepping onto an earlier one does nothing. Level 7: of the path
+    // mush, water, mush, mush, mush (diagonal), mush (diagonal), back, back to the second, four mush clear.
+    [Fact]
+    public void ChainLinksDiagonallySkipsWhatCannotLinkAndBacksUpOneStep()
+    {
+        string[,] board = Board(Play.Level(7, 3));
+        Assert.Equal(new[] { "mush", "waterDrop", "mush", "mush", "mush", "mush", "mush" },
+            new[] { board[2, 4], board[3, 4], board[2, 5], board[3, 5], board[4, 6], board[3, 7], board[1, 7] });
+        string screen = Play.Do("drag 2,4 1,7 3,4 2,5 3,5 4,6 3,7 4,6 2,5");
+        MiddleObject[,] middle = Game().getMiddleObject();
+        Assert.Equal(new[] { (2, 4), (2, 5), (3, 5), (4, 6) },
+            new[] { (2, 4), (1, 7), (3, 4), (2, 5), (3, 5), (4, 6), (3, 7) }.Where(c => middle[c.Item1, c.Item2].getMiddleType() == MiddleType.none));
+        screen = Play.Do("wait 1");
+        Assert.Contains("TaskNum: 8 | 12\n", screen);
+        Assert.Equal(40, Points().Points);
+    }
+
+    // A fence between two cells blocks the link straight across it; a diagonal is blocked only when fences close
+    // off the corner it passes (two pieces in a line, or two around one of the cells), not by one piece there. An
+    // iron fence stands beside a clear. Level 62: strawberries across an iron fence, water drops past a corner
+    // closed by two fences, then the strawberries linked past the fence's end.
+    [Fact]
+    public void FencesBlockLinksAcrossThemAndDiagonalsOnlyAtAClosedCorner()
+    {
+        string screen = Play.Level(62, 1);
+        string[,] board = Board(screen);
+        Assert.Equal(new[] { "stawberry", "stawberry", "stawberry" }, new[] { board[1, 3], board[2, 3], board[2, 2] });
+        Assert.Equal(new[] { "waterDrop", "waterDrop", "waterDrop" }, new[] { board[5, 6], board[6, 5], board[7, 4] });
+        Assert.True(Fence((1, 3), (2, 3)));
+        Assert.Contains("Moves: 28\n", screen);
+
+        screen = Play.Do("drag 1,3 2,3 2,2", "wait 1");
+        Assert.Contains("Moves: 28\n", screen);
+        Assert.Equal(board, Board(screen));
+        screen = Play.Do("drag 5,6 6,5 7,4", "wait 1");
+        Assert.Contains("Moves: 28\n", screen);
+        Assert.Equal(board, Board(screen));
+
+        screen = Play.Do("drag 1,3 2,2 2,3", "wait 3");
+        Assert.Contains("Moves: 27\n", screen);
+        Assert.True(Fence((1, 3), (2, 3)));
+    }
+
+    // Job 13: three seconds after the last touch the hint pulses a move that is there (level 7: the mush trio), and
+    // nothing pulses before. Level 96 is dealt (seed 3) with no move: once the banner lets play start, the board
+    // reshuffles its tiles (covers, jelly and barrels stay) until a move is there, and a chain then plays.
+    [Fact]
+    public void HintPulsesAfter3sIdleAndABoardWithNoMoveReshuffles()
+    {
+        string[,] board = Board(Play.Level(7, 3));
+        var hint = new[] { (2, 4), (2, 5), (3, 5) };
+        Assert.All(hint, cell => Assert.Equal("mush", board[cell.Item1, cell.Item2]));
+        Assert.Equal(new[] { "stawberry", "stawberry" }, new[] { board[4, 5], board[5, 5] });
+        Play.Do("drag 4,5 5,5", "wait 1");
+        Assert.Empty(Pulsing());
+        Play.Do("wait 1.3");
+        Assert.Empty(Pulsing());
+        Play.Do("wait 0.4");
+        Assert.Equal(hint, Pulsing());
+
+        Play.Launch(3, ("maxlevel", 96));
+        string screen = Play.Do("click 96", "click Start");
+        XiaochuControler game = Game();
+        for (int c = 0; c < 9; c++)
+            for (int r = 0; r < 9; r++)
+                if (game.ifCanbeLianxian(c, r))
+                    Assert.True(Enumerable.Range(0, 9).Count(n => n != 4 && Same(game, c, r, c + n % 3 - 1, r + n / 3 - 1)) < 2, "a move at " + c + "," + r);
+        board = Board(screen);
+        screen = Play.Do("wait 8");
+        Assert.Contains("[sound] Sound_recreat", screen);
+        string[,] shuffled = Board(screen);
+        Assert.NotEqual(board, shuffled);
+        Assert.Equal(Kinds(board, Tiles.Contains), Kinds(shuffled, Tiles.Contains));
+        Assert.Equal(Kinds(board, n => !Tiles.Contains(n)), Kinds(shuffled, n => !Tiles.Contains(n)));
+        Assert.Equal(new[] { "mush", "mush", "mush" }, new[] { shuffled[1, 4], shuffled[2, 4], shuffled[3, 3] });
+        Assert.Contains("Moves: 24\n", Play.Do("drag 1,4 2,4 3,3", "wait 1"));
+    }
+
     // Job 14: a chain of fourteen shows the combo counter as it grows (x1.2 from 6 tiles, x1.5 from 9, x2 from 12);
     // on release the combo goes, the top praise word plays, the tiles pop up +20 one after another (10 times the
     // combo) and the move scores 14 * 20.
@@ -183,6 +428,48 @@ public class GameTests
         return at;
     }
 
+    /// <summary>Whether a fence stands between two neighbouring cells.</summary>
+    static bool Fence((int, int) a, (int, int) b)
+    {
+        return Game().havaLianxianZhangai(new Vector2(a.Item1, a.Item2), new Vector2(b.Item1, b.Item2));
+    }
+
+    /// <summary>Of the cells, those with swamp under them.</summary>
+    static (int, int)[] Swamp((int, int)[] cells)
+    {
+        return cells.Where(c => Game().getButtomObject()[c.Item1, c.Item2].getButtomType() == ButtomObjectType.zaoze).ToArray();
+    }
+
+    /// <summary>The cells showing the named object, in column then row order.</summary>
+    static (int, int)[] Cells(string[,] board, string name)
+    {
+        return (from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9) where board[c, r] == name select (c, r)).ToArray();
+    }
+
+    /// <summary>The cells whose tile is tweening (a hint pulse), in column then row order.</summary>
+    static (int, int)[] Pulsing()
+    {
+        MiddleObject[,] middle = Game().getMiddleObject();
+        return (from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9)
+                where middle[c, r].getMiddleType() == MiddleType.xiaochuObject && DG.Tweening.DOTween.IsTweening(middle[c, r].item.transform)
+                select (c, r)).ToArray();
+    }
+
+    /// <summary>Whether (c2, r2) is on the board and a linkable tile of the same kind as the one at (c, r).</summary>
+    static bool Same(XiaochuControler game, int c, int r, int c2, int r2)
+    {
+        return c2 >= 0 && c2 < 9 && r2 >= 0 && r2 < 9 && game.ifCanbeLianxian(c2, r2)
+            && game.getMiddleObject()[c2, r2].getXiaochuType() == game.getMiddleObject()[c, r].getXiaochuType();
+    }
+
+    /// <summary>"name@c,r" for the cells showing what matches (positions dropped for tiles: only their count per kind).</summary>
+    static string[] Kinds(string[,] board, Func<string, bool> which)
+    {
+        return (from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9)
+                let n = board[c, r] where n != null && which(n)
+                select Tiles.Contains(n) ? n : n + "@" + c + "," + r).OrderBy(n => n).ToArray();
+    }
+
     /// <summary>The active pool instances of a prefab (score pop-ups, effects).</summary>
     static Transform[] Spawned(string name)
     {
@@ -191,11 +478,11 @@ public class GameTests
             .Where(t => t.name == name && t.gameObject.activeSelf).ToArray();
     }
 
-    /// <summary>The number a pop-up shows: the digits of its active num1..num3 sprites ("num1_2" is a 2).</summary>
-    static string Digits(Transform popUp)
+    /// <summary>The number a score pop-up or a basket shows: the digits of its active num1.. sprites ("num1_2" is a 2).</summary>
+    static string Digits(Transform shown)
     {
-        return string.Concat(new[] { "num1", "num2", "num3" }.Select(n => popUp.FindChild(n))
-            .Where(t => t.gameObject.activeSelf).Select(t => t.GetComponent<SpriteRenderer>().sprite.name.Last()));
+        return string.Concat(new[] { "num1", "num2", "num3" }.Select(n => shown.FindChild(n))
+            .Where(t => t != null && t.gameObject.activeSelf).Select(t => t.GetComponent<SpriteRenderer>().sprite.name.Last()));
     }
 
     /// <summary>What a level's middle value shows (tiles 0-4, barrels 10-12, jelly 13, ...).</summary>
