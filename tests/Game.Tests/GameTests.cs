@@ -301,30 +301,30 @@ public class GameTests
         Assert.Equal(40, Points().Points);
     }
 
-    // A fence between two cells blocks the link straight across it; a diagonal is blocked only when fences close
-    // off the corner it passes (two pieces in a line, or two around one of the cells), not by one piece there. An
-    // iron fence stands beside a clear. Level 62: strawberries across an iron fence, water drops past a corner
-    // closed by two fences, then the strawberries linked past the fence's end.
+    // A fence between two cells blocks the link straight across it; a diagonal is blocked only where fences close
+    // the corner it passes: two in a line, or two around one of the two cells (not two around another cell). Iron
+    // stands beside a clear, and so does a two-layer wooden fence after one hit. Level 62's flowers among iron fences:
+    // three drags that are cut after their first tile, then one that links.
     [Fact]
     public void FencesBlockLinksAcrossThemAndDiagonalsOnlyAtAClosedCorner()
     {
-        string screen = Play.Level(62, 1);
+        string screen = Play.Level(62, 7);
         string[,] board = Board(screen);
-        Assert.Equal(new[] { "stawberry", "stawberry", "stawberry" }, new[] { board[1, 3], board[2, 3], board[2, 2] });
-        Assert.Equal(new[] { "waterDrop", "waterDrop", "waterDrop" }, new[] { board[5, 6], board[6, 5], board[7, 4] });
-        Assert.True(Fence((1, 3), (2, 3)));
+        Assert.All(new[] { (3, 2), (3, 3), (4, 3), (5, 2), (5, 4), (6, 3) }, c => Assert.Equal("flower", board[c.Item1, c.Item2]));
+        var fences = new[] { ((3, 2), (3, 3)), ((4, 2), (4, 3)), ((4, 3), (5, 3)), ((5, 3), (5, 4)), ((5, 4), (6, 4)) };
+        Assert.All(fences, f => Assert.True(Fence(f.Item1, f.Item2)));
         Assert.Contains("Moves: 28\n", screen);
 
-        screen = Play.Do("drag 1,3 2,3 2,2", "wait 1");
-        Assert.Contains("Moves: 28\n", screen);
-        Assert.Equal(board, Board(screen));
-        screen = Play.Do("drag 5,6 6,5 7,4", "wait 1");
-        Assert.Contains("Moves: 28\n", screen);
-        Assert.Equal(board, Board(screen));
+        foreach (string drag in new[] { "drag 3,2 3,3 4,3", "drag 5,2 4,3 3,3", "drag 6,3 5,4 4,3" })
+        {
+            screen = Play.Do(drag, "wait 1");
+            Assert.Contains("Moves: 28\n", screen);
+            Assert.Equal(board, Board(screen));
+        }
 
-        screen = Play.Do("drag 1,3 2,2 2,3", "wait 3");
+        screen = Play.Do("drag 3,3 4,3 5,4", "wait 3");
         Assert.Contains("Moves: 27\n", screen);
-        Assert.True(Fence((1, 3), (2, 3)));
+        Assert.All(fences, f => Assert.True(Fence(f.Item1, f.Item2)));
     }
 
     // Job 13: three seconds after the last touch the hint pulses a move that is there (level 7: the mush trio), and
