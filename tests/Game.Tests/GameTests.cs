@@ -301,6 +301,35 @@ public class GameTests
         Assert.Equal(40, Points().Points);
     }
 
+    // A spread tile in a chain turns the plain tiles within two steps of it into the chain's kind, and the chain
+    // may go on through them; backing off the spread tile turns them back. Level 7: a wand makes the mush at 3,5 a
+    // spread tile (the mush pet's saved choice 0); the water, strawberry and leaves around it turn to mush while
+    // it is in the chain, back when the chain steps back, and the chain then clears through the strawberry at 4,5.
+    [Fact]
+    public void SpreadTileTurnsTheTilesAroundItIntoTheChainsKindUntilTheChainBacksOff()
+    {
+        string[,] board = Board(Play.Level(7, 3, ("magic", 1), ("magicdef", 1)));
+        Assert.Equal(new[] { "mush", "mush", "mush", "stawberry" }, new[] { board[2, 4], board[2, 5], board[3, 5], board[4, 5] });
+        board = Board(Play.Do("click BtnWand", "tap 3,5", "wait 0.5"));
+        Assert.Equal("mushkuoshan", board[3, 5]);
+        var around = (from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9)
+                      where Math.Abs(c - 3) + Math.Abs(r - 5) is 1 or 2 && Tiles.Contains(board[c, r]) && board[c, r] != "mush"
+                      select (c, r)).ToArray();
+        Assert.Contains((4, 5), around);
+        Assert.True(around.Length >= 6, around.Length + " tiles around");
+
+        string[,] held = Board(Hold("2,4", "2,5", "3,5"));
+        Assert.All(around, c => Assert.Equal("mush", held[c.Item1, c.Item2]));
+        held = Board(Hold("2,5"));
+        Assert.All(around, c => Assert.Equal(board[c.Item1, c.Item2], held[c.Item1, c.Item2]));
+        Hold("3,5", "4,5");
+        Engine.Pointer(Cell("4,5"), false);
+        Engine.Step(1);
+        string screen = Play.Do("wait 3");
+        Assert.Contains("Moves: 19\n", screen);
+        Assert.Contains("TaskNum: 8 | 12\n", screen);
+    }
+
     // A fence between two cells blocks the link straight across it; a diagonal is blocked only where fences close
     // the corner it passes: two in a line, or two around one of the two cells (not two around another cell). Iron
     // stands beside a clear, and so does a two-layer wooden fence after one hit. Level 62's flowers among iron fences:
