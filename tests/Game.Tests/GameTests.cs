@@ -20,7 +20,7 @@ public class GameTests
     public void LevelStartsFromItsDataAndTheBannerHoldsTheBoardUntilItGoes()
     {
         Play.Launch(1, ("maxlevel", 96));
-        string screen = Play.Do("click 96", "click Start");
+        string screen = Play.Do("click 96", "click Start", "wait 1");
         string[,] board = Board(screen);
         GetMapData data = new GetMapData("96");
         int[,] middle = data.GetTitleArray(), top = data.GetTitleTop(), swamp = data.GetTitleSkill();
@@ -59,7 +59,7 @@ public class GameTests
         Assert.Contains("Moves: 24\n", screen);
     }
 
-    // Job 10: three mush in a chain clear on release: the mush goal counts 12 -> 9, 30 points fill the stars bar,
+    // Job 10: three mush in a chain clear on release: the mush goal counts 12 -> 9, 30 points go into the stars bar (0.6% of it),
     // one move is spent, the tiles above fall into the gaps and new ones fill the top. A chain of two is undone:
     // the tiles stay, no move, no points.
     [Fact]
@@ -70,6 +70,7 @@ public class GameTests
         Assert.Equal(new[] { "mush", "mush", "mush" }, new[] { before[2, 4], before[2, 5], before[3, 5] });
         Assert.Contains("TaskNum: 12 | 12\n", screen);
         Assert.Contains("Moves: 20\n", screen);
+        Assert.Contains("Slider: 0%\n", screen);
 
         screen = Play.Do("drag 2,4 2,5", "wait 1");
         Assert.Equal(before, Board(screen));
@@ -84,7 +85,7 @@ public class GameTests
         Assert.Contains("TaskNum: 9 | 12\n", screen);
         Assert.Contains("Moves: 19\n", screen);
         Assert.Equal(30, Points().Points);
-        Assert.True(Points().transform.FindChild("Slider").GetComponent<Image>().fillAmount > 0);
+        Assert.Contains("Slider: 1%\n", screen);
         string[,] after = Board(screen);
         Assert.Equal(new[] { before[2, 6], before[2, 7], before[2, 8] }, new[] { after[2, 4], after[2, 5], after[2, 6] });
         Assert.Equal(new[] { before[3, 6], before[3, 7], before[3, 8] }, new[] { after[3, 5], after[3, 6], after[3, 7] });
@@ -374,7 +375,7 @@ public class GameTests
         Assert.Equal(hint, Pulsing());
 
         Play.Launch(3, ("maxlevel", 96));
-        string screen = Play.Do("click 96", "click Start");
+        string screen = Play.Do("click 96", "click Start", "wait 1");
         XiaochuControler game = Game();
         for (int c = 0; c < 9; c++)
             for (int r = 0; r < 9; r++)
