@@ -59,9 +59,9 @@ public class GameTests
         Assert.Contains("Moves: 24\n", screen);
     }
 
-    // Job 10: three mush in a chain clear on release: the mush goal counts 12 -> 9, 30 points go into the stars bar (0.6% of it),
-    // one move is spent, the tiles above fall into the gaps and new ones fill the top. A chain of two is undone:
-    // the tiles stay, no move, no points.
+    // Job 10: three mush in a chain clear on release: the mush goal counts 12 -> 9, 30 points go into the stars bar
+    // (0.6% of it), one move is spent, the tiles above fall into the gaps and new ones fill the top. A chain of two
+    // is undone: the tiles stay, no move, no points.
     [Fact]
     public void ChainOfThreeClearsScoresAndRefillsAndAChainOfTwoIsUndone()
     {
@@ -217,15 +217,14 @@ public class GameTests
         board = Board(screen);
         string[] chain = { "4,6", "4,7", "4,8", "5,8", "6,7", "7,7", "6,6", "6,5", "5,4", "6,4" };
         Assert.Equal("fruitBsket", board[4, 6]);
-        Assert.All(chain.Skip(1), c => Assert.Equal("flower", board[int.Parse(c.Split(',')[0]), int.Parse(c.Split(',')[1])]));
+        Assert.All(chain.Skip(1), c => Assert.Equal("flower", At(board, c)));
         Transform basket = Game().getTopObjects()[4, 6].item.transform;
         Assert.Equal("10", Digits(basket));
         Hold(chain.Take(4).ToArray());
         Assert.Equal("6", Digits(basket));
         Hold(chain.Skip(4).ToArray());
         Assert.Equal("0", Digits(basket));
-        Engine.Pointer(Cell(chain[9]), false);
-        Engine.Step(1);
+        Release(chain[9]);
         screen = Play.Do("wait 3");
         Assert.NotEqual("fruitBsket", Board(screen)[4, 6]);
         Assert.Contains("TaskNum: 3\n", screen);
@@ -258,8 +257,8 @@ public class GameTests
     }
 
     // Job 12, rewards: on level 21 (following its tutorial's chain) the three gifts above the chain open, each
-    // flying a hammer to the props bar (the hammer shows a count of 3); on level 13 clearing the bottom-left leaves lets the
-    // lowest diamond drop into the bottom row, where it is collected (goal 5 -> 4).
+    // flying a hammer to the props bar (the hammer shows a count of 3); on level 13 clearing the bottom-left leaves
+    // lets the lowest diamond drop into the bottom row, where it is collected (goal 5 -> 4).
     [Fact]
     public void GiftsBesideAClearGivePropsAndDiamondsReachingTheBottomAreCollected()
     {
@@ -271,7 +270,8 @@ public class GameTests
         screen = Play.Do("click GuideWood", "drag 3,7 4,7 5,7");
         Assert.Contains("skill1", Board(screen).Cast<string>());
         Assert.Contains("\nNum: 3\n", Play.Do("wait 1"));
-        Assert.Equal("3", Camera.main.GetComponent<GameCtr>().propsManager.transform.FindChild("BtnHammer/Num").GetComponent<Text>().text);
+        Transform hammer = Camera.main.GetComponent<GameCtr>().propsManager.transform.FindChild("BtnHammer/Num");
+        Assert.Equal("3", hammer.GetComponent<Text>().text);
 
         screen = Play.Level(13, 1);
         board = Board(screen);
@@ -282,6 +282,66 @@ public class GameTests
         Assert.Contains("[sound] Sound_demoDrop", screen);
         Assert.Contains("TaskNum: 4\n", screen);
         Assert.Equal(3, Cells(Board(Play.Do("wait 2")), "demo").Length);
+    }
+
+    // Job 13: three seconds after the last touch the hint pulses a move that is there (level 7: the mush trio), and
+    // nothing pulses before. Level 96 is dealt (seed 3) with no move: once the banner lets play start, the board
+    // reshuffles its tiles (covers, jelly and barrels stay) until a move is there, and a chain then plays.
+    [Fact]
+    public void HintPulsesAfter3sIdleAndABoardWithNoMoveReshuffles()
+    {
+        string[,] board = Board(Play.Level(7, 3));
+        var hint = new[] { (2, 4), (2, 5), (3, 5) };
+        Assert.All(hint, cell => Assert.Equal("mush", board[cell.Item1, cell.Item2]));
+        Assert.Equal(new[] { "stawberry", "stawberry" }, new[] { board[4, 5], board[5, 5] });
+        Play.Do("drag 4,5 5,5", "wait 1");
+        Assert.Empty(Pulsing());
+        Play.Do("wait 1.3");
+        Assert.Empty(Pulsing());
+        Play.Do("wait 0.4");
+        Assert.Equal(hint, Pulsing());
+
+        Play.Launch(3, ("maxlevel", 96));
+        string screen = Play.Do("click 96", "click Start", "wait 1");
+        Assert.Empty(from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9)
+                     where Game().ifCanbeLianxian(c, r) && SameAround(c, r) >= 2 select (c, r));
+        board = Board(screen);
+        screen = Play.Do("wait 8");
+        Assert.Contains("[sound] Sound_recreat", screen);
+        string[,] shuffled = Board(screen);
+        Assert.NotEqual(board, shuffled);
+        Assert.Equal(Kinds(board, Tiles.Contains), Kinds(shuffled, Tiles.Contains));
+        Assert.Equal(Kinds(board, n => !Tiles.Contains(n)), Kinds(shuffled, n => !Tiles.Contains(n)));
+        Assert.Equal(new[] { "mush", "mush", "mush" }, new[] { shuffled[1, 4], shuffled[2, 4], shuffled[3, 3] });
+        Assert.Contains("Moves: 24\n", Play.Do("drag 1,4 2,4 3,3", "wait 1"));
+    }
+
+    // Job 14: a chain of fourteen shows the combo counter as it grows (its length in digit sprites; x1.2 from 6
+    // tiles, x1.5 from 9, x2 from 12); on release the combo goes, the top praise word plays, the tiles pop up +20
+    // one after another (10 times the combo) and the move scores 14 * 20.
+    [Fact]
+    public void LongChainShowsComboThenPraiseAndScorePopUps()
+    {
+        string[,] board = Board(Play.Level(7, 10));
+        string[] chain = { "1,6", "2,5", "2,6", "1,7", "2,8", "3,7", "4,7", "5,7", "4,6", "3,5", "4,4", "3,3", "4,2", "4,3" };
+        Assert.All(chain, cell => Assert.Equal("flower", At(board, cell)));
+
+        Assert.DoesNotContain("ComboMul", Hold(chain.Take(5).ToArray()));
+        Assert.Contains("ComboMul: X 1.2\n", Hold(chain.Skip(5).Take(1).ToArray()));
+        Assert.Contains("ComboMul: X 1.5\n", Hold(chain.Skip(6).Take(3).ToArray()));
+        Assert.Contains("ComboMul: X 2\n", Hold(chain.Skip(9).Take(3).ToArray()));
+        ComboManager combo = Camera.main.GetComponent<GameCtr>().comboManager;
+        Assert.Equal("combo1 combo2", combo.count1.sprite.name + " " + combo.count0.sprite.name);
+        Hold(chain.Skip(12).ToArray());
+        Release(chain[13]);
+        string screen = Play.Do("wait 0.3");
+        Assert.DoesNotContain("ComboMul", screen);
+        Assert.Contains("[sound] Sound_praiseword3", screen);
+        Assert.Contains("praiseword3", Board(screen).Cast<string>());
+        Transform[] popUps = Spawned("piaoziNum1");
+        Assert.True(popUps.Length >= 5, popUps.Length + " pop-ups");
+        Assert.All(popUps, p => Assert.Equal("20", Digits(p)));
+        Assert.Equal(280, Points().Points);
     }
 
     // A chain links across diagonals, passes over a tile of another kind or out of reach, and stepping back onto
@@ -300,6 +360,32 @@ public class GameTests
         screen = Play.Do("wait 1");
         Assert.Contains("TaskNum: 8 | 12\n", screen);
         Assert.Equal(40, Points().Points);
+    }
+
+    // A fence between two cells blocks the link straight across it; a diagonal is blocked only where fences close
+    // the corner it passes: two in a line, or two around one of the two cells (not two around another cell).
+    // Iron stands beside a clear, and so does a two-layer wooden fence after one hit. Level 62's flowers among
+    // iron fences: three drags that are cut after their first tile, then one that links.
+    [Fact]
+    public void FencesBlockLinksAcrossThemAndDiagonalsOnlyAtAClosedCorner()
+    {
+        string screen = Play.Level(62, 7);
+        string[,] board = Board(screen);
+        Assert.All(new[] { (3, 2), (3, 3), (4, 3), (5, 2), (5, 4), (6, 3) }, c => Assert.Equal("flower", board[c.Item1, c.Item2]));
+        var fences = new[] { ((3, 2), (3, 3)), ((4, 2), (4, 3)), ((4, 3), (5, 3)), ((5, 3), (5, 4)), ((5, 4), (6, 4)) };
+        Assert.All(fences, f => Assert.True(Fence(f.Item1, f.Item2)));
+        Assert.Contains("Moves: 28\n", screen);
+
+        foreach (string drag in new[] { "drag 3,2 3,3 4,3", "drag 5,2 4,3 3,3", "drag 6,3 5,4 4,3" })
+        {
+            screen = Play.Do(drag, "wait 1");
+            Assert.Contains("Moves: 28\n", screen);
+            Assert.Equal(board, Board(screen));
+        }
+
+        screen = Play.Do("drag 3,3 4,3 5,4", "wait 3");
+        Assert.Contains("Moves: 27\n", screen);
+        Assert.All(fences, f => Assert.True(Fence(f.Item1, f.Item2)));
     }
 
     // A spread tile in a chain turns the plain tiles within two steps of it into the chain's kind, and the chain
@@ -324,99 +410,10 @@ public class GameTests
         held = Board(Hold("2,5"));
         Assert.All(around, c => Assert.Equal(board[c.Item1, c.Item2], held[c.Item1, c.Item2]));
         Hold("3,5", "4,5");
-        Engine.Pointer(Cell("4,5"), false);
-        Engine.Step(1);
+        Release("4,5");
         string screen = Play.Do("wait 3");
         Assert.Contains("Moves: 19\n", screen);
         Assert.Contains("TaskNum: 8 | 12\n", screen);
-    }
-
-    // A fence between two cells blocks the link straight across it; a diagonal is blocked only where fences close
-    // the corner it passes: two in a line, or two around one of the two cells (not two around another cell). Iron
-    // stands beside a clear, and so does a two-layer wooden fence after one hit. Level 62's flowers among iron fences:
-    // three drags that are cut after their first tile, then one that links.
-    [Fact]
-    public void FencesBlockLinksAcrossThemAndDiagonalsOnlyAtAClosedCorner()
-    {
-        string screen = Play.Level(62, 7);
-        string[,] board = Board(screen);
-        Assert.All(new[] { (3, 2), (3, 3), (4, 3), (5, 2), (5, 4), (6, 3) }, c => Assert.Equal("flower", board[c.Item1, c.Item2]));
-        var fences = new[] { ((3, 2), (3, 3)), ((4, 2), (4, 3)), ((4, 3), (5, 3)), ((5, 3), (5, 4)), ((5, 4), (6, 4)) };
-        Assert.All(fences, f => Assert.True(Fence(f.Item1, f.Item2)));
-        Assert.Contains("Moves: 28\n", screen);
-
-        foreach (string drag in new[] { "drag 3,2 3,3 4,3", "drag 5,2 4,3 3,3", "drag 6,3 5,4 4,3" })
-        {
-            screen = Play.Do(drag, "wait 1");
-            Assert.Contains("Moves: 28\n", screen);
-            Assert.Equal(board, Board(screen));
-        }
-
-        screen = Play.Do("drag 3,3 4,3 5,4", "wait 3");
-        Assert.Contains("Moves: 27\n", screen);
-        Assert.All(fences, f => Assert.True(Fence(f.Item1, f.Item2)));
-    }
-
-    // Job 13: three seconds after the last touch the hint pulses a move that is there (level 7: the mush trio), and
-    // nothing pulses before. Level 96 is dealt (seed 3) with no move: once the banner lets play start, the board
-    // reshuffles its tiles (covers, jelly and barrels stay) until a move is there, and a chain then plays.
-    [Fact]
-    public void HintPulsesAfter3sIdleAndABoardWithNoMoveReshuffles()
-    {
-        string[,] board = Board(Play.Level(7, 3));
-        var hint = new[] { (2, 4), (2, 5), (3, 5) };
-        Assert.All(hint, cell => Assert.Equal("mush", board[cell.Item1, cell.Item2]));
-        Assert.Equal(new[] { "stawberry", "stawberry" }, new[] { board[4, 5], board[5, 5] });
-        Play.Do("drag 4,5 5,5", "wait 1");
-        Assert.Empty(Pulsing());
-        Play.Do("wait 1.3");
-        Assert.Empty(Pulsing());
-        Play.Do("wait 0.4");
-        Assert.Equal(hint, Pulsing());
-
-        Play.Launch(3, ("maxlevel", 96));
-        string screen = Play.Do("click 96", "click Start", "wait 1");
-        XiaochuControler game = Game();
-        for (int c = 0; c < 9; c++)
-            for (int r = 0; r < 9; r++)
-                if (game.ifCanbeLianxian(c, r))
-                    Assert.True(Enumerable.Range(0, 9).Count(n => n != 4 && Same(game, c, r, c + n % 3 - 1, r + n / 3 - 1)) < 2, "a move at " + c + "," + r);
-        board = Board(screen);
-        screen = Play.Do("wait 8");
-        Assert.Contains("[sound] Sound_recreat", screen);
-        string[,] shuffled = Board(screen);
-        Assert.NotEqual(board, shuffled);
-        Assert.Equal(Kinds(board, Tiles.Contains), Kinds(shuffled, Tiles.Contains));
-        Assert.Equal(Kinds(board, n => !Tiles.Contains(n)), Kinds(shuffled, n => !Tiles.Contains(n)));
-        Assert.Equal(new[] { "mush", "mush", "mush" }, new[] { shuffled[1, 4], shuffled[2, 4], shuffled[3, 3] });
-        Assert.Contains("Moves: 24\n", Play.Do("drag 1,4 2,4 3,3", "wait 1"));
-    }
-
-    // Job 14: a chain of fourteen shows the combo counter as it grows (x1.2 from 6 tiles, x1.5 from 9, x2 from 12);
-    // on release the combo goes, the top praise word plays, the tiles pop up +20 one after another (10 times the
-    // combo) and the move scores 14 * 20.
-    [Fact]
-    public void LongChainShowsComboThenPraiseAndScorePopUps()
-    {
-        string[,] board = Board(Play.Level(7, 10));
-        string[] chain = { "1,6", "2,5", "2,6", "1,7", "2,8", "3,7", "4,7", "5,7", "4,6", "3,5", "4,4", "3,3", "4,2", "4,3" };
-        Assert.All(chain, cell => Assert.Equal("flower", board[int.Parse(cell.Split(',')[0]), int.Parse(cell.Split(',')[1])]));
-
-        Assert.DoesNotContain("ComboMul", Hold(chain.Take(5).ToArray()));
-        Assert.Contains("ComboMul: X 1.2\n", Hold(chain.Skip(5).Take(1).ToArray()));
-        Assert.Contains("ComboMul: X 1.5\n", Hold(chain.Skip(6).Take(3).ToArray()));
-        Assert.Contains("ComboMul: X 2\n", Hold(chain.Skip(9).Take(3).ToArray()));
-        Hold(chain.Skip(12).ToArray());
-        Engine.Pointer(Cell(chain[13]), false);
-        Engine.Step(1);
-        string screen = Play.Do("wait 0.3");
-        Assert.DoesNotContain("ComboMul", screen);
-        Assert.Contains("[sound] Sound_praiseword3", screen);
-        Assert.Contains("praiseword3", Board(screen).Cast<string>());
-        Transform[] popUps = Spawned("piaoziNum1");
-        Assert.True(popUps.Length >= 5, popUps.Length + " pop-ups");
-        Assert.All(popUps, p => Assert.Equal("20", Digits(p)));
-        Assert.Equal(280, Points().Points);
     }
 
     static XiaochuControler Game()
@@ -435,6 +432,13 @@ public class GameTests
     {
         foreach (string cell in cells) { Engine.Pointer(Cell(cell), true); Engine.Step(2); }
         return Engine.Render();
+    }
+
+    /// <summary>Releases the pointer over the cell, as the end of the Player's drag does.</summary>
+    static void Release(string cell)
+    {
+        Engine.Pointer(Cell(cell), false);
+        Engine.Step(1);
     }
 
     static Vector3 Cell(string cell)
@@ -485,11 +489,14 @@ public class GameTests
                 select (c, r)).ToArray();
     }
 
-    /// <summary>Whether (c2, r2) is on the board and a linkable tile of the same kind as the one at (c, r).</summary>
-    static bool Same(XiaochuControler game, int c, int r, int c2, int r2)
+    /// <summary>How many of the eight cells around (c, r) hold a linkable tile of its kind.</summary>
+    static int SameAround(int c, int r)
     {
-        return c2 >= 0 && c2 < 9 && r2 >= 0 && r2 < 9 && game.ifCanbeLianxian(c2, r2)
-            && game.getMiddleObject()[c2, r2].getXiaochuType() == game.getMiddleObject()[c, r].getXiaochuType();
+        XiaochuControler game = Game();
+        return (from c2 in Enumerable.Range(c - 1, 3) from r2 in Enumerable.Range(r - 1, 3)
+                where (c2, r2) != (c, r) && c2 >= 0 && c2 < 9 && r2 >= 0 && r2 < 9 && game.ifCanbeLianxian(c2, r2)
+                      && game.getMiddleObject()[c2, r2].getXiaochuType() == game.getMiddleObject()[c, r].getXiaochuType()
+                select c2).Count();
     }
 
     /// <summary>"name@c,r" for the cells showing what matches (positions dropped for tiles: only their count per kind).</summary>
@@ -530,6 +537,12 @@ public class GameTests
         if (t >= 1 && t <= 3) return "bingzhao";
         if (t >= 5 && t <= 7) return "zhizhuwang";
         return t.ToString().StartsWith("4") ? "fruitBsket" : "?" + t;
+    }
+
+    static string At(string[,] board, string cell)
+    {
+        string[] p = cell.Split(',');
+        return board[int.Parse(p[0]), int.Parse(p[1])];
     }
 
     /// <summary>The board as the screen prints it: [column, row] -> the shown object's name, null for ".".</summary>
