@@ -13,40 +13,26 @@ public class GameTests
 {
     static readonly string[] Tiles = { "leaf", "waterDrop", "flower", "stawberry", "mush" };
 
-    // Job 9: level 96's jelly, barrels, ice and webs stand where its data puts them (the rest is tiles or grass),
-    // its fences stand between the cells the data names; goal and moves show and one energy is spent. The start
-    // banner shows the goal and holds the board; once it goes, a chain plays.
+    // Job 9: a level's board is built from its data: jelly, barrels, ice and webs (level 96), swamp (level 93) where
+    // the data puts them, the rest tiles or grass, fences between the cells the data names. Goal and moves show
+    // and one energy is spent. The start banner shows the goal and holds the board; once it goes, a chain plays.
     [Fact]
     public void LevelStartsFromItsDataAndTheBannerHoldsTheBoardUntilItGoes()
     {
+        Play.Launch(1, ("maxlevel", 93));
+        BoardFollowsData(93, Play.Do("click 93", "click Start", "wait 1"));
+        Assert.NotEmpty(Swamp((from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9) select (c, r)).ToArray()));
+
         Play.Launch(1, ("maxlevel", 96));
         string screen = Play.Do("click 96", "click Start", "wait 1");
-        string[,] board = Board(screen);
-        GetMapData data = new GetMapData("96");
-        int[,] middle = data.GetTitleArray(), top = data.GetTitleTop(), swamp = data.GetTitleSkill();
-        int[,] vFences = data.GetVTitleArray(), hFences = data.GetHTitleArray();
-        XiaochuControler game = Game();
-        for (int c = 1; c <= 7; c++)
-        {
-            for (int r = 2; r <= 8; r++)
-            {
-                int m = middle[c - 1, r - 2], t = top[c - 1, r - 2];
-                string shown = board[c, r], at = " at " + c + "," + r;
-                if (t >= 0) Assert.True(Cover(t) == shown, Cover(t) + at + ": " + shown);
-                else if (m == 14) Assert.True(Tiles.Contains(shown), "a tile" + at + ": " + shown);
-                else if (m == 5) Assert.True(shown == null || shown == "frame", "grass" + at + ": " + shown);
-                else Assert.True(Middle(m) == shown, Middle(m) + at + ": " + shown);
-                Assert.Equal(swamp[c - 1, r - 2] >= 0, game.getButtomObject()[c, r].getButtomType() == ButtomObjectType.zaoze);
-                if (c >= 2) Assert.Equal(vFences[c - 1, r - 2] >= 0, game.havaLianxianZhangai(new Vector2(c - 1, r), new Vector2(c, r)));
-                if (r >= 3) Assert.Equal(hFences[c - 1, r - 2] >= 0, game.havaLianxianZhangai(new Vector2(c, r - 1), new Vector2(c, r)));
-            }
-        }
+        BoardFollowsData(96, screen);
         Assert.Contains("TaskNum: 8\n", screen);
         Assert.Contains("Moves: 25\n", screen);
         Assert.Contains("StartTitle: Goals", screen);
         Assert.Contains("StartTaskNum: 8", screen);
         Assert.Equal(4, PlayerPrefs.GetInt("enery"));
 
+        string[,] board = Board(screen);
         Assert.Equal(new[] { "stawberry", "stawberry", "stawberry" }, new[] { board[1, 4], board[2, 3], board[2, 4] });
         screen = Play.Do("drag 1,4 2,3 2,4", "wait 1");
         Assert.Contains("StartTitle: Goals", screen);
@@ -520,6 +506,32 @@ public class GameTests
     {
         return string.Concat(new[] { "num1", "num2", "num3" }.Select(n => shown.FindChild(n))
             .Where(t => t != null && t.gameObject.activeSelf).Select(t => t.GetComponent<SpriteRenderer>().sprite.name.Last()));
+    }
+
+    /// <summary>Checks the shown board, its swamp and its fences against the level's data (board cell c,r is data
+    /// [c - 1, r - 2]; column fences lie left of their cell, row fences below it).</summary>
+    static void BoardFollowsData(int level, string screen)
+    {
+        string[,] board = Board(screen);
+        GetMapData data = new GetMapData(level.ToString());
+        int[,] middle = data.GetTitleArray(), top = data.GetTitleTop(), swamp = data.GetTitleSkill();
+        int[,] vFences = data.GetVTitleArray(), hFences = data.GetHTitleArray();
+        XiaochuControler game = Game();
+        for (int c = 1; c <= 7; c++)
+        {
+            for (int r = 2; r <= 8; r++)
+            {
+                int m = middle[c - 1, r - 2], t = top[c - 1, r - 2];
+                string shown = board[c, r], at = " at " + c + "," + r;
+                if (t >= 0) Assert.True(Cover(t) == shown, Cover(t) + at + ": " + shown);
+                else if (m == 14) Assert.True(Tiles.Contains(shown), "a tile" + at + ": " + shown);
+                else if (m == 5) Assert.True(shown == null || shown == "frame", "grass" + at + ": " + shown);
+                else Assert.True(Middle(m) == shown, Middle(m) + at + ": " + shown);
+                Assert.Equal(swamp[c - 1, r - 2] >= 0, Swamp(new[] { (c, r) }).Length == 1);
+                if (c >= 2) Assert.Equal(vFences[c - 1, r - 2] >= 0, Fence((c - 1, r), (c, r)));
+                if (r >= 3) Assert.Equal(hFences[c - 1, r - 2] >= 0, Fence((c, r - 1), (c, r)));
+            }
+        }
     }
 
     /// <summary>What a level's middle value shows (tiles 0-4, barrels 10-12, jelly 13, ...).</summary>
