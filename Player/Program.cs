@@ -75,7 +75,8 @@ public static class Program
         return Engine.Render();
     }
 
-    static Vector3 Cell(string cr)
+    /// <summary>The world point of a board cell typed as "C,R".</summary>
+    public static Vector3 Cell(string cr)
     {
         string[] p = cr.Split(',');
         return Engine.CellToWorld(int.Parse(p[0]), int.Parse(p[1]));

@@ -32,12 +32,12 @@ public class GameTests
         Assert.Contains("StartTaskNum: 8", screen);
         Assert.Equal(4, PlayerPrefs.GetInt("enery"));
 
-        string[,] board = Board(screen);
+        string[,] board = Play.Board(screen);
         Assert.Equal(new[] { "stawberry", "stawberry", "stawberry" }, new[] { board[1, 4], board[2, 3], board[2, 4] });
         screen = Play.Do("drag 1,4 2,3 2,4", "wait 1");
         Assert.Contains("StartTitle: Goals", screen);
         Assert.Contains("Moves: 25\n", screen);
-        Assert.Equal(board, Board(screen));
+        Assert.Equal(board, Play.Board(screen));
 
         screen = Play.Do("wait 1.5");
         Assert.DoesNotContain("StartTitle", screen);
@@ -52,14 +52,14 @@ public class GameTests
     public void ChainOfThreeClearsScoresAndRefillsAndAChainOfTwoIsUndone()
     {
         string screen = Play.Level(7, 3);
-        string[,] before = Board(screen);
+        string[,] before = Play.Board(screen);
         Assert.Equal(new[] { "mush", "mush", "mush" }, new[] { before[2, 4], before[2, 5], before[3, 5] });
         Assert.Contains("TaskNum: 12 | 12\n", screen);
         Assert.Contains("Moves: 20\n", screen);
         Assert.Contains("Slider: 0%\n", screen);
 
         screen = Play.Do("drag 2,4 2,5", "wait 1");
-        Assert.Equal(before, Board(screen));
+        Assert.Equal(before, Play.Board(screen));
         Assert.Contains("TaskNum: 12 | 12\n", screen);
         Assert.Contains("Moves: 20\n", screen);
         Assert.DoesNotContain("Sound_touchup", screen);
@@ -72,7 +72,7 @@ public class GameTests
         Assert.Contains("Moves: 19\n", screen);
         Assert.Equal(30, Points().Points);
         Assert.Contains("Slider: 1%\n", screen);
-        string[,] after = Board(screen);
+        string[,] after = Play.Board(screen);
         Assert.Equal(new[] { before[2, 6], before[2, 7], before[2, 8] }, new[] { after[2, 4], after[2, 5], after[2, 6] });
         Assert.Equal(new[] { before[3, 6], before[3, 7], before[3, 8] }, new[] { after[3, 5], after[3, 6], after[3, 7] });
         foreach (var cell in new[] { (2, 7), (2, 8), (3, 8) }) Assert.Contains(after[cell.Item1, cell.Item2], Tiles);
@@ -85,14 +85,14 @@ public class GameTests
     [Fact]
     public void LongChainComposesASkillTileWhoseWavesSetOffAnother()
     {
-        string[,] board = Board(Play.Level(7, 10, ("ypet", 2), ("gpet", 1), ("magic", 1), ("magicdef", 1)));
+        string[,] board = Play.Board(Play.Level(7, 10, ("ypet", 2), ("gpet", 1), ("magic", 1), ("magicdef", 1)));
         var chain = new[] { (4, 2), (4, 3), (3, 3), (4, 4), (3, 5), (2, 5), (2, 6), (1, 6) };
         Assert.All(chain, cell => Assert.Equal("flower", board[cell.Item1, cell.Item2]));
         string screen = Play.Do("drag 4,2 4,3 3,3 4,4 3,5 2,5 2,6 1,6", "wait 2");
         Assert.Contains("[sound] Sound_skilldrop", screen);
-        Assert.Equal("flowerhengxiao", Board(screen)[1, 6]);
+        Assert.Equal("flowerhengxiao", Play.Board(screen)[1, 6]);
 
-        board = Board(Play.Do("click BtnWand", "tap 5,6", "wait 0.5"));
+        board = Play.Board(Play.Do("click BtnWand", "tap 5,6", "wait 0.5"));
         Assert.Equal("leafzhongxiao", board[5, 6]);
         Assert.Equal(new[] { "flower", "flower" }, new[] { board[2, 7], board[2, 6] });
         screen = Play.Do("drag 2,7 2,6 1,6");
@@ -112,7 +112,7 @@ public class GameTests
     public void ClearsBreakBarrelsBesideThemDryTheSwampUnderThemAndBreakWoodenFences()
     {
         string screen = Play.Level(16, 1);
-        string[,] board = Board(screen);
+        string[,] board = Play.Board(screen);
         var chain = new[] { (5, 6), (4, 5), (4, 4) };
         var beside = new[] { (4, 3), (5, 7), (6, 6) };
         var corner = new[] { (3, 3), (5, 3), (6, 7) };
@@ -123,13 +123,13 @@ public class GameTests
         Assert.Contains("[sound] Sound_mutongexp", screen);
         Assert.Contains("[sound] Sound_zaozeexp", screen);
         screen = Play.Do("wait 3");
-        board = Board(screen);
+        board = Play.Board(screen);
         Assert.All(beside, c => Assert.Contains(board[c.Item1, c.Item2], Tiles));
         Assert.All(corner, c => Assert.Equal("mutong", board[c.Item1, c.Item2]));
         Assert.Contains("TaskNum: 7\n", screen);
         Assert.Equal(new[] { (3, 5), (4, 6), (5, 5) }, Swamp(new[] { (4, 4), (4, 5), (3, 5), (4, 6), (5, 5) }));
 
-        board = Board(Play.Level(65, 1));
+        board = Play.Board(Play.Level(65, 1));
         chain = new[] { (3, 6), (3, 7), (4, 7), (5, 6) };
         var walls = new[] { ((3, 6), (4, 6)), ((3, 6), (3, 5)), ((4, 7), (4, 6)), ((5, 6), (4, 6)), ((5, 6), (5, 5)) };
         Assert.All(chain, c => Assert.Equal("leaf", board[c.Item1, c.Item2]));
@@ -137,7 +137,7 @@ public class GameTests
         screen = Play.Do("drag 3,6 3,7 4,7 5,6");
         Assert.Contains("[sound] Sound_mashengexp", screen);
         Assert.DoesNotContain("Sound_mutongexp", screen);
-        board = Board(Play.Do("wait 3"));
+        board = Play.Board(Play.Do("wait 3"));
         Assert.All(walls, w => Assert.False(Fence(w.Item1, w.Item2)));
         Assert.All(new[] { (3, 5), (4, 6), (5, 5) }, c => Assert.Equal("mutong", board[c.Item1, c.Item2]));
     }
@@ -148,19 +148,19 @@ public class GameTests
     [Fact]
     public void IceAndFurBallsPinTheirTileAndBreakFromAClearBesideAndFurBallsHop()
     {
-        string[,] board = Board(Play.Level(59, 1));
+        string[,] board = Play.Board(Play.Level(59, 1));
         Assert.All(new[] { (1, 5), (2, 5), (3, 5) }, c => Assert.Equal("stawberry", board[c.Item1, c.Item2]));
         Assert.Equal(new[] { "bingzhao", "bingzhao" }, new[] { board[3, 4], board[4, 4] });
         Assert.Equal(XiaochuType.stawberry, Game().getMiddleObject()[4, 4].getXiaochuType());
         string screen = Play.Do("drag 1,5 2,5 3,5 4,4");
         Assert.Contains("[sound] Sound_iceExp", screen);
         Assert.Equal(MiddleType.xiaochuObject, Game().getMiddleObject()[4, 4].getMiddleType());
-        board = Board(Play.Do("wait 3"));
+        board = Play.Board(Play.Do("wait 3"));
         Assert.Contains(board[3, 4], Tiles);
         Assert.Equal("bingzhao", board[4, 4]);
 
         screen = Play.Level(50, 1);
-        board = Board(screen);
+        board = Play.Board(screen);
         Assert.All(new[] { (3, 2), (4, 2), (5, 2) }, c => Assert.Equal("leaf", board[c.Item1, c.Item2]));
         Assert.Equal("maoqiu", board[4, 3]);
         Assert.Equal(XiaochuType.leaf, Game().getMiddleObject()[4, 3].getXiaochuType());
@@ -172,7 +172,7 @@ public class GameTests
         screen = Play.Do("wait 3");
         Assert.Contains("TaskNum: 10\n", screen);
         Assert.Contains("[sound] Sound_maoqiumove", screen);
-        var furAfter = Cells(Board(screen), "maoqiu");
+        var furAfter = Cells(Play.Board(screen), "maoqiu");
         Assert.Equal(10, furAfter.Length);
         Assert.NotEqual(furBefore, furAfter);
     }
@@ -184,23 +184,23 @@ public class GameTests
     public void WebsAndBasketsLetTheirTileLinkAndTakeTheChain()
     {
         string screen = Play.Level(41, 1);
-        string[,] board = Board(screen);
+        string[,] board = Play.Board(screen);
         Assert.Equal("zhizhuwang", board[3, 4]);
         Assert.Equal(XiaochuType.leaf, Game().getMiddleObject()[3, 4].getXiaochuType());
         Assert.Equal(new[] { "leaf", "leaf" }, new[] { board[3, 5], board[4, 4] });
         screen = Play.Do("drag 3,4 3,5 4,4");
         Assert.Contains("[sound] Sound_zhizhuwangexp", screen);
         screen = Play.Do("wait 3");
-        board = Board(screen);
+        board = Play.Board(screen);
         Assert.Equal("zhizhuwang", board[3, 4]);
         Assert.Contains("TaskNum: 4\n", screen);
         Assert.Equal(new[] { "leaf", "leaf" }, new[] { board[4, 4], board[5, 5] });
         screen = Play.Do("drag 3,4 4,4 5,5", "wait 3");
-        Assert.Equal("leaf", Board(screen)[3, 4]);
+        Assert.Equal("leaf", Play.Board(screen)[3, 4]);
         Assert.Contains("TaskNum: 3\n", screen);
 
         screen = Play.Level(38, 10);
-        board = Board(screen);
+        board = Play.Board(screen);
         string[] chain = { "4,6", "4,7", "4,8", "5,8", "6,7", "7,7", "6,6", "6,5", "5,4", "6,4" };
         Assert.Equal("fruitBsket", board[4, 6]);
         Assert.All(chain.Skip(1), c => Assert.Equal("flower", At(board, c)));
@@ -212,7 +212,7 @@ public class GameTests
         Assert.Equal("0", Digits(basket));
         Release(chain[9]);
         screen = Play.Do("wait 3");
-        Assert.NotEqual("fruitBsket", Board(screen)[4, 6]);
+        Assert.NotEqual("fruitBsket", Play.Board(screen)[4, 6]);
         Assert.Contains("TaskNum: 3\n", screen);
     }
 
@@ -222,7 +222,7 @@ public class GameTests
     public void JellySpreadsAfterAMoveThatLeavesItAloneAndGoesFromAClearBeside()
     {
         string screen = Play.Level(56, 1);
-        string[,] board = Board(screen);
+        string[,] board = Play.Board(screen);
         Assert.All(new[] { (1, 7), (2, 7), (3, 8), (1, 6), (2, 5), (2, 4) }, c => Assert.Equal("stawberry", board[c.Item1, c.Item2]));
         Assert.Contains("TaskNum: 18\n", screen);
         var jelly = Cells(board, "guodongguai");
@@ -230,16 +230,16 @@ public class GameTests
         screen = Play.Do("drag 1,7 2,7 3,8", "wait 3");
         Assert.Contains("[sound] Sound_guodongguai", screen);
         Assert.Contains("TaskNum: 19\n", screen);
-        var spread = Cells(Board(screen), "guodongguai");
+        var spread = Cells(Play.Board(screen), "guodongguai");
         Assert.Equal(19, spread.Length);
         var grown = spread.Except(jelly).Single();
         Assert.Contains(jelly, j => Math.Abs(j.Item1 - grown.Item1) + Math.Abs(j.Item2 - grown.Item2) == 1);
 
-        board = Board(screen);
+        board = Play.Board(screen);
         Assert.All(new[] { (1, 6), (2, 5), (2, 4) }, c => Assert.Equal("stawberry", board[c.Item1, c.Item2]));
         screen = Play.Do("drag 1,6 2,5 2,4", "wait 3");
         Assert.Contains("TaskNum: 16\n", screen);
-        Assert.Equal(spread.Except(new[] { (1, 5), (1, 4), (2, 3) }), Cells(Board(screen), "guodongguai"));
+        Assert.Equal(spread.Except(new[] { (1, 5), (1, 4), (2, 3) }), Cells(Play.Board(screen), "guodongguai"));
     }
 
     // Job 12, rewards: on level 21 (following its tutorial's chain) the three gifts above the chain open, each
@@ -249,25 +249,25 @@ public class GameTests
     public void GiftsBesideAClearGivePropsAndDiamondsReachingTheBottomAreCollected()
     {
         string screen = Play.Level(21, 1);
-        string[,] board = Board(screen);
+        string[,] board = Play.Board(screen);
         Assert.All(new[] { (3, 8), (4, 8), (5, 8) }, c => Assert.Equal("present", board[c.Item1, c.Item2]));
         Assert.All(new[] { (3, 7), (4, 7), (5, 7) }, c => Assert.Equal("waterDrop", board[c.Item1, c.Item2]));
         Assert.DoesNotContain("\nNum:", screen);
         screen = Play.Do("click GuideWood", "drag 3,7 4,7 5,7");
-        Assert.Contains("skill1", Board(screen).Cast<string>());
+        Assert.Contains("skill1", Play.Board(screen).Cast<string>());
         Assert.Contains("\nNum: 3\n", Play.Do("wait 1"));
         Transform hammer = Camera.main.GetComponent<GameCtr>().propsManager.transform.FindChild("BtnHammer/Num");
         Assert.Equal("3", hammer.GetComponent<Text>().text);
 
         screen = Play.Level(13, 1);
-        board = Board(screen);
+        board = Play.Board(screen);
         Assert.All(new[] { (1, 2), (2, 2), (3, 2) }, c => Assert.Equal("leaf", board[c.Item1, c.Item2]));
         Assert.Equal(4, Cells(board, "demo").Length);
         Assert.Contains("TaskNum: 5\n", screen);
         screen = Play.Do("drag 1,2 2,2 3,2", "wait 1");
         Assert.Contains("[sound] Sound_demoDrop", screen);
         Assert.Contains("TaskNum: 4\n", screen);
-        Assert.Equal(3, Cells(Board(Play.Do("wait 2")), "demo").Length);
+        Assert.Equal(3, Cells(Play.Board(Play.Do("wait 2")), "demo").Length);
     }
 
     // Job 13: three seconds after the last touch the hint pulses a move that is there (level 7: the mush trio), and
@@ -276,7 +276,7 @@ public class GameTests
     [Fact]
     public void HintPulsesAfter3sIdleAndABoardWithNoMoveReshuffles()
     {
-        string[,] board = Board(Play.Level(7, 3));
+        string[,] board = Play.Board(Play.Level(7, 3));
         var hint = new[] { (2, 4), (2, 5), (3, 5) };
         Assert.All(hint, cell => Assert.Equal("mush", board[cell.Item1, cell.Item2]));
         Assert.Equal(new[] { "stawberry", "stawberry" }, new[] { board[4, 5], board[5, 5] });
@@ -291,10 +291,10 @@ public class GameTests
         string screen = Play.Do("click 96", "click Start", "wait 1");
         Assert.Empty(from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9)
                      where Game().ifCanbeLianxian(c, r) && SameAround(c, r) >= 2 select (c, r));
-        board = Board(screen);
+        board = Play.Board(screen);
         screen = Play.Do("wait 8");
         Assert.Contains("[sound] Sound_recreat", screen);
-        string[,] shuffled = Board(screen);
+        string[,] shuffled = Play.Board(screen);
         Assert.NotEqual(board, shuffled);
         Assert.Equal(Kinds(board, Tiles.Contains), Kinds(shuffled, Tiles.Contains));
         Assert.Equal(Kinds(board, n => !Tiles.Contains(n)), Kinds(shuffled, n => !Tiles.Contains(n)));
@@ -308,7 +308,7 @@ public class GameTests
     [Fact]
     public void LongChainShowsComboThenPraiseAndScorePopUps()
     {
-        string[,] board = Board(Play.Level(7, 10));
+        string[,] board = Play.Board(Play.Level(7, 10));
         string[] chain = { "1,6", "2,5", "2,6", "1,7", "2,8", "3,7", "4,7", "5,7", "4,6", "3,5", "4,4", "3,3", "4,2", "4,3" };
         Assert.All(chain, cell => Assert.Equal("flower", At(board, cell)));
 
@@ -323,7 +323,7 @@ public class GameTests
         string screen = Play.Do("wait 0.3");
         Assert.DoesNotContain("ComboMul", screen);
         Assert.Contains("[sound] Sound_praiseword3", screen);
-        Assert.Contains("praiseword3", Board(screen).Cast<string>());
+        Assert.Contains("praiseword3", Play.Board(screen).Cast<string>());
         Transform[] popUps = Spawned("piaoziNum1");
         Assert.True(popUps.Length >= 5, popUps.Length + " pop-ups");
         Assert.All(popUps, p => Assert.Equal("20", Digits(p)));
@@ -336,7 +336,7 @@ public class GameTests
     [Fact]
     public void ChainLinksDiagonallySkipsWhatCannotLinkAndBacksUpOneStep()
     {
-        string[,] board = Board(Play.Level(7, 3));
+        string[,] board = Play.Board(Play.Level(7, 3));
         Assert.Equal(new[] { "mush", "waterDrop", "mush", "mush", "mush", "mush", "mush" },
             new[] { board[2, 4], board[3, 4], board[2, 5], board[3, 5], board[4, 6], board[3, 7], board[1, 7] });
         string screen = Play.Do("drag 2,4 1,7 3,4 2,5 3,5 4,6 3,7 4,6 2,5");
@@ -356,7 +356,7 @@ public class GameTests
     public void FencesBlockLinksAcrossThemAndDiagonalsOnlyAtAClosedCorner()
     {
         string screen = Play.Level(62, 7);
-        string[,] board = Board(screen);
+        string[,] board = Play.Board(screen);
         Assert.All(new[] { (3, 2), (3, 3), (4, 3), (5, 2), (5, 4), (6, 3) }, c => Assert.Equal("flower", board[c.Item1, c.Item2]));
         var fences = new[] { ((3, 2), (3, 3)), ((4, 2), (4, 3)), ((4, 3), (5, 3)), ((5, 3), (5, 4)), ((5, 4), (6, 4)) };
         Assert.All(fences, f => Assert.True(Fence(f.Item1, f.Item2)));
@@ -366,7 +366,7 @@ public class GameTests
         {
             screen = Play.Do(drag, "wait 1");
             Assert.Contains("Moves: 28\n", screen);
-            Assert.Equal(board, Board(screen));
+            Assert.Equal(board, Play.Board(screen));
         }
 
         screen = Play.Do("drag 3,3 4,3 5,4", "wait 3");
@@ -381,9 +381,9 @@ public class GameTests
     [Fact]
     public void SpreadTileTurnsTheTilesAroundItIntoTheChainsKindUntilTheChainBacksOff()
     {
-        string[,] board = Board(Play.Level(7, 3, ("magic", 1), ("magicdef", 1)));
+        string[,] board = Play.Board(Play.Level(7, 3, ("magic", 1), ("magicdef", 1)));
         Assert.Equal(new[] { "mush", "mush", "mush", "stawberry" }, new[] { board[2, 4], board[2, 5], board[3, 5], board[4, 5] });
-        board = Board(Play.Do("click BtnWand", "tap 3,5", "wait 0.5"));
+        board = Play.Board(Play.Do("click BtnWand", "tap 3,5", "wait 0.5"));
         Assert.Equal("mushkuoshan", board[3, 5]);
         var around = (from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9)
                       where Math.Abs(c - 3) + Math.Abs(r - 5) is 1 or 2 && Tiles.Contains(board[c, r]) && board[c, r] != "mush"
@@ -391,9 +391,9 @@ public class GameTests
         Assert.Contains((4, 5), around);
         Assert.True(around.Length >= 6, around.Length + " tiles around");
 
-        string[,] held = Board(Hold("2,4", "2,5", "3,5"));
+        string[,] held = Play.Board(Hold("2,4", "2,5", "3,5"));
         Assert.All(around, c => Assert.Equal("mush", held[c.Item1, c.Item2]));
-        held = Board(Hold("2,5"));
+        held = Play.Board(Hold("2,5"));
         Assert.All(around, c => Assert.Equal(board[c.Item1, c.Item2], held[c.Item1, c.Item2]));
         Hold("3,5", "4,5");
         Release("4,5");
@@ -416,21 +416,15 @@ public class GameTests
     /// does, without releasing; returns the screen.</summary>
     static string Hold(params string[] cells)
     {
-        foreach (string cell in cells) { Engine.Pointer(Cell(cell), true); Engine.Step(2); }
+        foreach (string cell in cells) { Engine.Pointer(Program.Cell(cell), true); Engine.Step(2); }
         return Engine.Render();
     }
 
     /// <summary>Releases the pointer over the cell, as the end of the Player's drag does.</summary>
     static void Release(string cell)
     {
-        Engine.Pointer(Cell(cell), false);
+        Engine.Pointer(Program.Cell(cell), false);
         Engine.Step(1);
-    }
-
-    static Vector3 Cell(string cell)
-    {
-        string[] p = cell.Split(',');
-        return Engine.CellToWorld(int.Parse(p[0]), int.Parse(p[1]));
     }
 
     /// <summary>Runs the game for the time in 0.05 s steps; per cell, the first step at which it held no tile (or 999).</summary>
@@ -512,7 +506,7 @@ public class GameTests
     /// [c - 1, r - 2]; column fences lie left of their cell, row fences below it).</summary>
     static void BoardFollowsData(int level, string screen)
     {
-        string[,] board = Board(screen);
+        string[,] board = Play.Board(screen);
         GetMapData data = new GetMapData(level.ToString());
         int[,] middle = data.GetTitleArray(), top = data.GetTitleTop(), swamp = data.GetTitleSkill();
         int[,] vFences = data.GetVTitleArray(), hFences = data.GetHTitleArray();
@@ -557,19 +551,4 @@ public class GameTests
         return board[int.Parse(p[0]), int.Parse(p[1])];
     }
 
-    /// <summary>The board as the screen prints it: [column, row] -> the shown object's name, null for ".".</summary>
-    static string[,] Board(string screen)
-    {
-        string[] lines = screen.Split('\n');
-        int head = Array.FindIndex(lines, l => l.StartsWith("     0  1  2"));
-        var legend = lines[head + 10].Split(new[] { "  " }, StringSplitOptions.RemoveEmptyEntries)
-            .Select(p => p.Split('=')).ToDictionary(p => p[0], p => p[1]);
-        string[,] board = new string[9, 9];
-        for (int r = 0; r < 9; r++)
-        {
-            string[] cells = lines[head + 9 - r].Substring(3).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            for (int c = 0; c < 9; c++) board[c, r] = cells[c] == "." ? null : legend[cells[c]];
-        }
-        return board;
-    }
 }

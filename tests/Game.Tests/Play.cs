@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -23,7 +24,7 @@ static class Play
         PlayerPrefs.DeleteAll();
         foreach (var kv in saved) PlayerPrefs.SetInt(kv.key, kv.value);
         for (int i = 0; i < statics.Length; i++) statics[i].SetValue(null, Copy(fresh[i]));
-        Random.InitState(seed);
+        UnityEngine.Random.InitState(seed);
         Engine.Start("main");
         return Engine.Render();
     }
@@ -41,5 +42,27 @@ static class Play
     {
         Launch(seed, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Append(saved, ("maxlevel", level))));
         return Do("click " + level, "click Start", "wait 4");
+    }
+
+    /// <summary>The board as the screen prints it: [column, row] -> the shown object's name, null for ".".</summary>
+    public static string[,] Board(string screen)
+    {
+        string[] lines = screen.Split('\n');
+        int head = Array.FindIndex(lines, l => l.StartsWith("     0  1  2"));
+        var legend = lines[head + 10].Split(new[] { "  " }, StringSplitOptions.RemoveEmptyEntries)
+            .Select(p => p.Split('=')).ToDictionary(p => p[0], p => p[1]);
+        string[,] board = new string[9, 9];
+        for (int r = 0; r < 9; r++)
+        {
+            string[] cells = lines[head + 9 - r].Substring(3).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            for (int c = 0; c < 9; c++) board[c, r] = cells[c] == "." ? null : legend[cells[c]];
+        }
+        return board;
+    }
+
+    /// <summary>What the screen's board shows at cell (c, r), by its legend name (null for nothing).</summary>
+    public static string At(string screen, int c, int r)
+    {
+        return Board(screen)[c, r];
     }
 }

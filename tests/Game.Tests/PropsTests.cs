@@ -13,15 +13,15 @@ public class PropsTests
     public void HammerBreaksATileOrACover()
     {
         string screen = Start(79, 100);
-        string above = At(screen, 1, 4);
+        string above = Play.At(screen, 1, 4);
         Assert.Contains("PropHint: ", Play.Do("click BtnHammer"));
         screen = Play.Do("tap 1,3", "wait 2");
-        Assert.Equal(above, At(screen, 1, 3));
+        Assert.Equal(above, Play.At(screen, 1, 3));
         Assert.Contains("GoldNum: 50", screen);
 
         Assert.Contains("TaskNum: 7", screen);
         screen = Play.Do("click BtnHammer", "tap 2,2", "wait 2");
-        Assert.NotEqual("maoqiu", At(screen, 2, 2));
+        Assert.NotEqual("maoqiu", Play.At(screen, 2, 2));
         Assert.Contains("TaskNum: 6", screen);
         Assert.Contains("GoldNum: 0", screen);
     }
@@ -30,10 +30,10 @@ public class PropsTests
     [Fact]
     public void BrushPaintsATileInThePickedColour()
     {
-        Assert.Equal("stawberry", At(Start(7, 50), 4, 5));
+        Assert.Equal("stawberry", Play.At(Start(7, 50), 4, 5));
         Assert.Contains("PickColour: Pick a colour", Play.Do("click BtnBrush", "tap 4,5"));
         string screen = Play.Do("click BtnYellow");
-        Assert.Equal("flower", At(screen, 4, 5));
+        Assert.Equal("flower", Play.At(screen, 4, 5));
         Assert.DoesNotContain("PickColour", screen);
         Assert.Contains("GoldNum: 0", screen);
     }
@@ -42,10 +42,10 @@ public class PropsTests
     [Fact]
     public void WandTurnsATileIntoASkillTile()
     {
-        Assert.Equal("waterDrop", At(Start(7, 50), 5, 5));
+        Assert.Equal("waterDrop", Play.At(Start(7, 50), 5, 5));
         string screen = Play.Do("click BtnWand", "tap 5,5", "wait 1");
-        Assert.StartsWith("waterDrop", At(screen, 5, 5));
-        Assert.NotEqual("waterDrop", At(screen, 5, 5));
+        Assert.StartsWith("waterDrop", Play.At(screen, 5, 5));
+        Assert.NotEqual("waterDrop", Play.At(screen, 5, 5));
         Assert.Contains("GoldNum: 0", screen);
     }
 
@@ -54,11 +54,11 @@ public class PropsTests
     public void ForceSwapSwapsTwoNeighbours()
     {
         string screen = Start(7, 50);
-        string left = At(screen, 2, 5), right = At(screen, 3, 5);
+        string left = Play.At(screen, 2, 5), right = Play.At(screen, 3, 5);
         Assert.NotEqual(left, right);
         screen = Play.Do("click BtnChange", "drag 2,5 3,5", "wait 1");
-        Assert.Equal(right, At(screen, 2, 5));
-        Assert.Equal(left, At(screen, 3, 5));
+        Assert.Equal(right, Play.At(screen, 2, 5));
+        Assert.Equal(left, Play.At(screen, 3, 5));
         Assert.Contains("Moves: 20", screen);
         Assert.Contains("GoldNum: 0", screen);
     }
@@ -133,8 +133,8 @@ public class PropsTests
             Assert.Equal(shown == "GoldNum: 0" ? 0 : 50, DataManager.GetGold());
         }
         Assert.DoesNotContain("PropHint", Play.Do("click BtnHammer"));
-        string tile = At(screen, 4, 5);
-        Assert.Equal(tile, At(Play.Do("tap 4,5", "wait 2"), 4, 5));
+        string tile = Play.At(screen, 4, 5);
+        Assert.Equal(tile, Play.At(Play.Do("tap 4,5", "wait 2"), 4, 5));
     }
 
     // A chosen prop is paid only when it acts, and as itself: the help button and the mask cancel
@@ -144,28 +144,28 @@ public class PropsTests
     public void CancelledOrRefusedPropsAreNotPaid()
     {
         string screen = Start(79, 50, ("brush", 1));
-        string tile = At(screen, 1, 3);
+        string tile = Play.At(screen, 1, 3);
         Assert.Contains("PropHelp: ", Play.Do("click BtnHammer", "click BtnWhat"));
-        Assert.Equal(tile, At(Play.Do("tap 1,3", "wait 2"), 1, 3));
+        Assert.Equal(tile, Play.At(Play.Do("tap 1,3", "wait 2"), 1, 3));
         screen = Play.Do("click BtnHelpClose", "tap 1,3", "wait 2");
-        Assert.Equal(tile, At(screen, 1, 3));
+        Assert.Equal(tile, Play.At(screen, 1, 3));
         Assert.DoesNotContain("PropHelp", screen);
 
         Assert.Contains("PickColour: ", Play.Do("click BtnBrush", "tap 1,3"));
         screen = Play.Do("click EventMask", "tap 1,3", "wait 2");
-        Assert.Equal(tile, At(screen, 1, 3));
+        Assert.Equal(tile, Play.At(screen, 1, 3));
         Assert.DoesNotContain("PickColour", screen);
         Assert.Contains("PickColour: ", Play.Do("click BtnBrush", "tap 1,3"));
         screen = Play.Do("click BtnHammer", "click BtnYellow");
-        Assert.Equal(tile, At(screen, 1, 3));
+        Assert.Equal(tile, Play.At(screen, 1, 3));
         Assert.Contains("GoldNum: 50", screen);
 
-        Assert.Equal("bomb", At(screen, 4, 5));
+        Assert.Equal("bomb", Play.At(screen, 4, 5));
         screen = Play.Do("tap 4,5", "wait 2");
-        Assert.Equal("bomb", At(screen, 4, 5));
+        Assert.Equal("bomb", Play.At(screen, 4, 5));
         Assert.Contains("PropHint: ", screen);
         Assert.Contains("GoldNum: 50", screen);
-        Assert.NotEqual(tile, At(Play.Do("tap 1,3", "wait 2"), 1, 3));
+        Assert.NotEqual(tile, Play.At(Play.Do("tap 1,3", "wait 2"), 1, 3));
         Assert.Equal(0, DataManager.GetGold());
         Assert.Equal(1, DataManager.GetPropNum("brush"));
     }
@@ -196,31 +196,10 @@ public class PropsTests
     /// <summary>Every drag over three neighbouring plain tiles of one kind on the screen's board.</summary>
     static IEnumerable<string> Chains(string screen)
     {
-        Dictionary<(int c, int r), string> board = Board(screen);
-        var tiles = board.Keys.Where(cell => Plain.Contains(board[cell])).ToList();
-        Func<(int c, int r), (int c, int r), bool> link = (a, b) => a != b && Math.Abs(a.c - b.c) <= 1 && Math.Abs(a.r - b.r) <= 1 && board[a] == board[b];
+        string[,] board = Play.Board(screen);
+        var tiles = (from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9) where Plain.Contains(board[c, r]) select (c, r)).ToList();
+        Func<(int c, int r), (int c, int r), bool> link = (a, b) => a != b && Math.Abs(a.c - b.c) <= 1 && Math.Abs(a.r - b.r) <= 1 && board[a.c, a.r] == board[b.c, b.r];
         return from a in tiles from b in tiles where link(a, b) from d in tiles where d != a && link(b, d)
                select $"drag {a.c},{a.r} {b.c},{b.r} {d.c},{d.r}";
-    }
-
-    /// <summary>What the screen's board shows at cell (c, r), by its legend name ("." for nothing).</summary>
-    static string At(string screen, int c, int r)
-    {
-        return Board(screen)[(c, r)];
-    }
-
-    static Dictionary<(int c, int r), string> Board(string screen)
-    {
-        List<string> lines = screen.Split('\n').ToList();
-        int top = lines.FindIndex(l => l.StartsWith("     0  1"));
-        var legend = lines[top + 10].Split(new[] { "  " }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=')).ToDictionary(p => p[0], p => p[1]);
-        var board = new Dictionary<(int c, int r), string>();
-        for (int c = 0; c < 9; c++)
-            for (int r = 0; r < 9; r++)
-            {
-                string code = lines[top + 9 - r].Substring(4 + 3 * c, 2).Trim();
-                board[(c, r)] = legend.ContainsKey(code) ? legend[code] : code;
-            }
-        return board;
     }
 }

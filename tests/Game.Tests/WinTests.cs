@@ -23,14 +23,7 @@ public class WinTests
             WaitForBoard(board);
             List<Vector2> chain = LongestChain(board, gameCtr);
             Assert.True(chain.Count >= 3, "no chain on the board");
-            for (int i = 0; i < chain.Count; i++)
-            {
-                Engine.Pointer(board.indexToLocalPositionXiaochu((int)chain[i].x, (int)chain[i].y), true);
-                Engine.Step(2);
-            }
-            Engine.Pointer(board.indexToLocalPositionXiaochu((int)chain[chain.Count - 1].x, (int)chain[chain.Count - 1].y), false);
-            Engine.Step(1);
-            Engine.Run(0.5f);
+            Play.Do("drag " + string.Join(" ", chain.ConvertAll(cell => cell.x + "," + cell.y)));
         }
         Assert.True(board.getAccountManager().CanAccount, "goals not met");
         Assert.True(gameCtr.stepManager.StepNum > 1);
