@@ -24,7 +24,6 @@ namespace UnityEngine
         static List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
         internal static HashSet<Animator> animators = new HashSet<Animator>();
         static string nextScene;
-        static AsyncOperation nextSceneOp;
         static double nextSceneAt;
         static double fixedClock;
         static Vector3 pointerAt, pointerNext;
@@ -84,7 +83,7 @@ namespace UnityEngine
                 string path = g.t.Path;
                 if (g.name != nameOrPath && path != nameOrPath && !path.EndsWith("/" + nameOrPath)) continue;
                 foreach (Component c in g.comps)
-                    if ((c is Button || c is Toggle) && c.live && ((Selectable)c).interactable) hit = (Selectable)c;
+                    if ((c is Button || c is Toggle) && c.live) hit = (Selectable)c;
             }
             if (hit == null) return false;
             Guard(hit, () => { if (hit is Button) ((Button)hit).Press(); else ((Toggle)hit).Press(); });
@@ -131,7 +130,7 @@ namespace UnityEngine
         {
             nextScene = name;
             nextSceneAt = Time.now + delay;
-            return nextSceneOp = new AsyncOperation();
+            return new AsyncOperation();
         }
 
         /// <summary>
@@ -328,7 +327,6 @@ namespace UnityEngine
                 if (!File.Exists(Path.Combine(AssetsPath, "Scenes", name + ".json"))) { Views.Missing("Scenes/" + name + ".json"); return; }
                 foreach (GameObject g in roots.ToArray()) Kill(g);
                 LoadScene(name);
-                nextSceneOp.isDone = true;
             }
         }
         static void Starts()

@@ -62,7 +62,7 @@ namespace UnityEngine
             foreach (GameObject g in all)
             {
                 SpriteRenderer r = g.GetComponent<SpriteRenderer>();
-                if (r == null || !r.enabled || r.sprite == null || r.color.a < 0.01f) continue;
+                if (r == null || r.sprite == null || r.color.a < 0.01f) continue;
                 Vector3 p = g.t.position;
                 int c = (int)Math.Round((p.x - o.x) / s), row = (int)Math.Round((p.y - o.y) / s);
                 if (c < 0 || c >= cols || row < 0 || row >= rows) continue;

@@ -308,7 +308,7 @@ namespace UnityEngine
         /// A deep copy of the object's tree; fields that point into the copied tree point to the copies.
         /// Scripts get their inspector fields (public or [SerializeField]); engine components all their state.
         /// </summary>
-        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+        internal static Object Clone(Object original)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject src = original as GameObject ?? ((Component)original).go;
@@ -317,8 +317,6 @@ namespace UnityEngine
             foreach (KeyValuePair<Object, Object> p in map.ToList())
                 if (p.Key is Component) CopyFields((Component)p.Key, (Component)p.Value, map);
             copy.name = src.name + "(Clone)";
-            if (position.HasValue) copy.t.localPosition = position.Value;
-            if (rotation.HasValue) copy.t.localRotation = rotation.Value;
             Engine.AddRoot(copy);
             Engine.Refresh(copy);
             return map[original];
