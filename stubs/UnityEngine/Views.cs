@@ -142,7 +142,7 @@ namespace UnityEngine
                 foreach (JsonElement c in v.EnumerateArray())
                 {
                     string type = c.GetProperty("type").GetString();
-                    Component comp = g.GetComponent(FindType(type, ctx)) as Transform ?? g.AddBare(FindType(type, ctx));
+                    Component comp = g.AddBare(FindType(type, ctx));
                     ctx.fields.Add(new KeyValuePair<object, JsonElement>(comp, c));
                 }
             if (e.TryGetProperty("children", out v))
