@@ -11,8 +11,6 @@ using Xunit;
 /// </summary>
 public class GameTests
 {
-    static readonly string[] Tiles = { "leaf", "waterDrop", "flower", "stawberry", "mush" };
-
     // Job 9: a level's board is built from its data: jelly, barrels, ice and webs (level 96), swamp (level 93) where
     // the data puts them, the rest tiles or grass, fences between the cells the data names. Goal and moves show
     // and one energy is spent. The start banner shows the goal and holds the board; once it goes, a chain plays.
@@ -75,7 +73,7 @@ public class GameTests
         string[,] after = Play.Board(screen);
         Assert.Equal(new[] { before[2, 6], before[2, 7], before[2, 8] }, new[] { after[2, 4], after[2, 5], after[2, 6] });
         Assert.Equal(new[] { before[3, 6], before[3, 7], before[3, 8] }, new[] { after[3, 5], after[3, 6], after[3, 7] });
-        foreach (var cell in new[] { (2, 7), (2, 8), (3, 8) }) Assert.Contains(after[cell.Item1, cell.Item2], Tiles);
+        foreach (var cell in new[] { (2, 7), (2, 8), (3, 8) }) Assert.Contains(after[cell.Item1, cell.Item2], Play.Tiles);
     }
 
     // Job 11: eight flowers in a chain charge the flower pet (8 on levels up to 15), and on release the chain's
@@ -124,7 +122,7 @@ public class GameTests
         Assert.Contains("[sound] Sound_zaozeexp", screen);
         screen = Play.Do("wait 3");
         board = Play.Board(screen);
-        Assert.All(beside, c => Assert.Contains(board[c.Item1, c.Item2], Tiles));
+        Assert.All(beside, c => Assert.Contains(board[c.Item1, c.Item2], Play.Tiles));
         Assert.All(corner, c => Assert.Equal("mutong", board[c.Item1, c.Item2]));
         Assert.Contains("TaskNum: 7\n", screen);
         Assert.Equal(new[] { (3, 5), (4, 6), (5, 5) }, Swamp(new[] { (4, 4), (4, 5), (3, 5), (4, 6), (5, 5) }));
@@ -156,7 +154,7 @@ public class GameTests
         Assert.Contains("[sound] Sound_iceExp", screen);
         Assert.Equal(MiddleType.xiaochuObject, Game().getMiddleObject()[4, 4].getMiddleType());
         board = Play.Board(Play.Do("wait 3"));
-        Assert.Contains(board[3, 4], Tiles);
+        Assert.Contains(board[3, 4], Play.Tiles);
         Assert.Equal("bingzhao", board[4, 4]);
 
         screen = Play.Level(50, 1);
@@ -206,11 +204,11 @@ public class GameTests
         Assert.All(chain.Skip(1), c => Assert.Equal("flower", At(board, c)));
         Transform basket = Game().getTopObjects()[4, 6].item.transform;
         Assert.Equal("10", Digits(basket));
-        Hold(chain.Take(4).ToArray());
+        Play.Hold(chain.Take(4).ToArray());
         Assert.Equal("6", Digits(basket));
-        Hold(chain.Skip(4).ToArray());
+        Play.Hold(chain.Skip(4).ToArray());
         Assert.Equal("0", Digits(basket));
-        Release(chain[9]);
+        Play.Release(chain[9]);
         screen = Play.Do("wait 3");
         Assert.NotEqual("fruitBsket", Play.Board(screen)[4, 6]);
         Assert.Contains("TaskNum: 3\n", screen);
@@ -296,8 +294,8 @@ public class GameTests
         Assert.Contains("[sound] Sound_recreat", screen);
         string[,] shuffled = Play.Board(screen);
         Assert.NotEqual(board, shuffled);
-        Assert.Equal(Kinds(board, Tiles.Contains), Kinds(shuffled, Tiles.Contains));
-        Assert.Equal(Kinds(board, n => !Tiles.Contains(n)), Kinds(shuffled, n => !Tiles.Contains(n)));
+        Assert.Equal(Kinds(board, Play.Tiles.Contains), Kinds(shuffled, Play.Tiles.Contains));
+        Assert.Equal(Kinds(board, n => !Play.Tiles.Contains(n)), Kinds(shuffled, n => !Play.Tiles.Contains(n)));
         Assert.Equal(new[] { "mush", "mush", "mush" }, new[] { shuffled[1, 4], shuffled[2, 4], shuffled[3, 3] });
         Assert.Contains("Moves: 24\n", Play.Do("drag 1,4 2,4 3,3", "wait 1"));
     }
@@ -312,14 +310,14 @@ public class GameTests
         string[] chain = { "1,6", "2,5", "2,6", "1,7", "2,8", "3,7", "4,7", "5,7", "4,6", "3,5", "4,4", "3,3", "4,2", "4,3" };
         Assert.All(chain, cell => Assert.Equal("flower", At(board, cell)));
 
-        Assert.DoesNotContain("ComboMul", Hold(chain.Take(5).ToArray()));
-        Assert.Contains("ComboMul: X 1.2\n", Hold(chain.Skip(5).Take(1).ToArray()));
-        Assert.Contains("ComboMul: X 1.5\n", Hold(chain.Skip(6).Take(3).ToArray()));
-        Assert.Contains("ComboMul: X 2\n", Hold(chain.Skip(9).Take(3).ToArray()));
+        Assert.DoesNotContain("ComboMul", Play.Hold(chain.Take(5).ToArray()));
+        Assert.Contains("ComboMul: X 1.2\n", Play.Hold(chain.Skip(5).Take(1).ToArray()));
+        Assert.Contains("ComboMul: X 1.5\n", Play.Hold(chain.Skip(6).Take(3).ToArray()));
+        Assert.Contains("ComboMul: X 2\n", Play.Hold(chain.Skip(9).Take(3).ToArray()));
         ComboManager combo = Camera.main.GetComponent<GameCtr>().comboManager;
         Assert.Equal("combo1 combo2", combo.count1.sprite.name + " " + combo.count0.sprite.name);
-        Hold(chain.Skip(12).ToArray());
-        Release(chain[13]);
+        Play.Hold(chain.Skip(12).ToArray());
+        Play.Release(chain[13]);
         string screen = Play.Do("wait 0.3");
         Assert.DoesNotContain("ComboMul", screen);
         Assert.Contains("[sound] Sound_praiseword3", screen);
@@ -386,17 +384,17 @@ public class GameTests
         board = Play.Board(Play.Do("click BtnWand", "tap 3,5", "wait 0.5"));
         Assert.Equal("mushkuoshan", board[3, 5]);
         var around = (from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9)
-                      where Math.Abs(c - 3) + Math.Abs(r - 5) is 1 or 2 && Tiles.Contains(board[c, r]) && board[c, r] != "mush"
+                      where Math.Abs(c - 3) + Math.Abs(r - 5) is 1 or 2 && Play.Tiles.Contains(board[c, r]) && board[c, r] != "mush"
                       select (c, r)).ToArray();
         Assert.Contains((4, 5), around);
         Assert.True(around.Length >= 6, around.Length + " tiles around");
 
-        string[,] held = Play.Board(Hold("2,4", "2,5", "3,5"));
+        string[,] held = Play.Board(Play.Hold("2,4", "2,5", "3,5"));
         Assert.All(around, c => Assert.Equal("mush", held[c.Item1, c.Item2]));
-        held = Play.Board(Hold("2,5"));
+        held = Play.Board(Play.Hold("2,5"));
         Assert.All(around, c => Assert.Equal(board[c.Item1, c.Item2], held[c.Item1, c.Item2]));
-        Hold("3,5", "4,5");
-        Release("4,5");
+        Play.Hold("3,5", "4,5");
+        Play.Release("4,5");
         string screen = Play.Do("wait 3");
         Assert.Contains("Moves: 19\n", screen);
         Assert.Contains("TaskNum: 8 | 12\n", screen);
@@ -410,21 +408,6 @@ public class GameTests
     static PointManager Points()
     {
         return Camera.main.GetComponent<GameCtr>().mainUICanvas.FindChild("PointManager").GetComponent<PointManager>();
-    }
-
-    /// <summary>Presses on the first cell (unless already held) and moves through the others, as the Player's drag
-    /// does, without releasing; returns the screen.</summary>
-    static string Hold(params string[] cells)
-    {
-        foreach (string cell in cells) { Engine.Pointer(Program.Cell(cell), true); Engine.Step(2); }
-        return Engine.Render();
-    }
-
-    /// <summary>Releases the pointer over the cell, as the end of the Player's drag does.</summary>
-    static void Release(string cell)
-    {
-        Engine.Pointer(Program.Cell(cell), false);
-        Engine.Step(1);
     }
 
     /// <summary>Runs the game for the time in 0.05 s steps; per cell, the first step at which it held no tile (or 999).</summary>
@@ -484,7 +467,7 @@ public class GameTests
     {
         return (from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9)
                 let n = board[c, r] where n != null && which(n)
-                select Tiles.Contains(n) ? n : n + "@" + c + "," + r).OrderBy(n => n).ToArray();
+                select Play.Tiles.Contains(n) ? n : n + "@" + c + "," + r).OrderBy(n => n).ToArray();
     }
 
     /// <summary>The active pool instances of a prefab (score pop-ups, effects).</summary>
@@ -518,7 +501,7 @@ public class GameTests
                 int m = middle[c - 1, r - 2], t = top[c - 1, r - 2];
                 string shown = board[c, r], at = " at " + c + "," + r;
                 if (t >= 0) Assert.True(Cover(t) == shown, Cover(t) + at + ": " + shown);
-                else if (m == 14) Assert.True(Tiles.Contains(shown), "a tile" + at + ": " + shown);
+                else if (m == 14) Assert.True(Play.Tiles.Contains(shown), "a tile" + at + ": " + shown);
                 else if (m == 5) Assert.True(shown == null || shown == "frame", "grass" + at + ": " + shown);
                 else Assert.True(Middle(m) == shown, Middle(m) + at + ": " + shown);
                 Assert.Equal(swamp[c - 1, r - 2] >= 0, Swamp(new[] { (c, r) }).Length == 1);
@@ -531,7 +514,7 @@ public class GameTests
     /// <summary>What a level's middle value shows (tiles 0-4, barrels 10-12, jelly 13, ...).</summary>
     static string Middle(int m)
     {
-        if (m >= 0 && m <= 4) return new[] { "leaf", "waterDrop", "flower", "stawberry", "mush" }[m];
+        if (m >= 0 && m <= 4) return Play.Tiles[m];
         if (m >= 10 && m <= 12) return "mutong";
         return m == 6 ? "demo" : m == 7 ? "muxiang" : m == 8 ? "bomb" : m == 9 ? "present" : m == 13 ? "guodongguai" : "?" + m;
     }

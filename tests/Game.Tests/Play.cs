@@ -8,6 +8,9 @@ using UnityEngine;
 /// </summary>
 static class Play
 {
+    /// <summary>The plain tiles' names, in the order of the level data's values 0-4.</summary>
+    public static readonly string[] Tiles = { "leaf", "waterDrop", "flower", "stawberry", "mush" };
+
     // DataManager's statics as the app starts (arrays copied). Invoking its type initializer again does
     // not run it a second time, so a launch sets these back.
     static readonly FieldInfo[] statics = typeof(DataManager).GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)
@@ -40,8 +43,23 @@ static class Play
     /// <summary>Launches with the level open and starts it from the map (1 s of loading, 3 s of play); returns the game screen.</summary>
     public static string Level(int level, int seed = 1, params (string key, int value)[] saved)
     {
-        Launch(seed, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Append(saved, ("maxlevel", level))));
+        Launch(seed, saved.Append(("maxlevel", level)).ToArray());
         return Do("click " + level, "click Start", "wait 4");
+    }
+
+    /// <summary>Presses on the first cell (unless already held) and moves through the others, as the Player's drag
+    /// does, without releasing; returns the screen.</summary>
+    public static string Hold(params string[] cells)
+    {
+        foreach (string cell in cells) { Engine.Pointer(Program.Cell(cell), true); Engine.Step(2); }
+        return Engine.Render();
+    }
+
+    /// <summary>Releases the pointer over the cell, as the end of the Player's drag does.</summary>
+    public static void Release(string cell)
+    {
+        Engine.Pointer(Program.Cell(cell), false);
+        Engine.Step(1);
     }
 
     /// <summary>The board as the screen prints it: [column, row] -> the shown object's name, null for ".".</summary>

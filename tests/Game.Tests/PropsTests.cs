@@ -191,13 +191,11 @@ public class PropsTests
         return screen;
     }
 
-    static readonly string[] Plain = { "flower", "leaf", "mush", "stawberry", "waterDrop" };
-
     /// <summary>Every drag over three neighbouring plain tiles of one kind on the screen's board.</summary>
     static IEnumerable<string> Chains(string screen)
     {
         string[,] board = Play.Board(screen);
-        var tiles = (from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9) where Plain.Contains(board[c, r]) select (c, r)).ToList();
+        var tiles = (from c in Enumerable.Range(0, 9) from r in Enumerable.Range(0, 9) where Play.Tiles.Contains(board[c, r]) select (c, r)).ToList();
         Func<(int c, int r), (int c, int r), bool> link = (a, b) => a != b && Math.Abs(a.c - b.c) <= 1 && Math.Abs(a.r - b.r) <= 1 && board[a.c, a.r] == board[b.c, b.r];
         return from a in tiles from b in tiles where link(a, b) from d in tiles where d != a && link(b, d)
                select $"drag {a.c},{a.r} {b.c},{b.r} {d.c},{d.r}";

@@ -37,24 +37,16 @@ public class SlipTests
         Play.Launch(1, ("maxlevel", 30));
         DataManager.AddProp("magic", 2);
         Play.Do("click 30", "click Start", "wait 3", "click BtnWand", "tap 1,5", "click BtnWand", "tap 2,5", "wait 1");
-        string before = Board(Engine.Render());
-        Assert.Contains("  5 Fr Fo Fo Fl", before);
+        string screen = Engine.Render();
+        Assert.Contains("  5 Fr Fo Fo Fl", screen);
+        string[,] before = Play.Board(screen);
 
-        foreach (int c in new[] { 3, 2, 1 })
-        {
-            Engine.Pointer(Engine.CellToWorld(c, 5), true);
-            Engine.Step(2);
-        }
+        Play.Hold("3,5", "2,5", "1,5");
         Engine.Run(0.3f);
-        Assert.NotEqual(before, Board(Engine.Render()));
+        Assert.NotEqual(before, Play.Board(Engine.Render()));
         Camera.main.GetComponent<GameCtr>().stepManager.StepNum = 0;
         Engine.Pointer(Engine.CellToWorld(1, 5), false);
         Engine.Run(1);
-        Assert.Equal(before, Board(Engine.Render()));
-    }
-
-    static string Board(string screen)
-    {
-        return screen.Substring(0, screen.IndexOf("  0  ."));
+        Assert.Equal(before, Play.Board(Engine.Render()));
     }
 }
