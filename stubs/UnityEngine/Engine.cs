@@ -252,8 +252,7 @@ namespace UnityEngine
                 Say("[error] Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { owner = owner };
-            c.stack.Push(routine);
+            Coroutine c = new Coroutine { owner = owner, routine = routine };
             coroutines.Add(c);
             Advance(c);
             return c;
@@ -261,22 +260,11 @@ namespace UnityEngine
         static void Advance(Coroutine c)
         {
             c.frame = Time.frameCount;
-            while (!c.done)
-            {
-                IEnumerator e = c.stack.Peek();
-                bool more = false;
-                Guard(c.owner, () => more = e.MoveNext());
-                if (!more)
-                {
-                    c.stack.Pop();
-                    if (c.stack.Count == 0) c.done = true;
-                    continue;
-                }
-                if (e.Current is IEnumerator) { c.stack.Push((IEnumerator)e.Current); continue; }
-                c.wait = e.Current;
-                if (c.wait is WaitForSeconds) c.until = Time.now + ((WaitForSeconds)c.wait).seconds;
-                return;
-            }
+            bool more = false;
+            Guard(c.owner, () => more = c.routine.MoveNext());
+            if (!more) { c.done = true; return; }
+            WaitForSeconds wait = c.routine.Current as WaitForSeconds;
+            c.until = wait == null ? 0 : Time.now + wait.seconds;
         }
         static void TickCoroutines()
         {
@@ -284,18 +272,14 @@ namespace UnityEngine
             {
                 if (c.done || c.frame == Time.frameCount) continue;
                 if (c.owner.Dead || !c.owner.gameObject.activeInHierarchy) { c.done = true; continue; }
-                if (c.wait is WaitForSeconds ? Time.now + 1e-6 < c.until : c.wait is YieldInstruction && ((YieldInstruction)c.wait).Waiting()) continue;
+                if (Time.now + 1e-6 < c.until) continue;
                 Advance(c);
             }
             coroutines.RemoveAll(c => c.done);
         }
-        internal static void StopCoroutines(Func<Coroutine, bool> which)
-        {
-            foreach (Coroutine c in coroutines) if (which(c)) c.done = true;
-        }
         internal static void StopCoroutinesUnder(GameObject g)
         {
-            StopCoroutines(c => c.owner.go != null && c.owner.go.t.IsUnder(g.t));
+            foreach (Coroutine c in coroutines) if (c.owner.go != null && c.owner.go.t.IsUnder(g.t)) c.done = true;
         }
 
         // ---- the frame ----
