@@ -1,6 +1,6 @@
 // The start: loads the map scene, runs the frame loop, turns typed commands into touches and clicks,
 // and prints the screen through the engine stand-in's text renderer.
-//   dotnet run --project Player [--seed N] [commands-file]
+//   dotnet run --project Player [--seed N] [--save FILE] [commands-file]
 // Commands (one a line): click NAME|PATH, drag C,R C,R ..., tap C,R, wait SECONDS, show, quit.
 using System;
 using System.Globalization;
@@ -18,6 +18,7 @@ public static class Program
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] == "--seed" && i + 1 < args.Length) UnityEngine.Random.InitState(int.Parse(args[++i]));
+            else if (args[i] == "--save" && i + 1 < args.Length) PlayerPrefs.Keep(args[++i]);
             else input = new StreamReader(args[i]);
         }
         Engine.Start("main");

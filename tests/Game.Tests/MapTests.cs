@@ -168,12 +168,15 @@ public class MapTests
         Assert.Contains("EneryNum", Play.Do("wait 1"));
     }
 
-    // Saved music and sound "off" hold at the next launch: no map music, both toggles on.
+    // Saved music and sound "off" hold at the next launch: no map music, no sounds in play before
+    // Settings is first opened, both toggles on.
     [Fact]
     public void SavedMusicAndSoundOffHoldAtLaunch()
     {
         string screen = Play.Launch(1, ("music", 0), ("sound", 0));
         Assert.DoesNotContain("[music] Music_map", screen);
+        Assert.DoesNotContain("[sound]", Play.Do("click 1", "click Start", "wait 4", "click GuideWood", "drag 3,6 4,6 5,6"));
+        Engine.Start("main");
         screen = Play.Do("click Menu");
         Assert.Contains("SoundOff: [x]", screen);
         Assert.Contains("MusicOff: [x]", screen);
