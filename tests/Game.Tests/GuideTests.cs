@@ -4,7 +4,8 @@ using Xunit;
 public class GuideTests
 {
     // Job 20: level 1's dialog holds play to its leaf path, and after it the level plays on; prop
-    // guide level 22 opens its gifts into brushes, walks a brush stroke and gives 50 gold, only once.
+    // guide level 22 opens its gifts into brushes, walks a brush stroke and gives 50 gold, only once,
+    // and after it a chain spends a move.
     [Fact]
     public void GuideLevelsLeadThroughTheirSteps()
     {
@@ -27,6 +28,7 @@ public class GuideTests
                 Play.Do("click ZengsongGoldMask", "wait 2");
             }
             Assert.Equal(50, DataManager.GetGold());
+            Assert.Contains("Moves: 20", Play.Do("drag 2,5 3,5 4,5", "wait 3"));
         }
     }
 }
