@@ -233,7 +233,8 @@ public partial class XiaochuControler : MonoBehaviour
             {
                 if (expCircle[i, j] != null)
                 {
-                    if (middleObjects[i, j].getMiddleType() == MiddleType.xiaochuObject && 
+                    // A cover on top takes the blast in place of the tile beneath it, so that tile is not counted.
+                    if (middleObjects[i, j].getMiddleType() == MiddleType.xiaochuObject && topObjects[i, j].getTopObjectType() == TopObjectType.none &&
                         (middleObjects[i, j].getXiaochuType() == XiaochuType.flower ||
                          middleObjects[i, j].getXiaochuType() == XiaochuType.leaf ||
                          middleObjects[i, j].getXiaochuType() == XiaochuType.stawberry ||

@@ -175,6 +175,20 @@ public class GameTests
         Assert.NotEqual(furBefore, furAfter);
     }
 
+    // Job 12, a blast over covers: on level 81 a wand makes the strawberry at 7,5 a row blast, and a chain of three
+    // strawberries ending at 6,7 fires it along row 7. The leaf at 3,7 and the flower at 7,7 clear and count (goals
+    // 35 -> 34); the flower under the ice at 4,7 stays under it and is not counted.
+    [Fact]
+    public void ABlastCountsTheTilesItClearsAndNotThoseUnderACover()
+    {
+        string[,] board = Play.Board(Play.Level(81, 9, ("rpet", 2), ("magic", 1), ("magicdef", 1)));
+        Assert.Equal(new[] { "leaf", "bingzhao", "flower" }, new[] { board[3, 7], board[4, 7], board[7, 7] });
+        Assert.Equal(XiaochuType.flower, Game().getMiddleObject()[4, 7].getXiaochuType());
+        string screen = Play.Do("click BtnWand", "tap 7,5", "drag 7,5 6,6 6,7", "wait 3");
+        Assert.Contains("TaskNum: 34 | 34\n", screen);
+        Assert.Equal("bingzhao", Play.Board(screen)[4, 7]);
+    }
+
     // Job 12, covers that let their tile link: a chain through a webbed leaf tears one layer of the web and leaves
     // the leaf; the next one tears the last layer (web goal 4 -> 3). A basket shows how many tiles it still needs,
     // counting down as the chain through its tile grows; when the chain reaches its count it opens (goal 4 -> 3).
