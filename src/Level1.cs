@@ -77,7 +77,7 @@ public class Level1 : CsvDataParent
         for (int i = 0; i < usefulRow; i++)
         {
             string s = i + "row: ";
-            for (int u = 0; u < col; u++)
+            for (int u = 0; u < col && u < _DataArray[i].Length; u++)
             {
                 s += _DataArray[i][u] + " ";
             }
@@ -129,7 +129,7 @@ public class Level1 : CsvDataParent
         int col = _DataArray[0].Length;
         for (int i = 0; i < usefulRow; i++)
         {
-            for (int u = 0; u < col; u++)
+            for (int u = 0; u < col && u < _DataArray[i].Length; u++)
             {
                 if (_DataArray[i][u].Equals(_data))
                 {

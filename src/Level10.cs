@@ -77,7 +77,7 @@ public class Level10 : CsvDataParent
         for (int i = 0; i < usefulRow; i++)
         {
             string s = i + "row: ";
-            for (int u = 0; u < col; u++)
+            for (int u = 0; u < col && u < _DataArray[i].Length; u++)
             {
                 s += _DataArray[i][u] + " ";
             }
@@ -128,7 +128,7 @@ public class Level10 : CsvDataParent
         int col = _DataArray[0].Length;
         for (int i = 0; i < usefulRow; i++)
         {
-            for (int u = 0; u < col; u++)
+            for (int u = 0; u < col && u < _DataArray[i].Length; u++)
             {
                 if (_DataArray[i][u].Equals(_data))
                 {

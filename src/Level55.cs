@@ -72,7 +72,7 @@ public class Level55  : CsvDataParent{
 		var colums = _DataArray[0].Length;
 		for (var i = 0; i < rows; i++) {
 			var str = i + "row: ";
-			for (var j = 0; j < colums; j++) {
+			for (var j = 0; j < colums && j < _DataArray[i].Length; j++) {
 				str += _DataArray[i][j] + " ";
 			}
 		}
@@ -111,7 +111,7 @@ public class Level55  : CsvDataParent{
 		var rows = _DataArray.Length;
 		var colums = _DataArray[0].Length;
 		for (var i = 0; i < rows; i++) {
-			for (var j = 0; j < colums; j++) {
+			for (var j = 0; j < colums && j < _DataArray[i].Length; j++) {
 				if (_DataArray[i][j].Equals(_data)) {
 					return _AllKey[j];
 				}

@@ -75,7 +75,7 @@ public class Level57  : CsvDataParent{
 		var colums = _DataArray[0].Length;
 		for (var i = 0; i < rows; i++) {
 			var str = i + "row: ";
-			for (var j = 0; j < colums; j++) {
+			for (var j = 0; j < colums && j < _DataArray[i].Length; j++) {
 				str += _DataArray[i][j] + " ";
 			}
 		}
@@ -114,7 +114,7 @@ public class Level57  : CsvDataParent{
 		var rows = _DataArray.Length;
 		var colums = _DataArray[0].Length;
 		for (var i = 0; i < rows; i++) {
-			for (var j = 0; j < colums; j++) {
+			for (var j = 0; j < colums && j < _DataArray[i].Length; j++) {
 				if (_DataArray[i][j].Equals(_data)) {
 					return _AllKey[j];
 				}

@@ -65,7 +65,7 @@ public class Level7 : CsvDataParent
 		int _DataArray_coloum_num = _DataArray [0].Length;
 		for (int row = 0; row < _DataArray_row_num; row++) {
 			string print_str = row+"row: ";
-			for(int coloum = 0; coloum < _DataArray_coloum_num;coloum++){
+			for(int coloum = 0; coloum < _DataArray_coloum_num && coloum < _DataArray[row].Length;coloum++){
 				print_str += _DataArray[row][coloum]+" " ;
 			}
 		}
@@ -108,7 +108,7 @@ public class Level7 : CsvDataParent
 		int row_num = _DataArray.Length;
 		int coloum_num = _DataArray [0].Length;
 		for (int row = 0; row < row_num; row++) {
-			for (int coloum = 0; coloum < coloum_num; coloum++) {
+			for (int coloum = 0; coloum < coloum_num && coloum < _DataArray[row].Length; coloum++) {
 				if (_DataArray [row] [coloum].Equals (_data)) {
 					return _AllKey [coloum];
 				}

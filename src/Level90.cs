@@ -74,7 +74,7 @@ public class Level90 : CsvDataParent {
 		int y = _DataArray[0].Length;
 		for (int i=0; i<x; i++) {
 			string jp_str_7_0 = i + "row: ";
-			for (int j =0; j<y; j++) {
+			for (int j =0; j<y && j<_DataArray[i].Length; j++) {
 				jp_str_7_0 = jp_str_7_0 + _DataArray[i][j] + " ";
 			}
 		}
@@ -116,7 +116,7 @@ public class Level90 : CsvDataParent {
 		int max_x = _DataArray.Length;
 		int max_y = _DataArray[0].Length;
 		for(int i=0; i<max_x; i++){
-			for(int j=0; j<max_y;j++){
+			for(int j=0; j<max_y && j<_DataArray[i].Length;j++){
 				if(_DataArray[i][j].Equals(_data))
 					return _AllKey[j];
 			}

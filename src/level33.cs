@@ -47,7 +47,7 @@ public class Level33 : CsvDataParent
 		for (int i = 0; i < num; i++)
 		{
 			string text = i + "row: ";
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
 			{
 				text = text + this._DataArray[i][j] + " ";
 			}
@@ -92,7 +92,7 @@ public class Level33 : CsvDataParent
 		int num2 = this._DataArray[0].Length;
 		for (int i = 0; i < num; i++)
 		{
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
 			{
 				// The first match in row order wins. "5" first occurs in row 0, column 3, so this
 				// returns "3".

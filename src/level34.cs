@@ -45,7 +45,7 @@ public class Level34 : CsvDataParent
 		for (int i = 0; i < num; i++)
 		{
 			string text = i + "row: ";
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
 			{
 				text = text + this._DataArray[i][j] + " ";
 			}
@@ -91,7 +91,7 @@ public class Level34 : CsvDataParent
 		int num2 = this._DataArray[0].Length;
 		for (int i = 0; i < num; i++)
 		{
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
 			{
 				if (this._DataArray[i][j].Equals(_data))
 				{

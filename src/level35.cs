@@ -45,7 +45,7 @@ public class Level35 : CsvDataParent
 		for (int i = 0; i < num; i++)
 		{
 			string text = i + "row: ";
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
 			{
 				text = text + this._DataArray[i][j] + " ";
 			}
@@ -90,7 +90,7 @@ public class Level35 : CsvDataParent
 		int num2 = this._DataArray[0].Length;
 		for (int i = 0; i < num; i++)
 		{
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
 			{
 				// Text is compared exactly, with no number parsing. "14" first occurs at row 0,
 				// column 4, so this returns "4".

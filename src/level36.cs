@@ -47,7 +47,7 @@ public class Level36 : CsvDataParent
 		for (int i = 0; i < num; i++)
 		{
 			string text = i + "row: ";
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
 			{
 				text = text + this._DataArray[i][j] + " ";
 			}
@@ -92,7 +92,7 @@ public class Level36 : CsvDataParent
 		int num2 = this._DataArray[0].Length;
 		for (int i = 0; i < num; i++)
 		{
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
 			{
 				// Only columns 0 to 6 are checked. "5" is first found at row 3, column 3,
 				// returning "3".

@@ -48,7 +48,7 @@ public class Level37 : CsvDataParent
 		for (int i = 0; i < num; i++)
 		{
 			string text = i + "row: ";
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
 			{
 				text = text + this._DataArray[i][j] + " ";
 			}
@@ -93,7 +93,7 @@ public class Level37 : CsvDataParent
 		int num2 = this._DataArray[0].Length;
 		for (int i = 0; i < num; i++)
 		{
-			for (int j = 0; j < num2; j++)
+			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
 			{
 				// Returns on the first hit. "13" first occurs at row 0, column 1, so the result is
 				// "1".

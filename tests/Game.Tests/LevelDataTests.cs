@@ -3,7 +3,7 @@ using Xunit;
 public class LevelDataTests
 {
     // Every map button's level loads through GetMapData, as BtnLevel reads it: goals, moves and
-    // rising star thresholds come from rows 36-38.
+    // rising star thresholds come from rows 36-38. Its table prints, and a value it lacks has no key.
     [Fact]
     public void EveryLevelLoadsGoalsMovesAndRisingStars()
     {
@@ -17,6 +17,9 @@ public class LevelDataTests
             data.GetTitleTop();
             int[] setting = data.GetGameSetting();
             int[] stars = data.GetStarAndAttri();
+            CsvDataParent table = (CsvDataParent)typeof(GetMapData).Assembly.CreateInstance("Level" + level);
+            table.print();
+            Assert.Equal("", table.getKeyFromData("absent"));
 
             int goals = 0;
             for (int i = 0; i < 4; i++)
