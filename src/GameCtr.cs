@@ -542,13 +542,15 @@ public class GameCtr : MonoBehaviour
 
     private void SetTask()
     {
+        int slot = -1;
         for (int i = 0; i < taskManager.task.Count; i++)
         {
+            // Tasks were created only for slots with a nonzero count, so each takes the next such
+            // slot's setting pair.
+            do { slot++; } while (DataManager.GetGameSetting[2 * slot + 1] == 0);
             if (taskManager.task[i] != null)
             {
-                // The setting pair is picked by list position i, not by the target slot. If an
-                // earlier target was skipped, later tasks read the wrong pair.
-                taskManager.task[i].SetTask(GetTaskType(DataManager.GetGameSetting[2 * i]), DataManager.GetGameSetting[2 * i + 1]);
+                taskManager.task[i].SetTask(GetTaskType(DataManager.GetGameSetting[2 * slot]), DataManager.GetGameSetting[2 * slot + 1]);
             }
         }
     }

@@ -72,11 +72,11 @@ public class GetMapData
 
         for(int row = 15; row >= 15 &&row < 22; row++)
         {
-            // Eight columns use key "7", which the shown Level keys lack, so get returns "-1" for
-            // that column.
+            // Eight columns, but the Level keys stop at "6", so the cells are read from the row
+            // itself.
             for(int i = 0; i < 8; i++)
             {
-                array[row - 15, i] = lv.getInt(row, i + "");
+                array[row - 15, i] = int.Parse(lv.getDataArray()[row][i]);
             }
         }
 

@@ -365,7 +365,7 @@ public partial class XiaochuControler : MonoBehaviour {
 				gameCtr.ShowQiPanMask();
 			}
 		}
-		else {//不触发技能之前也要把选择的小触还原
+		else if (choseIndex.Count > 0) {//不触发技能之前也要把选择的小触还原
 			cancleSkill ();
 			int cIndexLength = choseIndex.Count;
 			changeObjectNumBuLianxian(0);

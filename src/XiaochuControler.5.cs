@@ -107,7 +107,6 @@ public partial class XiaochuControler : MonoBehaviour {
 		if(zhangaitype == XiaochuZhangaiType.caodui){
 			// The grass sprite name is built from game setting 8.
 			xiaochuZhangai.GetComponent<SpriteRenderer>().sprite = loadXiaochuResouce.getSprite("caodui" + DataManager.GetGameSetting[8]);
-			PathologicalGames.PoolManager.Pools["objectPool"].Despawn (xiaochuZhangai.transform);
 			return new XiaochuZhangai(xiaochuZhangai, zhangaitype, destoryCount, i,j,MiddleType.zhangai, this,DataManager.TiledType.Grass);
 		}
 		else
@@ -176,7 +175,7 @@ public partial class XiaochuControler : MonoBehaviour {
 	/// not rounded.
 	/// </summary>
 	public Vector3 LocalPositonToIndex(Vector3 vect) {
-		return new Vector3((vect.x - origion.position.x)/slotWidth, (vect.y - origion.position.y)/slotHeight, 0);                              
+		return new Vector3((vect.x - origion.position.x)/(slotWidth * this.transform.localScale.x), (vect.y - origion.position.y)/(slotHeight * this.transform.localScale.x), 0);                              
 	}
 	#endregion
 

@@ -196,6 +196,9 @@ public partial class XiaochuControler : MonoBehaviour
                 if (topObjects[i, j].item != null && topObjects[i, j].item.activeSelf){
                     this.DeswapanTopObject(topObjects[i, j]);
                 }
+                if (cellObjects[i, j].activeSelf){
+                    PathologicalGames.PoolManager.Pools["objectPool"].Despawn(cellObjects[i, j].transform);
+                }
                 // The column blocker array is one wider than the cell grid. This loop covers only
                 // the cell range, so the last column of blockers and the last row of row blockers
                 // are not despawned here.
@@ -418,8 +421,7 @@ public partial class XiaochuControler : MonoBehaviour
                         break;
                     case 5:
                         // Obstacle 5 covers the cell, so its background tile goes straight back to
-                        // the pool. replayGame never despawns cellObjects, so the board's
-                        // background tiles are only returned to the pool here.
+                        // the pool.
                         PathologicalGames.PoolManager.Pools["objectPool"].Despawn(cellObjects[i, j].transform);
                         middleObjects[i, j] = creatXiaochuZhangaiFromPool(XiaochuZhangaiType.caodui.ToString(), i, j,
                             XiaochuZhangaiType.caodui,9999);

@@ -12,8 +12,9 @@ using Xunit;
 public class GameTests
 {
     // Job 9: a level's board is built from its data: jelly, barrels, ice and webs (level 96), swamp (level 93) where
-    // the data puts them, the rest tiles or grass, fences between the cells the data names. Goal and moves show
-    // and one energy is spent. The start banner shows the goal and holds the board; once it goes, a chain plays.
+    // the data puts them, the rest tiles or grass, fences between the cells the data names and on the board's top
+    // edge (level 80's eighth column of row fences). Goal and moves show and one energy is spent. The start banner
+    // shows the goal and holds the board; once it goes, a chain plays.
     [Fact]
     public void LevelStartsFromItsDataAndTheBannerHoldsTheBoardUntilItGoes()
     {
@@ -41,6 +42,9 @@ public class GameTests
         Assert.DoesNotContain("StartTitle", screen);
         screen = Play.Do("drag 1,4 2,3 2,4", "wait 1");
         Assert.Contains("Moves: 24\n", screen);
+
+        Play.Level(80);
+        Assert.True(Fence((4, 8), (4, 9)), "level 80's iron fence in the eighth column of its row-fence data");
     }
 
     // Job 10: three mush in a chain clear on release: the mush goal counts 12 -> 9, 30 points go into the stars bar
@@ -79,7 +83,7 @@ public class GameTests
     // Job 11: eight flowers in a chain charge the flower pet (8 on levels up to 15), and on release the chain's
     // last cell becomes the pet's skill tile (saved choice 2: a row blast). A wand makes a leaf in that row a column
     // blast (saved choice 1). A chain through the row tile blasts its row in waves, a cell further each 0.2 s; the
-    // wave that reaches the column tile sets it off, and its column goes in waves after it.
+    // wave that reaches the column tile sets it off, and its column goes in waves after it, a tap meanwhile or not.
     [Fact]
     public void LongChainComposesASkillTileWhoseWavesSetOffAnother()
     {
@@ -95,6 +99,8 @@ public class GameTests
         Assert.Equal(new[] { "flower", "flower" }, new[] { board[2, 7], board[2, 6] });
         screen = Play.Do("drag 2,7 2,6 1,6");
         Assert.Contains("[sound] Sound_bombhs", screen);
+        Play.Hold("0,0");
+        Play.Release("0,0");
         int[,] emptied = Emptying(1.5f);
         Assert.True(emptied[3, 6] < emptied[4, 6] && emptied[4, 6] < emptied[5, 6], "row waves");
         Assert.True(emptied[5, 6] < emptied[5, 5] && emptied[5, 5] == emptied[5, 7], "set off");
@@ -516,7 +522,7 @@ public class GameTests
                 string shown = board[c, r], at = " at " + c + "," + r;
                 if (t >= 0) Assert.True(Cover(t) == shown, Cover(t) + at + ": " + shown);
                 else if (m == 14) Assert.True(Play.Tiles.Contains(shown), "a tile" + at + ": " + shown);
-                else if (m == 5) Assert.True(shown == null || shown == "frame", "grass" + at + ": " + shown);
+                else if (m == 5) Assert.True(shown == "caodui", "grass" + at + ": " + shown);
                 else Assert.True(Middle(m) == shown, Middle(m) + at + ": " + shown);
                 Assert.Equal(swamp[c - 1, r - 2] >= 0, Swamp(new[] { (c, r) }).Length == 1);
                 if (c >= 2) Assert.Equal(vFences[c - 1, r - 2] >= 0, Fence((c - 1, r), (c, r)));

@@ -21,7 +21,7 @@ public class GuideTests
             Engine.Start("main");
             Assert.Contains("guideLable: Open the gifts to get brushes", Play.Do("click 22", "click Start", "wait 4"));
             string painted = Play.Do("click GuideWood", "drag 3,7 4,7 5,7", "wait 3", "click center", "tap 4,5", "click center");
-            Assert.Contains("  5  .  . Fl Fl Fl Fl Fl", painted);
+            Assert.Contains("  5 Ca Ca Fl Fl Fl Fl Fl", painted);
             Assert.Equal(time == 0, painted.Contains("GiftDialog"));
             if (time == 0)
             {

@@ -8,9 +8,9 @@ public class SlipTests
     [Fact]
     public void BottomRowColumnFenceIsBuilt()
     {
-        Assert.Contains("  2 Fr Wa Fl St St St St Fu Fr", Play.Level(97, 9));
+        Assert.Contains("  2 Ca Wa Fl St St St St Fr Ca", Play.Level(97, 9));
         string blocked = Play.Do("drag 4,2 5,2 6,2", "wait 3");
-        Assert.Contains("  2 Fr Wa Fl St St St St Fu Fr", blocked);
+        Assert.Contains("  2 Ca Wa Fl St St St St Fr Ca", blocked);
         Assert.Contains("Moves: 24", blocked);
         Assert.Contains("Moves: 23", Play.Do("drag 3,2 4,2 5,2", "wait 3"));
     }
@@ -26,7 +26,7 @@ public class SlipTests
             Play.Do("click BtnChange", "drag 1," + row + " 1," + (row - 1));
         string screen = Play.Do("wait 2");
         Assert.Contains("TaskNum: 1", screen);
-        Assert.DoesNotContain("  2 Fr De", screen);
+        Assert.DoesNotContain("  2 Ca De", screen);
     }
 
     // A chain holding two spread tiles recolours both spreads' neighbours; cancelled on release
@@ -38,7 +38,7 @@ public class SlipTests
         DataManager.AddProp("magic", 2);
         Play.Do("click 30", "click Start", "wait 3", "click BtnWand", "tap 1,5", "click BtnWand", "tap 2,5", "wait 1");
         string screen = Engine.Render();
-        Assert.Contains("  5 Fr Fo Fo Fl", screen);
+        Assert.Contains("  5 Ca Fo Fo Fl", screen);
         string[,] before = Play.Board(screen);
 
         Play.Hold("3,5", "2,5", "1,5");

@@ -87,7 +87,7 @@ namespace Assets.Scripts.Xiaochu
             if (ifGuideLevel())
             {
                 guideHand = PathologicalGames.PoolManager.Pools["objectPool"].Spawn("guideHand");
-                guideHand.gameObject.SetActive(false);
+                PathologicalGames.PoolManager.Pools["objectPool"].Despawn(guideHand);
                 if (int.Parse(DataManager.level) > 3)
                 {
                     xiaochuController.getGameCtrl().propsManager.gameObject.SetActive(false);

@@ -234,7 +234,7 @@ namespace Assets.Scripts.Xiaochu
                     {
                         if (getX() - j >= 0)
                             xString[j].Add(new Vector2(getX() - j, getY() - 1));
-                        if (getX() + j < xiaochuControler.getMaxColumn())
+                        if (j > 0 && getX() + j < xiaochuControler.getMaxColumn())
                             xString[j].Add(new Vector2(getX() + j, getY() - 1));
                     }
                 if (getY() + 1 < xiaochuControler.getMaxRow())
@@ -242,14 +242,14 @@ namespace Assets.Scripts.Xiaochu
                     {
                         if (getX() - j >= 0)
                             xString[j].Add(new Vector2(getX() - j, getY() + 1));
-                        if (getX() + j < xiaochuControler.getMaxColumn())
+                        if (j > 0 && getX() + j < xiaochuControler.getMaxColumn())
                             xString[j].Add(new Vector2(getX() + j, getY() + 1));
                     }
                 for (int j = 0; j <= xiaochuControler.getHengExpPower(); j++)
                 {
-                    if (getX() - j >= 0)
+                    if (j > 0 && getX() - j >= 0)
                         xString[j].Add(new Vector2(getX() - j, getY()));
-                    if (getX() + j < xiaochuControler.getMaxColumn())
+                    if (j > 0 && getX() + j < xiaochuControler.getMaxColumn())
                         xString[j].Add(new Vector2(getX() + j, getY()));
                 }
                 for (int c = 0; c < xString.Length; c++)
@@ -294,7 +294,7 @@ namespace Assets.Scripts.Xiaochu
                     {
                         if (getY() - j >= 0)
                             xString[j].Add(new Vector2(getX() - 1, getY() - j));
-                        if (getY() + j < xiaochuControler.getMaxRow())
+                        if (j > 0 && getY() + j < xiaochuControler.getMaxRow())
                             xString[j].Add(new Vector2(getX() - 1, getY() + j));
                     }
                 if (getX() + 1 < xiaochuControler.getMaxColumn())
@@ -302,14 +302,14 @@ namespace Assets.Scripts.Xiaochu
                     {
                         if (getY() - j >= 0)
                             xString[j].Add(new Vector2(getX() + 1, getY() - j));
-                        if (getY() + j < xiaochuControler.getMaxRow())
+                        if (j > 0 && getY() + j < xiaochuControler.getMaxRow())
                             xString[j].Add(new Vector2(getX() + 1, getY() + j));
                     }
                 for (int j = 0; j <= xiaochuControler.getShuExpPower(); j++)
                 {
-                    if (getY() - j >= 0)
+                    if (j > 0 && getY() - j >= 0)
                         xString[j].Add(new Vector2(getX(), getY() - j));
-                    if (getY() + j < xiaochuControler.getMaxRow())
+                    if (j > 0 && getY() + j < xiaochuControler.getMaxRow())
                         xString[j].Add(new Vector2(getX(), getY() + j));
                 }
                 for (int c = 0; c < xString.Length; c++)
