@@ -102,7 +102,7 @@ public class Level70 : CsvDataParent
 	}
 	/// <summary>
 	/// Returns the key of the first match in row-major order. For example, "14" first appears at
-	/// row 0, column 0, giving "0", and "5" gives "0" through row 1. An empty string means no
+	/// row 0, column 0, giving "0", and "5" gives "3" from the same row. An empty string means no
 	/// match.
 	/// </summary>
 	public override string getKeyFromData(string _data){

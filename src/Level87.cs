@@ -108,7 +108,7 @@ public class Level87 : CsvDataParent {
 	}
 	
 	/// <summary>
-	/// Searching for "-1" returns "2", because row 3 column 0 matches before anything else. Values
+	/// Searching for "-1" returns "0", because row 3 column 0 matches before anything else. Values
 	/// that appear only in field 7 are never found.
 	/// </summary>
 	public override string getKeyFromData(string _data)

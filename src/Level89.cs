@@ -109,7 +109,7 @@ using UnityEngine;
 	
 	/// <summary>
 	/// Only columns 0-6 are compared, and the first match by row wins. For example, "13" returns
-	/// "3" from row 0 column 3.
+	/// "2" from row 1 column 2.
 	/// </summary>
 	public override string getKeyFromData(string _data)
 	{
