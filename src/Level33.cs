@@ -23,20 +23,12 @@ public class Level33 : CsvDataParent
 
 	public Level33()
 	{
-		// Keys are split from this literal, not from _csvAllKey, so both must change together.
-		// Either way they are "0" to "6".
-		this._AllKey = "0|1|2|3|4|5|6".Split(new char[]
-		{
-			'|'
-		});
+		this._AllKey = _csvAllKey.Split('|');
 		int num = this._csvDataArray.Length;
 		this._DataArray = new string[num][];
 		for (int i = 0; i < num; i++)
 		{
-			this._DataArray[i] = this._csvDataArray[i].Split(new char[]
-			{
-				'|'
-			});
+			this._DataArray[i] = this._csvDataArray[i].Split('|');
 		}
 	}
 

@@ -23,20 +23,14 @@ public class Level36 : CsvDataParent
 
 	public Level36()
 	{
-		this._AllKey = "0|1|2|3|4|5|6".Split(new char[]
-		{
-			'|'
-		});
+		this._AllKey = _csvAllKey.Split('|');
 		int num = this._csvDataArray.Length;
 		this._DataArray = new string[num][];
 		for (int i = 0; i < num; i++)
 		{
 			// Each row is split on its own, so rows may differ in length. Rows 15 to 21 split into
 			// eight fields.
-			this._DataArray[i] = this._csvDataArray[i].Split(new char[]
-			{
-				'|'
-			});
+			this._DataArray[i] = this._csvDataArray[i].Split('|');
 		}
 	}
 

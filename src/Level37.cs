@@ -26,18 +26,12 @@ public class Level37 : CsvDataParent
 
 	public Level37()
 	{
-		this._AllKey = "0|1|2|3|4|5|6".Split(new char[]
-		{
-			'|'
-		});
+		this._AllKey = _csvAllKey.Split('|');
 		int num = this._csvDataArray.Length;
 		this._DataArray = new string[num][];
 		for (int i = 0; i < num; i++)
 		{
-			this._DataArray[i] = this._csvDataArray[i].Split(new char[]
-			{
-				'|'
-			});
+			this._DataArray[i] = this._csvDataArray[i].Split('|');
 		}
 	}
 

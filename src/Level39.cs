@@ -22,20 +22,14 @@ public class Level39 : CsvDataParent
 
 	public Level39()
 	{
-		this._AllKey = "0|1|2|3|4|5|6".Split(new char[]
-		{
-			'|'
-		});
+		this._AllKey = _csvAllKey.Split('|');
 		int num = this._csvDataArray.Length;
 		this._DataArray = new string[num][];
 		for (int i = 0; i < num; i++)
 		{
 			// Splitting on one char keeps every field, so "-1" cells stay as text and row lengths
 			// follow the source rows.
-			this._DataArray[i] = this._csvDataArray[i].Split(new char[]
-			{
-				'|'
-			});
+			this._DataArray[i] = this._csvDataArray[i].Split('|');
 		}
 	}
 

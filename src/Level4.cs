@@ -22,20 +22,14 @@ public class Level4 : CsvDataParent
 
 	public Level4()
 	{
-		this._AllKey = "0|1|2|3|4|5|6".Split(new char[]
-		{
-			'|'
-		});
+		this._AllKey = _csvAllKey.Split('|');
 		int num = this._csvDataArray.Length;
 		this._DataArray = new string[num][];
 		for (int i = 0; i < num; i++)
 		{
 			// Split runs once per row at construction, so later lookups index ready arrays and do
 			// no parsing except in getFloat.
-			this._DataArray[i] = this._csvDataArray[i].Split(new char[]
-			{
-				'|'
-			});
+			this._DataArray[i] = this._csvDataArray[i].Split('|');
 		}
 	}
 
