@@ -75,9 +75,9 @@ public class Level84 : CsvDataParent {
 		int x = _DataArray.Length;
 		int y = _DataArray[0].Length;
 		for (int i=0; i<x; i++) {
-			string jp_str_0_0 = i + "row: ";
+			string str = i + "row: ";
 			for (int j =0; j<y && j<_DataArray[i].Length; j++) {
-				jp_str_0_0 = jp_str_0_0 + _DataArray[i][j] + " ";
+				str = str + _DataArray[i][j] + " ";
 			}
 		}
 	}
@@ -128,14 +128,14 @@ public class Level84 : CsvDataParent {
 
 	public override string get (int num, string typeName)
 	{
-	int num2 = this.getTypeNum(typeName);
+	int typeNum = this.getTypeNum(typeName);
 	// An unknown key returns "-1" rather than throwing, and getFloat turns that into -1. A row
 	// index outside 0-38, or past a short settings row, still throws.
-	if (num2 == -1)
+	if (typeNum == -1)
 	{
 		return "-1";
 	}
-	return this._DataArray[num][num2];
+	return this._DataArray[num][typeNum];
 	}
 
 	public override float getFloat (int num, string typeName)

@@ -74,9 +74,9 @@ public class Level85 : CsvDataParent {
 		int x = _DataArray.Length;
 		int y = _DataArray[0].Length;
 		for (int i=0; i<x; i++) {
-			string jp_str_1_0 = i + "row: ";
+			string str = i + "row: ";
 			for (int j =0; j<y && j<_DataArray[i].Length; j++) {
-				jp_str_1_0 = jp_str_1_0 + _DataArray[i][j] + " ";
+				str = str + _DataArray[i][j] + " ";
 			}
 		}
 	}
@@ -129,12 +129,12 @@ public class Level85 : CsvDataParent {
 	{
 	// A missing key yields the text "-1", the same as an empty cell. Callers cannot tell the two
 	// apart.
-	int num2 = this.getTypeNum(typeName);
-	if (num2 == -1)
+	int typeNum = this.getTypeNum(typeName);
+	if (typeNum == -1)
 	{
 		return "-1";
 	}
-	return this._DataArray[num][num2];
+	return this._DataArray[num][typeNum];
 	}
 	
 	public override float getFloat (int num, string typeName)

@@ -75,9 +75,9 @@ public class Level86 : CsvDataParent {
 		int x = _DataArray.Length;
 		int y = _DataArray[0].Length;
 		for (int i=0; i<x; i++) {
-			string jp_str_2_0 = i + "row: ";
+			string str = i + "row: ";
 			for (int j =0; j<y && j<_DataArray[i].Length; j++) {
-				jp_str_2_0 = jp_str_2_0 + _DataArray[i][j] + " ";
+				str = str + _DataArray[i][j] + " ";
 			}
 		}
 	}
@@ -129,12 +129,12 @@ public class Level86 : CsvDataParent {
 	public override string get (int num, string typeName)
 	{
 	// A lookup of "7" or any other unlisted key returns "-1" without touching the arrays.
-	int num2 = this.getTypeNum(typeName);
-	if (num2 == -1)
+	int typeNum = this.getTypeNum(typeName);
+	if (typeNum == -1)
 	{
 		return "-1";
 	}
-	return this._DataArray[num][num2];
+	return this._DataArray[num][typeNum];
 	}
 	
 	public override float getFloat (int num, string typeName)

@@ -73,9 +73,9 @@ public class Level87 : CsvDataParent {
 		int x = _DataArray.Length;
 		int y = _DataArray[0].Length;
 		for (int i=0; i<x; i++) {
-			string jp_str_3_0 = i + "row: ";
+			string str = i + "row: ";
 			for (int j =0; j<y && j<_DataArray[i].Length; j++) {
-				jp_str_3_0 = jp_str_3_0 + _DataArray[i][j] + " ";
+				str = str + _DataArray[i][j] + " ";
 			}
 		}
 	}
@@ -128,12 +128,12 @@ public class Level87 : CsvDataParent {
 	{
 	// getTypeNum does a linear key search, and -1 means not found. In that case the text "-1" is
 	// returned instead of indexing.
-	int num2 = this.getTypeNum(typeName);
-	if (num2 == -1)
+	int typeNum = this.getTypeNum(typeName);
+	if (typeNum == -1)
 	{
 		return "-1";
 	}
-	return this._DataArray[num][num2];
+	return this._DataArray[num][typeNum];
 	}
 	
 	public override float getFloat (int num, string typeName)

@@ -73,9 +73,9 @@ public class Level88 : CsvDataParent {
 		int x = _DataArray.Length;
 		int y = _DataArray[0].Length;
 		for (int i=0; i<x; i++) {
-			string jp_str_4_0 = i + "row: ";
+			string str = i + "row: ";
 			for (int j =0; j<y && j<_DataArray[i].Length; j++) {
-				jp_str_4_0 = jp_str_4_0 + _DataArray[i][j] + " ";
+				str = str + _DataArray[i][j] + " ";
 			}
 		}
 	}
@@ -128,12 +128,12 @@ public class Level88 : CsvDataParent {
 	{
 	// Any key not among "0" to "6" gives "-1". A valid key on a short closing row, such as "5" on
 	// row 37, throws.
-	int num2 = this.getTypeNum(typeName);
-	if (num2 == -1)
+	int typeNum = this.getTypeNum(typeName);
+	if (typeNum == -1)
 	{
 		return "-1";
 	}
-	return this._DataArray[num][num2];
+	return this._DataArray[num][typeNum];
 	}
 	
 	public override float getFloat (int num, string typeName)

@@ -73,9 +73,9 @@ using UnityEngine;
 		int x = _DataArray.Length;
 		int y = _DataArray[0].Length;
 		for (int i=0; i<x; i++) {
-			string jp_str_5_0 = i + "row: ";
+			string str = i + "row: ";
 			for (int j =0; j<y && j<_DataArray[i].Length; j++) {
-				jp_str_5_0 = jp_str_5_0 + _DataArray[i][j] + " ";
+				str = str + _DataArray[i][j] + " ";
 			}
 		}
 	}
@@ -127,12 +127,12 @@ using UnityEngine;
 	public override string get (int num, string typeName)
 	{
 	// An absent key makes the result "-1", which looks the same as an empty overlay cell.
-	int num2 = this.getTypeNum(typeName);
-	if (num2 == -1)
+	int typeNum = this.getTypeNum(typeName);
+	if (typeNum == -1)
 	{
 		return "-1";
 	}
-	return this._DataArray[num][num2];
+	return this._DataArray[num][typeNum];
 	}
 	
 	public override float getFloat (int num, string typeName)
