@@ -56,21 +56,21 @@ public class Level67 : CsvDataParent {
 	{
 		// Each row's fields come from splitting on '|', with no trimming.
 		this._AllKey = _csvAllKey.Split('|');
-		int _totalNumInArray4 = this._csvDataArray.Length;
-		this._DataArray = new string[_totalNumInArray4] [];
-		for (int i = 0; i < _totalNumInArray4; i++) {
+		int _rowCount = this._csvDataArray.Length;
+		this._DataArray = new string[_rowCount] [];
+		for (int i = 0; i < _rowCount; i++) {
 			this._DataArray [i] = this._csvDataArray [i].Split ('|');
 		}
 	}
 	public override void print ()
 	{
-		int _totalNumInArray1 = this._DataArray.Length;
-		int _totalNumInArray2 = this._DataArray [0].Length;
-		for (int i = 0; i < _totalNumInArray1; i++) {
+		int _rowCount = this._DataArray.Length;
+		int _columnCount = this._DataArray [0].Length;
+		for (int i = 0; i < _rowCount; i++) {
 			string _str = i + "row: ";
 			// Limited to row 0's width and to each row's own length, so jagged rows stay in
 			// bounds.
-			for (int q = 0; q < _totalNumInArray2 && q < this._DataArray [i].Length; q++) {
+			for (int q = 0; q < _columnCount && q < this._DataArray [i].Length; q++) {
 				_str += this._DataArray [i] [q] + " ";
 			}
 		}
@@ -105,10 +105,10 @@ public class Level67 : CsvDataParent {
 	/// </summary>
 	public override string getKeyFromData (string _data)
 	{
-		int _totalNumInArray1 = this._DataArray.Length;
-		int _totalNumInArray2 = this._DataArray [0].Length;
-		for (int i = 0; i < _totalNumInArray1; i++) {
-			for (int q = 0; q < _totalNumInArray2 && q < this._DataArray [i].Length; q++) {
+		int _rowCount = this._DataArray.Length;
+		int _columnCount = this._DataArray [0].Length;
+		for (int i = 0; i < _rowCount; i++) {
+			for (int q = 0; q < _columnCount && q < this._DataArray [i].Length; q++) {
 				if (this._DataArray [i] [q].Equals (_data)) {
 					return this._AllKey [q];					
 				}
