@@ -128,8 +128,7 @@ public class Level62 : CsvDataParent {
 		if (typeNum == -1) {
 			return "-1";
 		}
-		string str = this._DataArray [num] [typeNum];
-		return str;
+		return this._DataArray [num] [typeNum];
 	}
 	/// <summary>
 	/// A missing key parses to -1; any field that is not a number makes float.Parse throw.
@@ -137,7 +136,6 @@ public class Level62 : CsvDataParent {
 	public override float getFloat (int num, string typeName)
 	{
 		string str = this.get (num, typeName);
-		float result = float.Parse (str);
-		return result;
+		return float.Parse (str);
 	}
 }

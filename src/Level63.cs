@@ -125,8 +125,7 @@ public class Level63 : CsvDataParent {
 		if (typeNum == -1) {
 			return "-1";
 		}
-		string str = this._DataArray [num] [typeNum];
-		return str;
+		return this._DataArray [num] [typeNum];
 	}
 	/// <summary>
 	/// -1 for a missing key; text that is not a number throws in float.Parse.
@@ -134,7 +133,6 @@ public class Level63 : CsvDataParent {
 	public override float getFloat (int num, string typeName)
 	{
 		string str = this.get (num, typeName);
-		float result = float.Parse (str);
-		return result;
+		return float.Parse (str);
 	}
 }

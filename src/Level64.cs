@@ -125,8 +125,7 @@ public class Level64 : CsvDataParent {
 		if (typeNum == -1) {
 			return "-1";
 		}
-		string str = this._DataArray [num] [typeNum];
-		return str;
+		return this._DataArray [num] [typeNum];
 	}
 	/// <summary>
 	/// An unknown key turns into -1; a field that is not numeric makes float.Parse throw.
@@ -134,7 +133,6 @@ public class Level64 : CsvDataParent {
 	public override float getFloat (int num, string typeName)
 	{
 		string str = this.get (num, typeName);
-		float result = float.Parse (str);
-		return result;
+		return float.Parse (str);
 	}
 }

@@ -127,8 +127,7 @@ public class Level65 : CsvDataParent {
 		if (typeNum == -1) {
 			return "-1";
 		}
-		string str = this._DataArray [num] [typeNum];
-		return str;
+		return this._DataArray [num] [typeNum];
 	}
 	/// <summary>
 	/// Missing keys give -1; non-numeric fields make float.Parse throw.
@@ -136,7 +135,6 @@ public class Level65 : CsvDataParent {
 	public override float getFloat (int num, string typeName)
 	{
 		string str = this.get (num, typeName);
-		float result = float.Parse (str);
-		return result;
+		return float.Parse (str);
 	}
 }

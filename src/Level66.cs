@@ -126,8 +126,7 @@ public class Level66 : CsvDataParent {
 		if (typeNum == -1) {
 			return "-1";
 		}
-		string str = this._DataArray [num] [typeNum];
-		return str;
+		return this._DataArray [num] [typeNum];
 	}
 	/// <summary>
 	/// -1 for a missing key; float.Parse throws on a field that is not a number.
@@ -135,7 +134,6 @@ public class Level66 : CsvDataParent {
 	public override float getFloat (int num, string typeName)
 	{
 		string str = this.get (num, typeName);
-		float result = float.Parse (str);
-		return result;
+		return float.Parse (str);
 	}
 }
