@@ -24,9 +24,9 @@ public class Level35 : CsvDataParent
 	public Level35()
 	{
 		this._AllKey = _csvAllKey.Split('|');
-		int num = this._csvDataArray.Length;
-		this._DataArray = new string[num][];
-		for (int i = 0; i < num; i++)
+		int rowCount = this._csvDataArray.Length;
+		this._DataArray = new string[rowCount][];
+		for (int i = 0; i < rowCount; i++)
 		{
 			this._DataArray[i] = this._csvDataArray[i].Split('|');
 		}
@@ -34,12 +34,12 @@ public class Level35 : CsvDataParent
 
 	public override void print()
 	{
-		int num = this._DataArray.Length;
-		int num2 = this._DataArray[0].Length;
-		for (int i = 0; i < num; i++)
+		int rowCount = this._DataArray.Length;
+		int columnCount = this._DataArray[0].Length;
+		for (int i = 0; i < rowCount; i++)
 		{
 			string text = i + "row: ";
-			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
+			for (int j = 0; j < columnCount && j < this._DataArray[i].Length; j++)
 			{
 				text = text + this._DataArray[i][j] + " ";
 			}
@@ -80,11 +80,11 @@ public class Level35 : CsvDataParent
 
 	public override string getKeyFromData(string _data)
 	{
-		int num = this._DataArray.Length;
-		int num2 = this._DataArray[0].Length;
-		for (int i = 0; i < num; i++)
+		int rowCount = this._DataArray.Length;
+		int columnCount = this._DataArray[0].Length;
+		for (int i = 0; i < rowCount; i++)
 		{
-			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
+			for (int j = 0; j < columnCount && j < this._DataArray[i].Length; j++)
 			{
 				// Text is compared exactly, with no number parsing. "14" first occurs at row 0,
 				// column 4, so this returns "4".

@@ -24,9 +24,9 @@ public class Level36 : CsvDataParent
 	public Level36()
 	{
 		this._AllKey = _csvAllKey.Split('|');
-		int num = this._csvDataArray.Length;
-		this._DataArray = new string[num][];
-		for (int i = 0; i < num; i++)
+		int rowCount = this._csvDataArray.Length;
+		this._DataArray = new string[rowCount][];
+		for (int i = 0; i < rowCount; i++)
 		{
 			// Each row is split on its own, so rows may differ in length. Rows 15 to 21 split into
 			// eight fields.
@@ -36,12 +36,12 @@ public class Level36 : CsvDataParent
 
 	public override void print()
 	{
-		int num = this._DataArray.Length;
-		int num2 = this._DataArray[0].Length;
-		for (int i = 0; i < num; i++)
+		int rowCount = this._DataArray.Length;
+		int columnCount = this._DataArray[0].Length;
+		for (int i = 0; i < rowCount; i++)
 		{
 			string text = i + "row: ";
-			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
+			for (int j = 0; j < columnCount && j < this._DataArray[i].Length; j++)
 			{
 				text = text + this._DataArray[i][j] + " ";
 			}
@@ -82,11 +82,11 @@ public class Level36 : CsvDataParent
 
 	public override string getKeyFromData(string _data)
 	{
-		int num = this._DataArray.Length;
-		int num2 = this._DataArray[0].Length;
-		for (int i = 0; i < num; i++)
+		int rowCount = this._DataArray.Length;
+		int columnCount = this._DataArray[0].Length;
+		for (int i = 0; i < rowCount; i++)
 		{
-			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
+			for (int j = 0; j < columnCount && j < this._DataArray[i].Length; j++)
 			{
 				// Only columns 0 to 6 are checked. "5" is first found at row 3, column 3,
 				// returning "3".

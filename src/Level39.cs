@@ -23,9 +23,9 @@ public class Level39 : CsvDataParent
 	public Level39()
 	{
 		this._AllKey = _csvAllKey.Split('|');
-		int num = this._csvDataArray.Length;
-		this._DataArray = new string[num][];
-		for (int i = 0; i < num; i++)
+		int rowCount = this._csvDataArray.Length;
+		this._DataArray = new string[rowCount][];
+		for (int i = 0; i < rowCount; i++)
 		{
 			// Splitting on one char keeps every field, so "-1" cells stay as text and row lengths
 			// follow the source rows.
@@ -35,12 +35,12 @@ public class Level39 : CsvDataParent
 
 	public override void print()
 	{
-		int num = this._DataArray.Length;
-		int num2 = this._DataArray[0].Length;
-		for (int i = 0; i < num; i++)
+		int rowCount = this._DataArray.Length;
+		int columnCount = this._DataArray[0].Length;
+		for (int i = 0; i < rowCount; i++)
 		{
 			string text = i + "row: ";
-			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
+			for (int j = 0; j < columnCount && j < this._DataArray[i].Length; j++)
 			{
 				text = text + this._DataArray[i][j] + " ";
 			}
@@ -83,11 +83,11 @@ public class Level39 : CsvDataParent
 
 	public override string getKeyFromData(string _data)
 	{
-		int num = this._DataArray.Length;
-		int num2 = this._DataArray[0].Length;
-		for (int i = 0; i < num; i++)
+		int rowCount = this._DataArray.Length;
+		int columnCount = this._DataArray[0].Length;
+		for (int i = 0; i < rowCount; i++)
 		{
-			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
+			for (int j = 0; j < columnCount && j < this._DataArray[i].Length; j++)
 			{
 				// Scan order is rows first. "10" is first found at row 2, column 2, returning "2".
 				if (this._DataArray[i][j].Equals(_data))

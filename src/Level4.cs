@@ -23,9 +23,9 @@ public class Level4 : CsvDataParent
 	public Level4()
 	{
 		this._AllKey = _csvAllKey.Split('|');
-		int num = this._csvDataArray.Length;
-		this._DataArray = new string[num][];
-		for (int i = 0; i < num; i++)
+		int rowCount = this._csvDataArray.Length;
+		this._DataArray = new string[rowCount][];
+		for (int i = 0; i < rowCount; i++)
 		{
 			// Split runs once per row at construction, so later lookups index ready arrays and do
 			// no parsing except in getFloat.
@@ -35,12 +35,12 @@ public class Level4 : CsvDataParent
 
 	public override void print()
 	{
-		int num = this._DataArray.Length;
-		int num2 = this._DataArray[0].Length;
-		for (int i = 0; i < num; i++)
+		int rowCount = this._DataArray.Length;
+		int columnCount = this._DataArray[0].Length;
+		for (int i = 0; i < rowCount; i++)
 		{
 			string text = i + "row: ";
-			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
+			for (int j = 0; j < columnCount && j < this._DataArray[i].Length; j++)
 			{
 				text = text + this._DataArray[i][j] + " ";
 			}
@@ -81,11 +81,11 @@ public class Level4 : CsvDataParent
 
 	public override string getKeyFromData(string _data)
 	{
-		int num = this._DataArray.Length;
-		int num2 = this._DataArray[0].Length;
-		for (int i = 0; i < num; i++)
+		int rowCount = this._DataArray.Length;
+		int columnCount = this._DataArray[0].Length;
+		for (int i = 0; i < rowCount; i++)
 		{
-			for (int j = 0; j < num2 && j < this._DataArray[i].Length; j++)
+			for (int j = 0; j < columnCount && j < this._DataArray[i].Length; j++)
 			{
 				// Columns are searched in order within each row. "5" is first seen at row 0,
 				// column 5, giving "5".
