@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 /// <summary>
 /// Holds 39 rows of text (0-based 0–38). Keys "0" to "6" are column indices, so lookups never reach
-/// the 8th field of rows 16–22. Rows 37–39 have only 6, 4 and 4 fields.
+/// the 8th field of rows 15–21. Rows 36–38 have only 6, 4 and 4 fields.
 /// </summary>
 public class Level70 : CsvDataParent
 {

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 /// <summary>
 /// Holds 39 rows of text (0-based 0–38). Keys "0" to "6" are column indices, so the 8th field of
-/// rows 16–22 is never addressed. Rows 37–39 carry 6, 4 and 4 fields.
+/// rows 15–21 is never addressed. Rows 36–38 carry 6, 4 and 4 fields.
 /// </summary>
 public class Level74 : CsvDataParent
 {
