@@ -115,11 +115,11 @@ public class Level77 :CsvDataParent{
 	/// Example: get(37, "3") is "25".
 	/// </summary>
 	public override string get (int num, string typeName){
-		int r = getTypeNum(typeName);
-		if( r == -1){
+		int typeNum = getTypeNum(typeName);
+		if( typeNum == -1){
 			return "-1";
 		}
-		return _DataArray[num][r];
+		return _DataArray[num][typeNum];
 	}
 	/// <summary>
 	/// An unknown key comes back as -1. get(38, "2") parses to 3000.

@@ -116,11 +116,11 @@ public class Level78 :CsvDataParent{
 	/// "25".
 	/// </summary>
 	public override string get (int num, string typeName){
-		int r = getTypeNum(typeName);
-		if( r == -1){
+		int typeNum = getTypeNum(typeName);
+		if( typeNum == -1){
 			return "-1";
 		}
-		return _DataArray[num][r];
+		return _DataArray[num][typeNum];
 	}
 	/// <summary>
 	/// get(36, "1") parses to 12. An unknown key parses to -1.

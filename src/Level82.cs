@@ -114,11 +114,11 @@ public class Level82 :CsvDataParent{
 	/// num must be a row from 0 to 38. An unknown key yields "-1". Example: get(37, "3") is "25".
 	/// </summary>
 	public override string get (int num, string typeName){
-		int r = getTypeNum(typeName);
-		if( r == -1){
+		int typeNum = getTypeNum(typeName);
+		if( typeNum == -1){
 			return "-1";
 		}
-		return _DataArray[num][r];
+		return _DataArray[num][typeNum];
 	}
 	/// <summary>
 	/// get(36, "1") parses to 18. An unknown key parses to -1.

@@ -115,11 +115,11 @@ public class Level83 :CsvDataParent{
 	/// "29".
 	/// </summary>
 	public override string get (int num, string typeName){
-		int r = getTypeNum(typeName);
-		if( r == -1){
+		int typeNum = getTypeNum(typeName);
+		if( typeNum == -1){
 			return "-1";
 		}
-		return _DataArray[num][r];
+		return _DataArray[num][typeNum];
 	}
 	/// <summary>
 	/// get(36, "1") parses to 21. Unknown keys parse to -1.
