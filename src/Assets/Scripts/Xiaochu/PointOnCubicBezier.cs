@@ -26,22 +26,22 @@ namespace Assets.Scripts.Xiaochu
         /// </summary>
         public Vector2 getPoint(float t)
         {
-            float mug, mug2, mub, tmpx;
-            float mum, mum2, mub2, tmpy;
+            float ax, bx, cx;
+            float ay, by, cy;
 
             // Coefficients c, b, a of a*t^3 + b*t^2 + c*t + p1, computed separately for x and y.
-            mug = 3 * (p2.x - p1.x);
-            tmpx = 3 * (p3.x - p2.x) - mug;
-            mug2 = p4.x - p1.x - mug - tmpx;
+            cx = 3 * (p2.x - p1.x);
+            bx = 3 * (p3.x - p2.x) - cx;
+            ax = p4.x - p1.x - cx - bx;
 
-            mub2 = 3 * (p2.y - p1.y);
-            tmpy = 3 * (p3.y - p2.y) - mub2;
-            mub = p4.y - p1.y - mub2 - tmpy;
-            float tp = t * t;
-            float tpt = tp * t;
+            cy = 3 * (p2.y - p1.y);
+            by = 3 * (p3.y - p2.y) - cy;
+            ay = p4.y - p1.y - cy - by;
+            float tSquared = t * t;
+            float tCubed = tSquared * t;
 
-            point.x = (mug2 * tpt) + (tmpx * tp) + (mug * t) + p1.x;
-            point.y = (mub * tpt) + (tmpy * tp) + (mub2 * t) + p1.y;
+            point.x = (ax * tCubed) + (bx * tSquared) + (cx * t) + p1.x;
+            point.y = (ay * tCubed) + (by * tSquared) + (cy * t) + p1.y;
 
             return point;
         }
