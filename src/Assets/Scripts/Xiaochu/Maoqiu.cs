@@ -32,32 +32,32 @@ namespace Assets.Scripts.Xiaochu
         }
 
         /// <summary>
-        /// Hops to index through a five-point arc: the middle three points sit at a quarter, half
+        /// Hops to target through a five-point arc: the middle three points sit at a quarter, half
         /// and three quarters of the way, raised 0.08, 0.1, 0.08 sideways from the travel
         /// direction.
         /// </summary>
-        public void jumpToOtherObject(Vector3 index, bool hengJump)
+        public void jumpToOtherObject(Vector3 target, bool hengJump)
         {
             Vector3[] path = new Vector3[5];
             path[0] = item.transform.position;
             if (hengJump)
             {             
-                float jiange = index.x- item.transform.position.x;
-                path[1] = new Vector3(item.transform.position.x + jiange / 4, index.y+0.08f, 0);
-                path[2] = new Vector3(item.transform.position.x + jiange / 2, index.y+ 0.1f, 0);
-                path[3] = new Vector3(item.transform.position.x + jiange*3 / 4, index.y + 0.08f, 0);    
+                float jiange = target.x- item.transform.position.x;
+                path[1] = new Vector3(item.transform.position.x + jiange / 4, target.y+0.08f, 0);
+                path[2] = new Vector3(item.transform.position.x + jiange / 2, target.y+ 0.1f, 0);
+                path[3] = new Vector3(item.transform.position.x + jiange*3 / 4, target.y + 0.08f, 0);    
             }
             else
             {
                 // A vertical jump bulges along x instead of y, so the arc always goes
                 // perpendicular to the move.
-                float jiange = index.y - item.transform.position.y;
-                path[1] = new Vector3(index.x + 0.08f, item.transform.position.y + jiange / 4, 0);
-                path[2] = new Vector3(index.x+ 0.1f, item.transform.position.y + jiange / 2, 0);
-                path[3] = new Vector3(index.x + 0.08f, item.transform.position.y + jiange*3 / 4, 0);
+                float jiange = target.y - item.transform.position.y;
+                path[1] = new Vector3(target.x + 0.08f, item.transform.position.y + jiange / 4, 0);
+                path[2] = new Vector3(target.x+ 0.1f, item.transform.position.y + jiange / 2, 0);
+                path[3] = new Vector3(target.x + 0.08f, item.transform.position.y + jiange*3 / 4, 0);
             }
 
-            path[4] = index;
+            path[4] = target;
 
 
             Tweener t = item.transform.DOPath(path, 0.2f, PathType.Linear, PathMode.Ignore, 5, null);
