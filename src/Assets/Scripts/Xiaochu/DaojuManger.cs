@@ -198,7 +198,7 @@ namespace Assets.Scripts.Xiaochu
 
 														} else if (xiaochuControler.getMiddleObject () [i, j].getSkillType () == SkillType.kuoshan) {//假如是扩散的小怪，则小怪自身爆炸，而且他周围的一圈小怪爆炸
 																nomalObject = true;
-																xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//爆炸的分数只算奇数
+																xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//只算一个技能砖块的分数
 																xiaochuControler.ScoleManger.playPiaozi (xiaochuControler.indexToLocalPositionXiaochu (i, j), 5);
 
 														} else if (xiaochuControler.getMiddleObject () [i, j].getSkillType () == SkillType.hengxiao) {//假如是横向炸怪，则实现横向闪电爆炸逻辑
@@ -299,7 +299,7 @@ namespace Assets.Scripts.Xiaochu
 				/// <returns>The xiao use.</returns>
 				public IEnumerator hengXiaoUse (int i, int j)
 				{
-						xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//爆炸的分数只算奇数
+						xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//只算一个技能砖块的分数
 						xiaochuControler.ScoleManger.playPiaozi (xiaochuControler.indexToLocalPositionXiaochu (i, j), 5);
 
 						// Cleared before the first wait so a pending fall does not start while
@@ -335,7 +335,7 @@ namespace Assets.Scripts.Xiaochu
 				public IEnumerator shuXiaoUse (int i, int j)
 				{
 						
-						xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//爆炸的分数只算奇数
+						xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//只算一个技能砖块的分数
 						xiaochuControler.ScoleManger.playPiaozi (xiaochuControler.indexToLocalPositionXiaochu (i, j), 5);
 
 						rightFalling = false;
@@ -365,7 +365,7 @@ namespace Assets.Scripts.Xiaochu
 				public IEnumerator shiziXiaochuUse (int i, int j)
 				{
 						
-						xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//爆炸的分数只算奇数
+						xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//只算一个技能砖块的分数
 						xiaochuControler.ScoleManger.playPiaozi (xiaochuControler.indexToLocalPositionXiaochu (i, j), 5);
 
 						rightFalling = false;
@@ -400,7 +400,7 @@ namespace Assets.Scripts.Xiaochu
 				public IEnumerator bombUse (int origionX, int origionY)
 				{
 
-						xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//爆炸的分数只算奇数
+						xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//只算一个技能砖块的分数
 
 						// Rings grow by Manhattan distance, one per 0.2 s. The bound is twice the
 						// column count minus one, and distance 0, the origin itself, is never hit.
@@ -455,7 +455,7 @@ namespace Assets.Scripts.Xiaochu
 																xiaochuControler.ScoleManger.AccountAddScole (1, 0);		//普通的分数只算2的倍数
 																xiaochuControler.ScoleManger.playPiaozi (xiaochuControler.indexToLocalPositionXiaochu (i, j), 4);
 														} else if (xiaochuControler.getMiddleObject () [i, j].getSkillType () == SkillType.kuoshan) {//假如是扩散的小怪，则小怪自身爆炸，而且他周围的一圈小怪爆炸
-																xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//爆炸的分数只算奇数
+																xiaochuControler.ScoleManger.AccountAddScole (0, 1);		//只算一个技能砖块的分数
 																xiaochuControler.ScoleManger.playPiaozi (xiaochuControler.indexToLocalPositionXiaochu (i, j), 5);
 														} else if (xiaochuControler.getMiddleObject () [i, j].getSkillType () == SkillType.hengxiao || xiaochuControler.getMiddleObject () [i, j].getSkillType () == SkillType.zhongxiao) {//假如是横向炸怪或者纵向炸怪，则实现横向闪电爆炸逻辑
 																// A line tile fires across the blast that hit it: a
@@ -643,7 +643,7 @@ namespace Assets.Scripts.Xiaochu
 				/// <param name="y">The y coordinate.</param>
 				private void collectDemo (int x, int y)
 				{
-						//首先需要明确的是只有顶端的飞碟到了底部才需要收集，当交换的两物体都不是小乘的时候，分别收集生乘，当一个是小乘，一个不是的时候，只收集不是小乘的物体，当两个都是小乘的时候，不做处理
+						//只有落到最底一行的主角（小乘）才需要收集
 				
 						if (xiaochuControler.getMiddleObject () [x, y].getMiddleType () == MiddleType.xiaochuObject && xiaochuControler.getMiddleObject () [x, y].getXiaochuType () == XiaochuType.demo && y == (DataManager.qipanSize == 7 ? 2 : 0)) {
 								GameObject item = xiaochuControler.getMiddleObject () [x, y].item;
@@ -740,8 +740,7 @@ namespace Assets.Scripts.Xiaochu
 						// shake ends, so each call needs a pool entry with that name.
 						Transform inable = PoolManager.Pools ["objectPool"].Spawn (name);
 						inable.position = xiaochuControler.indexToLocalPositionXiaochu (i, j);
-						Tweener tween = inable.DOShakePosition (0.5f, new Vector3 (0.1f, 0, 0), 10, 0);
-						tween.OnComplete (() => {PoolManager.Pools ["objectPool"].Despawn (inable);});
+						inable.DOShakePosition (0.5f, new Vector3 (0.1f, 0, 0), 10, 0).OnComplete (() => {PoolManager.Pools ["objectPool"].Despawn (inable);});
 				}
 
 
