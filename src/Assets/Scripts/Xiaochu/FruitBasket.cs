@@ -31,7 +31,7 @@ namespace Assets.Scripts.Xiaochu
 						setX (column);
 						setY (row);
 						this.setTopType (topType);
-						//设置可打碎泊车周爱
+						//设置预打碎次数和显示的数字
 						this.preDestoryCount = destoryCount;
 						this.TextNum = destoryCount;
 						if (item != null) {
