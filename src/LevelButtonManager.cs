@@ -17,30 +17,30 @@ public class LevelButtonManager : MonoBehaviour {
 
         nowSelect = transform.FindChild("NowSelect").GetComponent<RectTransform>();
         // maxlevel defaults to 1, so a fresh save opens only level 1.
-        int maxLevle = PlayerPrefs.GetInt("maxlevel", 1);
+        int maxLevel = PlayerPrefs.GetInt("maxlevel", 1);
         for (int i = 0; i < 100; i++)
         {
             child[i] = transform.FindChild((i + 1) + "");
-            Animator anim = child[i].GetComponent<Animator>();
-            anim.runtimeAnimatorController = this.anim;
+            Animator animator = child[i].GetComponent<Animator>();
+            animator.runtimeAnimatorController = anim;
             
-            if (i < maxLevle - 1)
+            if (i < maxLevel - 1)
             {
                 // Cleared levels without a saved star count show 1 star.
-                anim.SetInteger("star", PlayerPrefs.GetInt("levelstar" + (i + 1), 1));
+                animator.SetInteger("star", PlayerPrefs.GetInt("levelstar" + (i + 1), 1));
             }
-            else if(i == maxLevle - 1)
+            else if(i == maxLevel - 1)
             {
-                anim.SetTrigger("now");
+                animator.SetTrigger("now");
                 // The marker sits 30 units above the current level's button.
                 nowSelect.anchoredPosition3D = child[i].GetComponent<RectTransform>().anchoredPosition3D+new Vector3(0,30,0);
 
             }
-            else if(i > maxLevle - 1)
+            else if(i > maxLevel - 1)
             {
                 // Disabling only the Button component blocks taps but leaves the level visible.
                 child[i].GetComponent<Button>().enabled = false;
-                anim.SetTrigger("disable");
+                animator.SetTrigger("disable");
                
             }
             

@@ -10,7 +10,7 @@ public class Loading : MonoBehaviour {
     public Text labAbout;
     public Text loadingText;
     private float loadingTime;
-    private int index;
+    private int dotStep;
 
 	void Start () {
         // Moved to last sibling so it draws over the other UI under the same parent.
@@ -27,7 +27,6 @@ public class Loading : MonoBehaviour {
             "select pet skill before start"
         };
 
-        // This local shadows the field, so the dot animation below starts from field index 0.
         int index = PlayerPrefs.GetInt("tipindex", 0);
         if(null != labAbout)
         {
@@ -55,21 +54,21 @@ public class Loading : MonoBehaviour {
             
             // Every 0.3 s the field steps once; 0-2 gives one dot, 3-5 two, 6-8 three, and from 9
             // on the text stays unchanged.
-            int score = index / 3;
+            int phase = dotStep / 3;
             
-            if(score == 0)
+            if(phase == 0)
             {
                 loadingText.text = "Loading." ;
             }
-            else if(score == 1)
+            else if(phase == 1)
             {
                 loadingText.text = "Loading..";
             }
-            else if(score == 2)
+            else if(phase == 2)
             {
                 loadingText.text = "Loading...";
             }
-            index++;
+            dotStep++;
         }
     }
 

@@ -26,9 +26,9 @@ public class SetSound : MonoBehaviour {
 		btnSoundOff.isOn = !(sound == 1);
 	}
 	
-	void MusicChange (bool musicon)
+	void MusicChange (bool musicOff)
 	{
-		if (musicon) {    
+		if (musicOff) {    
 			// This requires an object tagged "music" that carries MusicPlay.
 			GameObject.FindGameObjectWithTag("music").GetComponent<MusicPlay>().StopMusic();
 			PlayerPrefs.SetInt("music",0);
@@ -37,9 +37,9 @@ public class SetSound : MonoBehaviour {
 			PlayerPrefs.SetInt("music",1);
 		}
 	}    
-	void SoundChange (bool soundon)
+	void SoundChange (bool soundOff)
 	{  
-		if (soundon) {
+		if (soundOff) {
 			DataManager.isSoundPlay = false;
 			PlayerPrefs.SetInt("sound",0);
 		} else {
