@@ -36,7 +36,7 @@ public class DataManager : MonoBehaviour {
 	public static int maxEnery = 5;
 	public static int nowEnery = 0;
 	public static float totalrotation = 0;
-	public static float  leftSeconds = 1800;
+	public static float  leftSeconds = RECOVYTIME;
 
 	public static int[,] GetTitleArray;
 	public static int[,] GetVTitleArray;
@@ -46,7 +46,7 @@ public class DataManager : MonoBehaviour {
 	public static int[] GetGameSetting;
 	public static int[] GetStarAndAttri;
 	public static bool hasInitMap = false;
-	public static bool hasInitTimeObject = false;
+	public static bool hasInitAds = false;
 	public const int RECOVYTIME = 1800;
 	public static int[] pet = new int[5];
 	public static int PetSkillMaxNum = 16;

@@ -73,8 +73,8 @@ public class GameCtr : MonoBehaviour
     {
         // Levels 1 to 15 use a pet skill cap of 8 and every later level uses 16. int.Parse throws
         // if DataManager.level is not a number.
-        int num = int.Parse(DataManager.level);
-        if (num <= 15)
+        int level = int.Parse(DataManager.level);
+        if (level <= 15)
         {
             DataManager.PetSkillMaxNum = 8;
         }
@@ -223,9 +223,7 @@ public class GameCtr : MonoBehaviour
 
     public void Results()
     {
-        bool flag = taskManager.TaskFinished();
-
-        if (flag && stepManager.StepNum >= 0)
+        if (taskManager.TaskFinished() && stepManager.StepNum >= 0)
         {
             // This only flags the board's account manager. The win sequence itself runs later
             // through AccountEnd.
@@ -328,11 +326,11 @@ public class GameCtr : MonoBehaviour
         if (null == loading)
         {
             DataManager.scenename = scenename;
-            GameObject go = (Instantiate(Resources.Load("Prefabs/Loading")) as GameObject);
-            RectTransform RectTransform = go.GetComponent<RectTransform>();
-            RectTransform.SetParent(transform);
-            RectTransform.anchoredPosition3D = new Vector3(0, 0, 0);
-            RectTransform.localScale = new Vector3(1, 1, 1);
+            GameObject go = Instantiate(Resources.Load("Prefabs/Loading")) as GameObject;
+            RectTransform rectTransform = go.GetComponent<RectTransform>();
+            rectTransform.SetParent(transform);
+            rectTransform.anchoredPosition3D = new Vector3(0, 0, 0);
+            rectTransform.localScale = new Vector3(1, 1, 1);
             thirdPanel.GetComponent<Canvas>().sortingLayerName = "Loading";
         }
     }

@@ -19,9 +19,9 @@ public class MainCtr : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        if (!DataManager.hasInitTimeObject)
+        if (!DataManager.hasInitAds)
         {
-            DataManager.hasInitTimeObject = true;
+            DataManager.hasInitAds = true;
             DataManager.InitAds();
         }
 
@@ -33,7 +33,7 @@ public class MainCtr : MonoBehaviour
         StartCoroutine(HideBanner());
         // Restores the map scroll position saved when the player last left for loading.
         bgContent.anchoredPosition3D = new Vector3(0, PlayerPrefs.GetFloat("bgcontent", 0), 0);
-        // Adding 0 gold changes nothing but goes through AddGold.
+        // Adding 0 gold and 0 energy loads the saved values: the gold label and nowEnery.
         DataManager.AddGold(0);
         DataManager.AddEnery(0);
         DataManager.maxEnery = PlayerPrefs.GetInt("maxenery", 5);
@@ -54,12 +54,12 @@ public class MainCtr : MonoBehaviour
         // The scroll Y is saved before leaving so Start can restore it on return.
         PlayerPrefs.SetFloat("bgcontent", bgContent.anchoredPosition.y);
         GameObject go = (GameObject)Instantiate(Resources.Load("Prefabs/Loading"));
-        RectTransform gort = go.GetComponent<RectTransform>();
+        RectTransform rectTransform = go.GetComponent<RectTransform>();
         // Zero position and unit scale are set again after reparenting so the prefab fills the
         // canvas at its design size.
-        gort.SetParent(this.transform);
-        gort.anchoredPosition3D = new Vector3(0, 0, 0);
-        gort.localScale = new Vector3(1, 1, 1);
+        rectTransform.SetParent(this.transform);
+        rectTransform.anchoredPosition3D = new Vector3(0, 0, 0);
+        rectTransform.localScale = new Vector3(1, 1, 1);
     }
 
     public void ShowStartPanel()
