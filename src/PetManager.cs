@@ -31,13 +31,13 @@ public class PetManager : MonoBehaviour
             // colour letter with the pet id, for example "r" + 3 gives "r3".
             if (DataManager.pet[i] != -1)
             {
-                string type = GetType(i) + DataManager.pet[i].ToString();
+                string petName = GetColorLetter(i) + DataManager.pet[i].ToString();
 
-                GameObject go = Instantiate(Resources.Load("Prefabs/Pet/" + type)) as GameObject;
+                GameObject go = Instantiate(Resources.Load("Prefabs/Pet/" + petName)) as GameObject;
                 go.GetComponent<RectTransform>().SetParent(transform, false);
                 petAry[i] = go.GetComponent<Pet>();
                 petAry[i].progress = petProgress[i];
-                GameObject img = Resources.Load("Prefabs/PetSkillIcon/" + type) as GameObject;
+                GameObject img = Resources.Load("Prefabs/PetSkillIcon/" + petName) as GameObject;
                 petProgressTop[i].GetComponent<Image>().sprite = img.GetComponent<SpriteRenderer>().sprite;
                 petProgress[i].sprite = img.GetComponent<SpriteRenderer>().sprite;
             }
@@ -129,44 +129,34 @@ public class PetManager : MonoBehaviour
         {
             petProgressTop[0].SetActive(true);
             petProgressTop[0].transform.parent.GetComponent<Animator>().SetTrigger("skill");
-            float endValue = per;
-            float begin = petProgress[0].fillAmount;
             // The bar tweens from its current fill to per over 0.1 s. per is a fillAmount, so its
             // range is 0 to 1.
-            DOVirtual.Float(begin, endValue, 0.1f, MushTween);
+            DOVirtual.Float(petProgress[0].fillAmount, per, 0.1f, MushTween);
         }
         else if (tiledType == DataManager.TiledType.Strawberry)
         {
             petProgressTop[1].SetActive(true);
             petProgressTop[1].transform.parent.GetComponent<Animator>().SetTrigger("skill");
-            float endValue = per;
-            float begin = petProgress[1].fillAmount;
-            DOVirtual.Float(begin, endValue, 0.1f, StrawberryTween);
+            DOVirtual.Float(petProgress[1].fillAmount, per, 0.1f, StrawberryTween);
         }
         else if (tiledType == DataManager.TiledType.Leave)
         {
             petProgressTop[2].SetActive(true);
             petProgressTop[2].transform.parent.GetComponent<Animator>().SetTrigger("skill");
-            float begin = petProgress[2].fillAmount;
-            float endValue = per;
-            DOVirtual.Float(begin, endValue, 0.1f, LeaveTween);
+            DOVirtual.Float(petProgress[2].fillAmount, per, 0.1f, LeaveTween);
 
         }
         else if (tiledType == DataManager.TiledType.Water)
         {
             petProgressTop[3].SetActive(true);
             petProgressTop[3].transform.parent.GetComponent<Animator>().SetTrigger("skill");
-            float endValue = per;
-            float begin = petProgress[3].fillAmount;
-            DOVirtual.Float(begin, endValue, 0.1f, WaterTween);
+            DOVirtual.Float(petProgress[3].fillAmount, per, 0.1f, WaterTween);
         }
         else if (tiledType == DataManager.TiledType.Flower)
         {
             petProgressTop[4].SetActive(true);
             petProgressTop[4].transform.parent.GetComponent<Animator>().SetTrigger("skill");
-            float endValue = per;
-            float begin = petProgress[4].fillAmount;
-            DOVirtual.Float(begin, endValue, 0.1f, FlowerTween);
+            DOVirtual.Float(petProgress[4].fillAmount, per, 0.1f, FlowerTween);
         }
     }
 
@@ -292,7 +282,7 @@ public class PetManager : MonoBehaviour
     }
 
     //私有方法区
-    private string GetType(int i)
+    private string GetColorLetter(int i)
     {
         string name = string.Empty;
         if (i == 0)

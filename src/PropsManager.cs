@@ -226,9 +226,9 @@ public class PropsManager : MonoBehaviour
         changeObjArrow.SetActive(true);
         change.SetActive(true);
         changeObjArrow.transform.position = pos;
-        Vector2 temp = changeObjArrow.GetComponent<RectTransform>().anchoredPosition;
+        Vector2 arrowPos = changeObjArrow.GetComponent<RectTransform>().anchoredPosition;
         RectTransform bgRect = change.GetComponent<RectTransform>();
-        bgRect.anchoredPosition = temp + new Vector2(-455.3f * changeObjArrow.transform.position.x * 0.17f, 63);
+        bgRect.anchoredPosition = arrowPos + new Vector2(-455.3f * changeObjArrow.transform.position.x * 0.17f, 63);
     }
 
     private void HideChangeColor()
@@ -261,10 +261,9 @@ public class PropsManager : MonoBehaviour
         {
             if(i == checkIndex)
             {
-                GameObject obj = button;
                 // Runs 100 yoyo loops of 0.8s each. RecovyButton kills it by the id "checked", so
                 // both ids must stay the same.
-                obj.GetComponent<RectTransform>().DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.8f).SetLoops(100, LoopType.Yoyo).SetId("checked");
+                button.GetComponent<RectTransform>().DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.8f).SetLoops(100, LoopType.Yoyo).SetId("checked");
                 btnProps[i].GetComponent<Image>().sprite = btnDown;
             }
             else

@@ -7,8 +7,7 @@ public class TaskManager
 
     public void CreateTask(TaskSet taskSet)
     {
-        Task t = new Task(taskSet);
-        task.Add(t);       
+        task.Add(new Task(taskSet));
     }
 
     /// <summary>
@@ -32,7 +31,6 @@ public class TaskManager
 
     public void AddJellyBlame(DataManager.TiledType type, int num)
     {
-        bool finish = true;
         for (int i = 0; i < task.Count; i++)
         {
             Task t = task[i];
@@ -40,7 +38,6 @@ public class TaskManager
             {
                 t.UpdateTask(num);
             }
-            finish = finish && t.finished;
         }
     }
 
@@ -50,8 +47,7 @@ public class TaskManager
        
         for (int i = 0; i < task.Count; i++)
         {
-            Task t = task[i];           
-            finish = finish && t.finished;
+            finish = finish && task[i].finished;
         }
         return finish;
     }

@@ -46,7 +46,7 @@ public class TaskSet : MonoBehaviour
     /// </summary>
     public void SetTaskNum(string num)
     {
-        taskNum.text = num.ToString();
+        taskNum.text = num;
     }
     public int GetTaskType()
     {
