@@ -27,7 +27,7 @@ public class BtnSelectPet : MonoBehaviour {
 
             selectAnim.SetTrigger("expend");
             // Sets the button image sprite from this object's Image.
-            transform.transform.GetComponent<Button>().image.sprite = this.GetComponent<Image>().sprite;
+            transform.GetComponent<Button>().image.sprite = this.GetComponent<Image>().sprite;
             show = true;
         }
         else

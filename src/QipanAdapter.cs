@@ -11,7 +11,7 @@ public class QipanAdapter : MonoBehaviour
     {
         float width = Screen.width;
         float height = Screen.height;
-        // Example: 750x1334 gives about 639.1, so delt is near 0 and the scale stays about 1.
+        // Example: 750x1334 gives about 638.7, so delt is near 0 and the scale stays about 1.
         float AdaptedHeight = 1136 * width / height;
         float delt = AdaptedHeight / 640.0f - 1.0f;
         float downdelt = 464 * delt;

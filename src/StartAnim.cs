@@ -86,11 +86,11 @@ public class StartAnim : MonoBehaviour
         }
         else if(num1 != 0)
         {
-            createsigletar(type1, num1, 315, 0);;
+            createsigletar(type1, num1, 315, 0);
         }
     }
 
-    void createsigletar(int type1, int num1, int orX, int index)
+    void createsigletar(int type, int num, int orX, int index)
     {
         GameObject obj = Instantiate(Resources.Load("Prefabs/StartTar")) as GameObject;
         obj.GetComponent<RectTransform>().SetParent(brownBG, false);
@@ -98,8 +98,8 @@ public class StartAnim : MonoBehaviour
         // An index past the child count puts the object last, so it draws on top.
         obj.GetComponent<RectTransform>().SetSiblingIndex(40);
         obj.GetComponent<RectTransform>().anchoredPosition = new Vector2(orX + 86 * index, -111);
-        obj.GetComponent<TaskSet>().SetSprite(type1);
-        obj.GetComponent<TaskSet>().SetTaskNum(num1);
+        obj.GetComponent<TaskSet>().SetSprite(type);
+        obj.GetComponent<TaskSet>().SetTaskNum(num);
     }
 
 }
