@@ -12,16 +12,16 @@ public partial class XiaochuControler : MonoBehaviour {
 	/// shape of the playable area.
 	/// </summary>
 	private void creatQipanFrame(){
-		// A 7-wide board sits inside the 9x9 arrays at rows 1..7 and columns 2..8, so the loops
+		// A 7-wide board sits inside the 9x9 arrays at columns 1..7 and rows 2..8, so the loops
 		// below use those bounds instead of 0..8.
 		if (DataManager.qipanSize == 7) {
 			for (int i=1;i<8;i++) {
 				if(middleObjects[i,2].getMiddleType()!=MiddleType.zhangai || ((XiaochuZhangai)middleObjects[i,2]).getZhangaiType() != XiaochuZhangaiType.caodui){
 					Transform frame = PoolManager.Pools["objectPool"].Spawn("frame");
 					frame.rotation = Quaternion.Euler (0,0,90);
-					// Row pieces are rotated 90 degrees and placed on the row line at the cell's
-					// lower column index. The line past the last column is index 9, so the arrays
-					// of row lines are one wider than the cell grid.
+					// Row pieces are rotated 90 degrees and placed on row line j, the line below
+					// cell row j. The line past the last row is index 9, so the arrays
+					// of row lines are one taller than the cell grid.
 					frame.position = indexToLocalPositionLianxianRow (i, 2);
 				}
 
@@ -49,8 +49,8 @@ public partial class XiaochuControler : MonoBehaviour {
 
 
 		if (DataManager.qipanSize == 7) {
-			// The same border in the other direction uses unrotated column pieces. The bottom line
-			// past row 7 is placed with index 8, one beyond the last cell row.
+			// The same border in the other direction uses unrotated column pieces. The right line
+			// past column 7 is placed with index 8, one beyond the last cell column.
 			for (int j=2;j<9;j++) {
 				if(middleObjects[1,j].getMiddleType()!=MiddleType.zhangai || ((XiaochuZhangai)middleObjects[1,j]).getZhangaiType() != XiaochuZhangaiType.caodui){
 					Transform frame = PoolManager.Pools["objectPool"].Spawn("frame");
@@ -85,9 +85,9 @@ public partial class XiaochuControler : MonoBehaviour {
 						if(i!=1){
 							if(middleObjects[i-1,j].getMiddleType()!=MiddleType.zhangai || ((XiaochuZhangai)middleObjects[i-1,j]).getZhangaiType() != XiaochuZhangaiType.caodui){
 								Transform frame = PoolManager.Pools["objectPool"].Spawn("frame");
-								// The line above cell (i,j) is column line i, and the line below
-								// it is i+1. In the same way the left line is row line j and the
-								// right line is j+1.
+								// The line left of cell (i,j) is column line i, and the line right of
+								// it is i+1. In the same way the line below is row line j and the
+								// line above is j+1.
 								frame.position = indexToLocalPositionLianxianColumn(i,j);
 							}
 						}
@@ -208,7 +208,7 @@ public partial class XiaochuControler : MonoBehaviour {
 				int type;
 				if(DataManager.qipanSize == 7)
 				{
-					// Row lines use an offset window of rows 1..7 and columns 3..9, because row
+					// Row lines use an offset window of columns 1..7 and rows 3..9, because row
 					// lines run one wider than the cells.
 					if(i < 1 || i > 7 || j < 3 || j > 9 )
 					{

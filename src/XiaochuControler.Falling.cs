@@ -41,7 +41,7 @@ public partial class XiaochuControler : MonoBehaviour
                     if (justFallDemo)
                     {
                         // A bonus piece is only routed when the cell directly below it is empty;
-                        // otherwise it keeps its own cell and a load of one entry.
+                        // otherwise it keeps its own cell and an empty load.
                         if (middleObjects[i, j - 1].getMiddleType() == MiddleType.none)
                         {
                             finnalFallingIndex = decideFallingIndex(i, j);
