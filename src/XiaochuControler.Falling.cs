@@ -142,7 +142,7 @@ public partial class XiaochuControler : MonoBehaviour
             int j = getMaxRow() - 1;
             // lianxianZhangaiRow is indexed one past the top row here, so it has getMaxRow()+1
             // rows; a blocker above a column stops pieces spawning into it.
-            if (middleObjects[i, j].getMiddleType() == MiddleType.none && (int)lianxianZhangaiRow[i, j + 1].getType() == 0)
+            if (middleObjects[i, j].getMiddleType() == MiddleType.none && lianxianZhangaiRow[i, j + 1].getType() == LianxianZhangaiType.none)
             {
                 int temp_random_Xiaochu = ranJustXiaochuObject();
                 if (demoEmpty)
@@ -268,7 +268,7 @@ public partial class XiaochuControler : MonoBehaviour
         for (int i = 0; i < getMaxColumn(); i++)
         {
             int j = getMaxRow() - 1;
-            if (middleObjects[i, j].getMiddleType() == MiddleType.none && (int)lianxianZhangaiRow[i, j + 1].getType() == 0)
+            if (middleObjects[i, j].getMiddleType() == MiddleType.none && lianxianZhangaiRow[i, j + 1].getType() == LianxianZhangaiType.none)
             {
                 ifContinue = true;
 
@@ -373,7 +373,7 @@ public partial class XiaochuControler : MonoBehaviour
                             && middleObjects[i - 1, j].getXiaochuType() != XiaochuType.bomb
                             && middleObjects[i - 1, j].getXiaochuType() != XiaochuType.demo
                             && middleObjects[i - 1, j].getXiaochuType() != XiaochuType.present
-                            && topObjects[i - 1, j].getTopObjectType() == 0
+                            && topObjects[i - 1, j].getTopObjectType() == TopObjectType.none
                             && !havaLianxianZhangai(new Vector2(i, j), new Vector2(i - 1, j)))
                         {
                             canKuosanTemp.Add(new Vector3(i, j, 1));
@@ -382,7 +382,7 @@ public partial class XiaochuControler : MonoBehaviour
                             && middleObjects[i + 1, j].getXiaochuType() != XiaochuType.bomb
                             && middleObjects[i + 1, j].getXiaochuType() != XiaochuType.demo
                             && middleObjects[i + 1, j].getXiaochuType() != XiaochuType.present
-                            && topObjects[i + 1, j].getTopObjectType() == 0
+                            && topObjects[i + 1, j].getTopObjectType() == TopObjectType.none
                             && !havaLianxianZhangai(new Vector2(i, j), new Vector2(i + 1, j)))
                         {
                             canKuosanTemp.Add(new Vector3(i, j, 2));
@@ -391,7 +391,7 @@ public partial class XiaochuControler : MonoBehaviour
                             && middleObjects[i, j + 1].getXiaochuType() != XiaochuType.bomb
                             && middleObjects[i, j + 1].getXiaochuType() != XiaochuType.demo
                             && middleObjects[i, j + 1].getXiaochuType() != XiaochuType.present
-                            && topObjects[i, j + 1].getTopObjectType() == 0
+                            && topObjects[i, j + 1].getTopObjectType() == TopObjectType.none
                             && !havaLianxianZhangai(new Vector2(i, j), new Vector2(i, j + 1)))
                         {
                             canKuosanTemp.Add(new Vector3(i, j, 3));
@@ -400,7 +400,7 @@ public partial class XiaochuControler : MonoBehaviour
                             && middleObjects[i, j - 1].getXiaochuType() != XiaochuType.bomb
                             && middleObjects[i, j - 1].getXiaochuType() != XiaochuType.demo
                             && middleObjects[i, j - 1].getXiaochuType() != XiaochuType.present
-                            && topObjects[i, j - 1].getTopObjectType() == 0
+                            && topObjects[i, j - 1].getTopObjectType() == TopObjectType.none
                             && !havaLianxianZhangai(new Vector2(i, j), new Vector2(i, j - 1)))
                         {
                             canKuosanTemp.Add(new Vector3(i, j, 4));
@@ -569,24 +569,24 @@ public partial class XiaochuControler : MonoBehaviour
                 // The left and right checks use lianxianZhangaiColumn at the larger x of the pair,
                 // and the up and down checks use lianxianZhangaiRow at the larger y, so a blocker
                 // sits on the lower edge of the cell it is indexed by.
-                if (topObjects[temp_x - 1, temp_y].getTopObjectType() == 0
+                if (topObjects[temp_x - 1, temp_y].getTopObjectType() == TopObjectType.none
                     && middleObjects[temp_x - 1, temp_y].getMiddleType() == MiddleType.xiaochuObject
                     && (middleObjects[temp_x - 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.bomb
                     && (middleObjects[temp_x - 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.demo
                     && (middleObjects[temp_x - 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.present
-                    && (int)lianxianZhangaiColumn[temp_x, temp_y].getType() == 0)
+                    && lianxianZhangaiColumn[temp_x, temp_y].getType() == LianxianZhangaiType.none)
                 {
                     temp_array.Add(new Vector2(temp_x - 1, temp_y));
                 }
             }
             if (temp_x + 1 < getMaxColumn())
             {
-                if (topObjects[temp_x + 1, temp_y].getTopObjectType() == 0
+                if (topObjects[temp_x + 1, temp_y].getTopObjectType() == TopObjectType.none
                     && middleObjects[temp_x + 1, temp_y].getMiddleType() == MiddleType.xiaochuObject
                     && (middleObjects[temp_x + 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.bomb
                     && (middleObjects[temp_x + 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.demo
                     && (middleObjects[temp_x + 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.present
-                    && (int)lianxianZhangaiColumn[temp_x + 1, temp_y].getType() == 0)
+                    && lianxianZhangaiColumn[temp_x + 1, temp_y].getType() == LianxianZhangaiType.none)
                 {
                     temp_array.Add(new Vector2(temp_x + 1, temp_y));
 
@@ -594,24 +594,24 @@ public partial class XiaochuControler : MonoBehaviour
             }
             if (temp_y + 1 < getMaxRow())
             {
-                if (topObjects[temp_x, temp_y + 1].getTopObjectType() == 0
+                if (topObjects[temp_x, temp_y + 1].getTopObjectType() == TopObjectType.none
                     && middleObjects[temp_x, temp_y + 1].getMiddleType() == MiddleType.xiaochuObject
                     && (middleObjects[temp_x, temp_y + 1] as XiaochuObject).getXiaochuType() != XiaochuType.bomb
                     && (middleObjects[temp_x, temp_y + 1] as XiaochuObject).getXiaochuType() != XiaochuType.demo
                     && (middleObjects[temp_x, temp_y + 1] as XiaochuObject).getXiaochuType() != XiaochuType.present
-                    && (int)lianxianZhangaiRow[temp_x, temp_y + 1].getType() == 0)
+                    && lianxianZhangaiRow[temp_x, temp_y + 1].getType() == LianxianZhangaiType.none)
                 {
                     temp_array.Add(new Vector2(temp_x, temp_y + 1));
                 }
             }
             if (temp_y - 1 >= 0)
             {
-                if (topObjects[temp_x, temp_y - 1].getTopObjectType() == 0
+                if (topObjects[temp_x, temp_y - 1].getTopObjectType() == TopObjectType.none
                     && middleObjects[temp_x, temp_y - 1].getMiddleType() == MiddleType.xiaochuObject
                     && (middleObjects[temp_x, temp_y - 1] as XiaochuObject).getXiaochuType() != XiaochuType.bomb
                     && (middleObjects[temp_x, temp_y - 1] as XiaochuObject).getXiaochuType() != XiaochuType.demo
                     && (middleObjects[temp_x, temp_y - 1] as XiaochuObject).getXiaochuType() != XiaochuType.present
-                    && (int)lianxianZhangaiRow[temp_x, temp_y].getType() == 0)
+                    && lianxianZhangaiRow[temp_x, temp_y].getType() == LianxianZhangaiType.none)
                 {
                     temp_array.Add(new Vector2(temp_x, temp_y - 1));
                 }
@@ -666,7 +666,7 @@ public partial class XiaochuControler : MonoBehaviour
         // Nothing is below row 0, so the route ends there.
         if (j >= 1)
         {
-            if (middleObjects[i, j - 1].getMiddleType() == MiddleType.none && (int)lianxianZhangaiRow[i, j].getType() == 0)
+            if (middleObjects[i, j - 1].getMiddleType() == MiddleType.none && lianxianZhangaiRow[i, j].getType() == LianxianZhangaiType.none)
             {
                 result = decideFallingIndex(i, j - 1);
             }
@@ -698,7 +698,7 @@ public partial class XiaochuControler : MonoBehaviour
 
         if (y + 1 < getMaxRow())
         {//上方还有
-            if ((int)lianxianZhangaiRow[x, y + 1].getType() == 0
+            if (lianxianZhangaiRow[x, y + 1].getType() == LianxianZhangaiType.none
                 && middleObjects[x, y + 1].getMiddleType() != MiddleType.zhangai)
             {
                 // A top object other than a fuzzy ball stops pieces passing through this column.
@@ -727,7 +727,7 @@ public partial class XiaochuControler : MonoBehaviour
         else
         {//越界
             if (middleObjects[x, y].getMiddleType() != MiddleType.zhangai
-                 && (int)lianxianZhangaiRow[x, y + 1].getType() == 0
+                 && lianxianZhangaiRow[x, y + 1].getType() == LianxianZhangaiType.none
                  && (topObjects[x, y].getTopObjectType() == TopObjectType.maoqiu
                  || topObjects[x, y].getTopObjectType() == TopObjectType.none))
             {
