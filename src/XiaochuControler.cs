@@ -323,20 +323,20 @@ public partial class XiaochuControler : MonoBehaviour
         {
             for (int j = 0; j < this.getMaxRow(); j++)
             {
-                int n;
-                int m;
-                int k;
-                int p;
+                int middleValue;
+                int buttomValue;
+                int topValue;
+                int skillValue;
                 if (DataManager.qipanSize == 7)
                 {
                     // On a 7-size board the outer ring (columns 0 and 8, rows 0 and 1) is filled
                     // with obstacle type 5, so level data covers only the inner area.
                     if (i == 0 || i == 8 || j == 0 || j == 1)
                     {
-                        n = 5;
-                        m = -1;
-                        k = -1;
-                        p = this.ranSkillType();
+                        middleValue = 5;
+                        buttomValue = -1;
+                        topValue = -1;
+                        skillValue = this.ranSkillType();
                     }
                     else
                     {
@@ -344,23 +344,23 @@ public partial class XiaochuControler : MonoBehaviour
                         // i-1 and row j to j-2. For example, cell (1,2) reads entry (0,0). Columns
                         // 1 to 7 and rows 2 to 8 are read, so the arrays need at least 7 by 7
                         // entries.
-                        n = middletype[i - 1, j - 2];
-                        m = buttomType[i - 1, j - 2];
-                        k = topObjectType[i - 1, j - 2];
-                        p = this.ranSkillType();
+                        middleValue = middletype[i - 1, j - 2];
+                        buttomValue = buttomType[i - 1, j - 2];
+                        topValue = topObjectType[i - 1, j - 2];
+                        skillValue = this.ranSkillType();
                     }
                 }
                 else
                 {
 
-                    n = middletype[i, j];
-                    m = buttomType[i, j];
-                    k = topObjectType[i, j];
-                    p = this.ranSkillType();
+                    middleValue = middletype[i, j];
+                    buttomValue = buttomType[i, j];
+                    topValue = topObjectType[i, j];
+                    skillValue = this.ranSkillType();
                 }              
                 // Base values 0, 1 and 2 all make zaoze with strength 1, 2 and 3. Any other value
                 // leaves the cell null, and replayGame would then throw on it.
-                switch (m)
+                switch (buttomValue)
                 {
                     case -1:
                         this.buttomObjects[i, j] = new ButtomObject(null, ButtomObjectType.none, this);
@@ -394,30 +394,30 @@ public partial class XiaochuControler : MonoBehaviour
                 }
                 // A middle value outside -1 to 14 leaves middleObjects null for that cell. Code
                 // that walks the grid, such as replayGame, assumes every cell is set.
-                switch (n)
+                switch (middleValue)
                     {
                     case -1:
                         this.middleObjects[i, j] = creatEmptyMiddleObject(i, j);
                         break;
                     case 0:
                         middleObjects[i, j] = creatXiaochuObjectFromPool(XiaochuType.leaf.ToString(), i, j,
-                            XiaochuType.leaf, (SkillType)p,indexToLocalPositionXiaochu(i,j));
+                            XiaochuType.leaf, (SkillType)skillValue,indexToLocalPositionXiaochu(i,j));
                         break;
                     case 1:
                         middleObjects[i, j] = creatXiaochuObjectFromPool(XiaochuType.waterDrop.ToString(),
-                            i, j, XiaochuType.waterDrop, (SkillType)p,indexToLocalPositionXiaochu(i,j));
+                            i, j, XiaochuType.waterDrop, (SkillType)skillValue,indexToLocalPositionXiaochu(i,j));
                         break;
                     case 2:
                         middleObjects[i, j] = creatXiaochuObjectFromPool(XiaochuType.flower.ToString(), i, j,
-                            XiaochuType.flower, (SkillType)p,indexToLocalPositionXiaochu(i,j));
+                            XiaochuType.flower, (SkillType)skillValue,indexToLocalPositionXiaochu(i,j));
                         break;
                     case 3:
                         middleObjects[i, j] = creatXiaochuObjectFromPool(XiaochuType.stawberry.ToString(),
-                            i, j, XiaochuType.stawberry, (SkillType)p,indexToLocalPositionXiaochu(i,j));
+                            i, j, XiaochuType.stawberry, (SkillType)skillValue,indexToLocalPositionXiaochu(i,j));
                         break;
                     case 4:
                         middleObjects[i, j] = creatXiaochuObjectFromPool(XiaochuType.mush.ToString(), i, j,
-                            XiaochuType.mush, (SkillType)p,indexToLocalPositionXiaochu(i,j));
+                            XiaochuType.mush, (SkillType)skillValue,indexToLocalPositionXiaochu(i,j));
                         break;
                     case 5:
                         // Obstacle 5 covers the cell, so its background tile goes straight back to
@@ -428,7 +428,7 @@ public partial class XiaochuControler : MonoBehaviour
                         break;
                     case 6:
                         middleObjects[i, j] = creatXiaochuObjectFromPool(XiaochuType.demo.ToString(), i, j,
-                            XiaochuType.demo, (SkillType)p,indexToLocalPositionXiaochu(i,j));
+                            XiaochuType.demo, (SkillType)skillValue,indexToLocalPositionXiaochu(i,j));
                         break;
                     case 7:
                         middleObjects[i, j] = creatXiaochuZhangaiFromPool(XiaochuZhangaiType.muxiang.ToString(), i, j,
@@ -436,11 +436,11 @@ public partial class XiaochuControler : MonoBehaviour
                         break;
                     case 8:
                         middleObjects[i, j] = creatXiaochuObjectFromPool(XiaochuType.bomb.ToString(), i, j,
-                            XiaochuType.bomb, (SkillType)p,indexToLocalPositionXiaochu(i,j));
+                            XiaochuType.bomb, (SkillType)skillValue,indexToLocalPositionXiaochu(i,j));
                         break;
                     case 9:
                         middleObjects[i, j] = creatXiaochuObjectFromPool(XiaochuType.present.ToString(), i,
-                            j, XiaochuType.present, (SkillType)p,indexToLocalPositionXiaochu(i,j));
+                            j, XiaochuType.present, (SkillType)skillValue,indexToLocalPositionXiaochu(i,j));
                         break;
                     case 10:
                         middleObjects[i, j] = creatXiaochuZhangaiFromPool(XiaochuZhangaiType.mutong.ToString(),
@@ -461,15 +461,15 @@ public partial class XiaochuControler : MonoBehaviour
                     case 14:
                         // Type 14 is a random ordinary piece, and the int from
                         // ranJustXiaochuObject is cast straight to XiaochuType.
-                        int arg = this.ranJustXiaochuObject();
-                        middleObjects[i, j] = creatXiaochuObjectFromPool(((XiaochuType)arg).ToString(), i,
-                            j, (XiaochuType)arg, (SkillType)p,indexToLocalPositionXiaochu(i,j));
+                        int randomXiaochu = this.ranJustXiaochuObject();
+                        middleObjects[i, j] = creatXiaochuObjectFromPool(((XiaochuType)randomXiaochu).ToString(), i,
+                            j, (XiaochuType)randomXiaochu, (SkillType)skillValue,indexToLocalPositionXiaochu(i,j));
                         break;
                     }
 
                 // Top value 4 is not in this switch, because numbers starting with 4 are handled
                 // below as fruit baskets. Other unlisted values leave the cell null.
-                switch (k)
+                switch (topValue)
                     {
                     case -1:
                         this.topObjects[i, j] = new TopObject(TopObjectType.none, null, 0,this);
@@ -509,10 +509,10 @@ public partial class XiaochuControler : MonoBehaviour
                 // one with 3. A plain 4 has no digits after it, so int.Parse gets an empty string
                 // and throws. This check runs after the switch above, so a basket replaces
                 // whatever that switch made for this cell.
-                if (k.ToString().Substring(0, 1).Equals("4"))
+                if (topValue.ToString().Substring(0, 1).Equals("4"))
                     {
                     // A negative value never reaches here, because its text starts with "-".
-                    int num = int.Parse(k.ToString().Substring(1, k.ToString().Length - 1));
+                    int num = int.Parse(topValue.ToString().Substring(1, topValue.ToString().Length - 1));
 
                     topObjects[i, j] = creatTopObjectFromPool(TopObjectType.fruitBsket.ToString(), i, j,
                         TopObjectType.fruitBsket, num);
