@@ -65,10 +65,10 @@ public partial class XiaochuControler : MonoBehaviour
                             //爆炸技能触发
                             for (int k = 0; k < expFlyObject.Count; k++)    //找到对应爆炸技能
                             {
-                                ArrayList eachSkillArray2 = expFlyObject[k] as ArrayList;
-                                if (eachSkillArray2.Count > 0)
+                                ArrayList hitSkillArray = expFlyObject[k] as ArrayList;
+                                if (hitSkillArray.Count > 0)
                                 {
-                                    if (((Vector3)eachSkillArray2[0]).x == x && ((Vector3)eachSkillArray2[0]).y == y)
+                                    if (((Vector3)hitSkillArray[0]).x == x && ((Vector3)hitSkillArray[0]).y == y)
                                     {
                                         if (middleObjects[x, y].getSkillType() == SkillType.shizi)   //播放爆炸音效
                                         {
@@ -81,7 +81,7 @@ public partial class XiaochuControler : MonoBehaviour
                                         // A skill hit by this wave starts its own coroutine, which
                                         // runs alongside this one. The index k is passed so the
                                         // completion check above can match it against skillCount.
-                                        StartCoroutine(expObjectInorder(eachSkillArray2, k));//爆炸动画效果                                     
+                                        StartCoroutine(expObjectInorder(hitSkillArray, k));//爆炸动画效果                                     
                                     }
                                 }
                             }                        
@@ -124,12 +124,12 @@ public partial class XiaochuControler : MonoBehaviour
                         middleObjects[x, y] = creatEmptyMiddleObject(x, y);
                         for (int k = 0; k < expFlyObject.Count; k++)    //找到对应爆炸技能
                         {
-                            ArrayList eachSkillArray2 = expFlyObject[k] as ArrayList;
-                            if (eachSkillArray2.Count > 0)
+                            ArrayList hitSkillArray = expFlyObject[k] as ArrayList;
+                            if (hitSkillArray.Count > 0)
                             {
-                                if (((Vector3)eachSkillArray2[0]).x == x && ((Vector3)eachSkillArray2[0]).y == y)
+                                if (((Vector3)hitSkillArray[0]).x == x && ((Vector3)hitSkillArray[0]).y == y)
                                 {
-                                    StartCoroutine(expObjectInorder(eachSkillArray2, k));//爆炸动画效果
+                                    StartCoroutine(expObjectInorder(hitSkillArray, k));//爆炸动画效果
                                     playSoundWithVolumn("Sound_bombshizi", bombEffect);
                                 }
                             }
@@ -195,7 +195,7 @@ public partial class XiaochuControler : MonoBehaviour
     private void decideFlyObject()
     {
         int count = 0;
-        int count2 = 0;
+        int chainCount = 0;
         currentRoundXiaochuKind = (choseIndex[0] as XiaochuObject).getTileType();
 
         for (int i = 0; i < choseIndex.Count; i++)
@@ -208,19 +208,19 @@ public partial class XiaochuControler : MonoBehaviour
             // because the whole chain is applied to that basket.
             if (topObjects[x, y].getTopObjectType() != TopObjectType.fruitBsket && topObjects[x, y].getTopObjectType() != TopObjectType.zhizhuwang)
             {
-                count2++;
+                chainCount++;
                 middleObjects[x, y] = creatEmptyMiddleObject(x, y);
             }
             else if (topObjects[x, y].getTopObjectType() == TopObjectType.fruitBsket && topObjects[x, y].getDestoryCount() <= choseIndex.Count)
             {
-                count2++;
+                chainCount++;
             }
             recordZhangaiXiaochu(x, y);
         }
         // The whole chosen chain is recorded under the type of its first tile, because a chain
         // holds tiles of one kind.
-        recordXiaochuCount((choseIndex[0] as XiaochuObject).getTileType(), count2);
-        count += count2;
+        recordXiaochuCount((choseIndex[0] as XiaochuObject).getTileType(), chainCount);
+        count += chainCount;
         for (int i = 0; i < choseIndex.Count; i++)
         {
             choseFlyObject.Add(choseIndex[i]);
@@ -454,13 +454,13 @@ public partial class XiaochuControler : MonoBehaviour
             {                
                 if (topObjects[x, y].getTopObjectType() == TopObjectType.fruitBsket)
                 {
-                    XiaochuObject chosedObject = middleObjects[x, y] as XiaochuObject;//收集
+                    XiaochuObject coveredObject = middleObjects[x, y] as XiaochuObject;//收集
                     Vector3 targePos;
                     bool belongTar = false;
                     int index = 0;
                     for (int i = 0; i < gameCtr.taskManager.task.Count; i++)
                     {
-                        if (chosedObject.getTileType() == gameCtr.taskManager.task[i].TaskType)
+                        if (coveredObject.getTileType() == gameCtr.taskManager.task[i].TaskType)
                         {
                             belongTar = true;
                             index = i;
@@ -528,7 +528,7 @@ public partial class XiaochuControler : MonoBehaviour
         {
             int xt = (beAffectXiaochuZhangai[count - 1 - i] as MiddleObject).getX();
             int yt = (beAffectXiaochuZhangai[count - 1 - i] as MiddleObject).getY();
-            if (ifBetween(new Vector2(xt, yt), new Vector2(x, y)))
+            if (ifAdjacent(new Vector2(xt, yt), new Vector2(x, y)))
             {
                 destoryXiaochuZhangai(xt, yt);
                 destoryPresent(xt, yt);
@@ -644,28 +644,28 @@ public partial class XiaochuControler : MonoBehaviour
     /// <param name="vect1">障碍物的坐标</param>
     /// <param name="vect2">中心位置的坐标</param>
     /// <returns>是否相邻</returns>
-    bool ifBetween(Vector2 vect1, Vector2 vect2)
+    bool ifAdjacent(Vector2 vect1, Vector2 vect2)
     {
         // Only the four orthogonal neighbours count. The same cell and diagonal cells return
         // false.
-        bool flag = false;
+        bool adjacent = false;
         if (vect1.x == vect2.x && vect1.y == vect2.y + 1)
         {
-            flag = true;
+            adjacent = true;
         }
         else if (vect1.x == vect2.x && vect1.y == vect2.y - 1)
         {
-            flag = true;
+            adjacent = true;
         }
         else if (vect1.x == vect2.x + 1 && vect1.y == vect2.y)
         {
-            flag = true;
+            adjacent = true;
         }
         else if (vect1.x == vect2.x - 1 && vect1.y == vect2.y)
         {
-            flag = true;
+            adjacent = true;
         }
-        return flag;
+        return adjacent;
     }
     #endregion
     #region 按从左到右的顺序的连锁脱落及脱落和上升动画方法
@@ -673,7 +673,7 @@ public partial class XiaochuControler : MonoBehaviour
     /// <summary>
     /// 按从左到右的顺序脱小触及下落动画方法
     /// </summary>
-    /// <param name="ifJumpMaoqiuGuodong">是否跳过毛球过洞的检测</param>
+    /// <param name="ifJumpMaoqiuGuodong">下落后是否让果冻果扩散、毛球跳动</param>
     public void fallingObject(bool ifJumpMaoqiuGuodong, bool havaDemoFallCD)
     {
         // Input is disabled before the fall coroutine starts, so no move can begin while tiles are
