@@ -302,7 +302,7 @@ public partial class XiaochuControler : MonoBehaviour
     /// Called when a spawned piece lands; only the piece made last, whose captured count matches
     /// the final total, ends the round.
     /// </summary>
-    void completeFalling(int index, bool ifJumpMaoqiuGuodong)
+    void completeFalling(int fillCount, bool ifJumpMaoqiuGuodong)
     {
         int maxFillCount = 0;
         for (int i = 0; i < preFillObjects.Length; i++)
@@ -310,7 +310,7 @@ public partial class XiaochuControler : MonoBehaviour
             maxFillCount += preFillObjects[i];
         }
 
-        if (index == maxFillCount)
+        if (fillCount == maxFillCount)
         {
             fallingEnd(ifJumpMaoqiuGuodong);
         }
@@ -355,7 +355,7 @@ public partial class XiaochuControler : MonoBehaviour
     void decideKuosanGuodong()
     {
         ArrayList canKuosanTemp = new ArrayList();
-        bool playSound = false;
+        bool havaPlaySound = false;
         if (!getHavaXiaochuGuodong())
         {
 
@@ -419,9 +419,9 @@ public partial class XiaochuControler : MonoBehaviour
                 int y_temp = (int)((Vector3)canKuosanTemp[random_temp]).y;
                 int z_temp = (int)((Vector3)canKuosanTemp[random_temp]).z;
 
-                if (!playSound)
+                if (!havaPlaySound)
                 {
-                    playSound = true;
+                    havaPlaySound = true;
                     this.playSound("Sound_guodongguai", transform.gameObject);
                 }
 
@@ -534,9 +534,7 @@ public partial class XiaochuControler : MonoBehaviour
 
         _path[4] = targetPosition;
 
-        Tweener sequence = item.transform.DOPath(_path, 0.2f, PathType.Linear, PathMode.Sidescroller2D, 5).SetEase(Ease.Linear);
-
-        return sequence;
+        return item.transform.DOPath(_path, 0.2f, PathType.Linear, PathMode.Sidescroller2D, 5).SetEase(Ease.Linear);
     }
 
     /// <summary>
@@ -563,7 +561,7 @@ public partial class XiaochuControler : MonoBehaviour
         {
             int temp_x = (int)((Vector2)maoqiuContains[num]).x;
             int temp_y = (int)((Vector2)maoqiuContains[num]).y;
-            ArrayList temp_array = new ArrayList();
+            ArrayList freeNeighbours = new ArrayList();
             if (temp_x - 1 >= 0)
             {
                 // The left and right checks use lianxianZhangaiColumn at the larger x of the pair,
@@ -576,7 +574,7 @@ public partial class XiaochuControler : MonoBehaviour
                     && (middleObjects[temp_x - 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.present
                     && lianxianZhangaiColumn[temp_x, temp_y].getType() == LianxianZhangaiType.none)
                 {
-                    temp_array.Add(new Vector2(temp_x - 1, temp_y));
+                    freeNeighbours.Add(new Vector2(temp_x - 1, temp_y));
                 }
             }
             if (temp_x + 1 < getMaxColumn())
@@ -588,7 +586,7 @@ public partial class XiaochuControler : MonoBehaviour
                     && (middleObjects[temp_x + 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.present
                     && lianxianZhangaiColumn[temp_x + 1, temp_y].getType() == LianxianZhangaiType.none)
                 {
-                    temp_array.Add(new Vector2(temp_x + 1, temp_y));
+                    freeNeighbours.Add(new Vector2(temp_x + 1, temp_y));
 
                 }
             }
@@ -601,7 +599,7 @@ public partial class XiaochuControler : MonoBehaviour
                     && (middleObjects[temp_x, temp_y + 1] as XiaochuObject).getXiaochuType() != XiaochuType.present
                     && lianxianZhangaiRow[temp_x, temp_y + 1].getType() == LianxianZhangaiType.none)
                 {
-                    temp_array.Add(new Vector2(temp_x, temp_y + 1));
+                    freeNeighbours.Add(new Vector2(temp_x, temp_y + 1));
                 }
             }
             if (temp_y - 1 >= 0)
@@ -613,11 +611,11 @@ public partial class XiaochuControler : MonoBehaviour
                     && (middleObjects[temp_x, temp_y - 1] as XiaochuObject).getXiaochuType() != XiaochuType.present
                     && lianxianZhangaiRow[temp_x, temp_y].getType() == LianxianZhangaiType.none)
                 {
-                    temp_array.Add(new Vector2(temp_x, temp_y - 1));
+                    freeNeighbours.Add(new Vector2(temp_x, temp_y - 1));
                 }
             }
 
-            if (temp_array.Count > 0)
+            if (freeNeighbours.Count > 0)
             {
                 if (!playmaoqiuSound)
                 {
@@ -629,9 +627,9 @@ public partial class XiaochuControler : MonoBehaviour
                 }
 
 
-                int random = UnityEngine.Random.Range(0, temp_array.Count);
-                int index_x = (int)((Vector2)temp_array[random]).x;
-                int index_y = (int)((Vector2)temp_array[random]).y;
+                int random = UnityEngine.Random.Range(0, freeNeighbours.Count);
+                int index_x = (int)((Vector2)freeNeighbours[random]).x;
+                int index_y = (int)((Vector2)freeNeighbours[random]).y;
 
                 TopObject temp = topObjects[temp_x, temp_y];
                 topObjects[temp_x, temp_y] = new TopObject(TopObjectType.none, null, 0, this);
