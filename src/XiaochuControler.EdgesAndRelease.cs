@@ -256,8 +256,7 @@ public partial class XiaochuControler : MonoBehaviour {
 			remindCount ++;
 			if(getCanplay()){
 				for (int j = 0; j < remindList.Count; j++) {
-					XiaochuObject xObject = remindList[j]  as XiaochuObject;
-					xObject.punchScale(false);
+					(remindList[j] as XiaochuObject).punchScale(false);
 				}
 			}
 			remindXiaochuCD = 3;
@@ -518,9 +517,8 @@ public partial class XiaochuControler : MonoBehaviour {
 			// The skill type is stored in the z component of the first Vector3 in each skill
 			// group.
 			SkillType firstBombType = (SkillType)(int)((Vector3)firestSkillArray[0]).z;
-			GameObject playObject = null;
 			//播放爆炸音效
-			playObject = ((XiaochuObject)choseFlyObject[choseFlyObject.Count - 1]).item;
+			GameObject playObject = ((XiaochuObject)choseFlyObject[choseFlyObject.Count - 1]).item;
 			//爆炸音效
 			if(firstBombType == SkillType.shizi){
 				playSoundWithVolumn("Sound_bombshizi",playObject,1f);
