@@ -41,7 +41,7 @@ public partial class XiaochuControler : MonoBehaviour
                     if (justFallDemo)
                     {
                         // A bonus piece is only routed when the cell directly below it is empty;
-                        // otherwise it keeps its own cell and a load of one entry.
+                        // otherwise it keeps its own cell and an empty load.
                         if (middleObjects[i, j - 1].getMiddleType() == MiddleType.none)
                         {
                             finnalFallingIndex = decideFallingIndex(i, j);
@@ -142,7 +142,7 @@ public partial class XiaochuControler : MonoBehaviour
             int j = getMaxRow() - 1;
             // lianxianZhangaiRow is indexed one past the top row here, so it has getMaxRow()+1
             // rows; a blocker above a column stops pieces spawning into it.
-            if (middleObjects[i, j].getMiddleType() == MiddleType.none && (int)lianxianZhangaiRow[i, j + 1].getType() == 0)
+            if (middleObjects[i, j].getMiddleType() == MiddleType.none && lianxianZhangaiRow[i, j + 1].getType() == LianxianZhangaiType.none)
             {
                 int temp_random_Xiaochu = ranJustXiaochuObject();
                 if (demoEmpty)
@@ -268,7 +268,7 @@ public partial class XiaochuControler : MonoBehaviour
         for (int i = 0; i < getMaxColumn(); i++)
         {
             int j = getMaxRow() - 1;
-            if (middleObjects[i, j].getMiddleType() == MiddleType.none && (int)lianxianZhangaiRow[i, j + 1].getType() == 0)
+            if (middleObjects[i, j].getMiddleType() == MiddleType.none && lianxianZhangaiRow[i, j + 1].getType() == LianxianZhangaiType.none)
             {
                 ifContinue = true;
 
@@ -302,7 +302,7 @@ public partial class XiaochuControler : MonoBehaviour
     /// Called when a spawned piece lands; only the piece made last, whose captured count matches
     /// the final total, ends the round.
     /// </summary>
-    void completeFalling(int index, bool ifJumpMaoqiuGuodong)
+    void completeFalling(int fillCount, bool ifJumpMaoqiuGuodong)
     {
         int maxFillCount = 0;
         for (int i = 0; i < preFillObjects.Length; i++)
@@ -310,7 +310,7 @@ public partial class XiaochuControler : MonoBehaviour
             maxFillCount += preFillObjects[i];
         }
 
-        if (index == maxFillCount)
+        if (fillCount == maxFillCount)
         {
             fallingEnd(ifJumpMaoqiuGuodong);
         }
@@ -355,7 +355,7 @@ public partial class XiaochuControler : MonoBehaviour
     void decideKuosanGuodong()
     {
         ArrayList canKuosanTemp = new ArrayList();
-        bool playSound = false;
+        bool havaPlaySound = false;
         if (!getHavaXiaochuGuodong())
         {
 
@@ -373,7 +373,7 @@ public partial class XiaochuControler : MonoBehaviour
                             && middleObjects[i - 1, j].getXiaochuType() != XiaochuType.bomb
                             && middleObjects[i - 1, j].getXiaochuType() != XiaochuType.demo
                             && middleObjects[i - 1, j].getXiaochuType() != XiaochuType.present
-                            && topObjects[i - 1, j].getTopObjectType() == 0
+                            && topObjects[i - 1, j].getTopObjectType() == TopObjectType.none
                             && !havaLianxianZhangai(new Vector2(i, j), new Vector2(i - 1, j)))
                         {
                             canKuosanTemp.Add(new Vector3(i, j, 1));
@@ -382,7 +382,7 @@ public partial class XiaochuControler : MonoBehaviour
                             && middleObjects[i + 1, j].getXiaochuType() != XiaochuType.bomb
                             && middleObjects[i + 1, j].getXiaochuType() != XiaochuType.demo
                             && middleObjects[i + 1, j].getXiaochuType() != XiaochuType.present
-                            && topObjects[i + 1, j].getTopObjectType() == 0
+                            && topObjects[i + 1, j].getTopObjectType() == TopObjectType.none
                             && !havaLianxianZhangai(new Vector2(i, j), new Vector2(i + 1, j)))
                         {
                             canKuosanTemp.Add(new Vector3(i, j, 2));
@@ -391,7 +391,7 @@ public partial class XiaochuControler : MonoBehaviour
                             && middleObjects[i, j + 1].getXiaochuType() != XiaochuType.bomb
                             && middleObjects[i, j + 1].getXiaochuType() != XiaochuType.demo
                             && middleObjects[i, j + 1].getXiaochuType() != XiaochuType.present
-                            && topObjects[i, j + 1].getTopObjectType() == 0
+                            && topObjects[i, j + 1].getTopObjectType() == TopObjectType.none
                             && !havaLianxianZhangai(new Vector2(i, j), new Vector2(i, j + 1)))
                         {
                             canKuosanTemp.Add(new Vector3(i, j, 3));
@@ -400,7 +400,7 @@ public partial class XiaochuControler : MonoBehaviour
                             && middleObjects[i, j - 1].getXiaochuType() != XiaochuType.bomb
                             && middleObjects[i, j - 1].getXiaochuType() != XiaochuType.demo
                             && middleObjects[i, j - 1].getXiaochuType() != XiaochuType.present
-                            && topObjects[i, j - 1].getTopObjectType() == 0
+                            && topObjects[i, j - 1].getTopObjectType() == TopObjectType.none
                             && !havaLianxianZhangai(new Vector2(i, j), new Vector2(i, j - 1)))
                         {
                             canKuosanTemp.Add(new Vector3(i, j, 4));
@@ -419,9 +419,9 @@ public partial class XiaochuControler : MonoBehaviour
                 int y_temp = (int)((Vector3)canKuosanTemp[random_temp]).y;
                 int z_temp = (int)((Vector3)canKuosanTemp[random_temp]).z;
 
-                if (!playSound)
+                if (!havaPlaySound)
                 {
-                    playSound = true;
+                    havaPlaySound = true;
                     this.playSound("Sound_guodongguai", transform.gameObject);
                 }
 
@@ -534,9 +534,7 @@ public partial class XiaochuControler : MonoBehaviour
 
         _path[4] = targetPosition;
 
-        Tweener sequence = item.transform.DOPath(_path, 0.2f, PathType.Linear, PathMode.Sidescroller2D, 5).SetEase(Ease.Linear);
-
-        return sequence;
+        return item.transform.DOPath(_path, 0.2f, PathType.Linear, PathMode.Sidescroller2D, 5).SetEase(Ease.Linear);
     }
 
     /// <summary>
@@ -563,61 +561,61 @@ public partial class XiaochuControler : MonoBehaviour
         {
             int temp_x = (int)((Vector2)maoqiuContains[num]).x;
             int temp_y = (int)((Vector2)maoqiuContains[num]).y;
-            ArrayList temp_array = new ArrayList();
+            ArrayList freeNeighbours = new ArrayList();
             if (temp_x - 1 >= 0)
             {
                 // The left and right checks use lianxianZhangaiColumn at the larger x of the pair,
                 // and the up and down checks use lianxianZhangaiRow at the larger y, so a blocker
                 // sits on the lower edge of the cell it is indexed by.
-                if (topObjects[temp_x - 1, temp_y].getTopObjectType() == 0
+                if (topObjects[temp_x - 1, temp_y].getTopObjectType() == TopObjectType.none
                     && middleObjects[temp_x - 1, temp_y].getMiddleType() == MiddleType.xiaochuObject
                     && (middleObjects[temp_x - 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.bomb
                     && (middleObjects[temp_x - 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.demo
                     && (middleObjects[temp_x - 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.present
-                    && (int)lianxianZhangaiColumn[temp_x, temp_y].getType() == 0)
+                    && lianxianZhangaiColumn[temp_x, temp_y].getType() == LianxianZhangaiType.none)
                 {
-                    temp_array.Add(new Vector2(temp_x - 1, temp_y));
+                    freeNeighbours.Add(new Vector2(temp_x - 1, temp_y));
                 }
             }
             if (temp_x + 1 < getMaxColumn())
             {
-                if (topObjects[temp_x + 1, temp_y].getTopObjectType() == 0
+                if (topObjects[temp_x + 1, temp_y].getTopObjectType() == TopObjectType.none
                     && middleObjects[temp_x + 1, temp_y].getMiddleType() == MiddleType.xiaochuObject
                     && (middleObjects[temp_x + 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.bomb
                     && (middleObjects[temp_x + 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.demo
                     && (middleObjects[temp_x + 1, temp_y] as XiaochuObject).getXiaochuType() != XiaochuType.present
-                    && (int)lianxianZhangaiColumn[temp_x + 1, temp_y].getType() == 0)
+                    && lianxianZhangaiColumn[temp_x + 1, temp_y].getType() == LianxianZhangaiType.none)
                 {
-                    temp_array.Add(new Vector2(temp_x + 1, temp_y));
+                    freeNeighbours.Add(new Vector2(temp_x + 1, temp_y));
 
                 }
             }
             if (temp_y + 1 < getMaxRow())
             {
-                if (topObjects[temp_x, temp_y + 1].getTopObjectType() == 0
+                if (topObjects[temp_x, temp_y + 1].getTopObjectType() == TopObjectType.none
                     && middleObjects[temp_x, temp_y + 1].getMiddleType() == MiddleType.xiaochuObject
                     && (middleObjects[temp_x, temp_y + 1] as XiaochuObject).getXiaochuType() != XiaochuType.bomb
                     && (middleObjects[temp_x, temp_y + 1] as XiaochuObject).getXiaochuType() != XiaochuType.demo
                     && (middleObjects[temp_x, temp_y + 1] as XiaochuObject).getXiaochuType() != XiaochuType.present
-                    && (int)lianxianZhangaiRow[temp_x, temp_y + 1].getType() == 0)
+                    && lianxianZhangaiRow[temp_x, temp_y + 1].getType() == LianxianZhangaiType.none)
                 {
-                    temp_array.Add(new Vector2(temp_x, temp_y + 1));
+                    freeNeighbours.Add(new Vector2(temp_x, temp_y + 1));
                 }
             }
             if (temp_y - 1 >= 0)
             {
-                if (topObjects[temp_x, temp_y - 1].getTopObjectType() == 0
+                if (topObjects[temp_x, temp_y - 1].getTopObjectType() == TopObjectType.none
                     && middleObjects[temp_x, temp_y - 1].getMiddleType() == MiddleType.xiaochuObject
                     && (middleObjects[temp_x, temp_y - 1] as XiaochuObject).getXiaochuType() != XiaochuType.bomb
                     && (middleObjects[temp_x, temp_y - 1] as XiaochuObject).getXiaochuType() != XiaochuType.demo
                     && (middleObjects[temp_x, temp_y - 1] as XiaochuObject).getXiaochuType() != XiaochuType.present
-                    && (int)lianxianZhangaiRow[temp_x, temp_y].getType() == 0)
+                    && lianxianZhangaiRow[temp_x, temp_y].getType() == LianxianZhangaiType.none)
                 {
-                    temp_array.Add(new Vector2(temp_x, temp_y - 1));
+                    freeNeighbours.Add(new Vector2(temp_x, temp_y - 1));
                 }
             }
 
-            if (temp_array.Count > 0)
+            if (freeNeighbours.Count > 0)
             {
                 if (!playmaoqiuSound)
                 {
@@ -629,9 +627,9 @@ public partial class XiaochuControler : MonoBehaviour
                 }
 
 
-                int random = UnityEngine.Random.Range(0, temp_array.Count);
-                int index_x = (int)((Vector2)temp_array[random]).x;
-                int index_y = (int)((Vector2)temp_array[random]).y;
+                int random = UnityEngine.Random.Range(0, freeNeighbours.Count);
+                int index_x = (int)((Vector2)freeNeighbours[random]).x;
+                int index_y = (int)((Vector2)freeNeighbours[random]).y;
 
                 TopObject temp = topObjects[temp_x, temp_y];
                 topObjects[temp_x, temp_y] = new TopObject(TopObjectType.none, null, 0, this);
@@ -666,7 +664,7 @@ public partial class XiaochuControler : MonoBehaviour
         // Nothing is below row 0, so the route ends there.
         if (j >= 1)
         {
-            if (middleObjects[i, j - 1].getMiddleType() == MiddleType.none && (int)lianxianZhangaiRow[i, j].getType() == 0)
+            if (middleObjects[i, j - 1].getMiddleType() == MiddleType.none && lianxianZhangaiRow[i, j].getType() == LianxianZhangaiType.none)
             {
                 result = decideFallingIndex(i, j - 1);
             }
@@ -698,7 +696,7 @@ public partial class XiaochuControler : MonoBehaviour
 
         if (y + 1 < getMaxRow())
         {//上方还有
-            if ((int)lianxianZhangaiRow[x, y + 1].getType() == 0
+            if (lianxianZhangaiRow[x, y + 1].getType() == LianxianZhangaiType.none
                 && middleObjects[x, y + 1].getMiddleType() != MiddleType.zhangai)
             {
                 // A top object other than a fuzzy ball stops pieces passing through this column.
@@ -727,7 +725,7 @@ public partial class XiaochuControler : MonoBehaviour
         else
         {//越界
             if (middleObjects[x, y].getMiddleType() != MiddleType.zhangai
-                 && (int)lianxianZhangaiRow[x, y + 1].getType() == 0
+                 && lianxianZhangaiRow[x, y + 1].getType() == LianxianZhangaiType.none
                  && (topObjects[x, y].getTopObjectType() == TopObjectType.maoqiu
                  || topObjects[x, y].getTopObjectType() == TopObjectType.none))
             {
