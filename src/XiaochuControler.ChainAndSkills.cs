@@ -26,15 +26,14 @@ public partial class XiaochuControler : MonoBehaviour
             // Lines are drawn only between consecutive tiles, so a chain of k tiles ends with k-1
             // lines in pointLine; removePointLine depends on this by always dropping the last one.
             var lineInstance = PoolManager.Pools["objectPool"].Spawn("line").gameObject;
-            var firestObject = choseIndex[0] as XiaochuObject;
-            var sceondObject = choseIndex[1] as XiaochuObject;
+            var firstObject = choseIndex[0] as XiaochuObject;
+            var secondObject = choseIndex[1] as XiaochuObject;
 
-            Vector3 pos1 = new Vector3(firestObject.getX(), firestObject.getY(), 0);
-            Vector3 pos2 = new Vector3(sceondObject.getX(), sceondObject.getY(), 0);
+            Vector3 pos1 = new Vector3(firstObject.getX(), firstObject.getY(), 0);
+            Vector3 pos2 = new Vector3(secondObject.getX(), secondObject.getY(), 0);
             // The line sits at the world midpoint of the two items, while the angle below is
             // worked out from grid coordinates.
-            lineInstance.transform.position = new Vector3((firestObject.item.transform.position.x + sceondObject.item.transform.position.x) / 2, (firestObject.item.transform.position.y + sceondObject.item.transform.position.y) / 2, (firestObject.item.transform.position.z + sceondObject.item.transform.position.z) / 2);
-            lineInstance.transform.position = new Vector3((firestObject.item.transform.position.x + sceondObject.item.transform.position.x) / 2, (firestObject.item.transform.position.y + sceondObject.item.transform.position.y) / 2, (firestObject.item.transform.position.z + sceondObject.item.transform.position.z) / 2); ;
+            lineInstance.transform.position = new Vector3((firstObject.item.transform.position.x + secondObject.item.transform.position.x) / 2, (firstObject.item.transform.position.y + secondObject.item.transform.position.y) / 2, (firstObject.item.transform.position.z + secondObject.item.transform.position.z) / 2);
             lineInstance.transform.rotation = decideAngle(pos1, pos2);
 
             pointLine.Add(lineInstance);
@@ -42,12 +41,12 @@ public partial class XiaochuControler : MonoBehaviour
         else if (choseIndex.Count > 2)
         {
             var lineInstance = PoolManager.Pools["objectPool"].Spawn("line").gameObject;
-            var firestObject = choseIndex[choseIndex.Count - 2] as XiaochuObject;
-            var sceondObject = choseIndex[choseIndex.Count - 1] as XiaochuObject;
+            var firstObject = choseIndex[choseIndex.Count - 2] as XiaochuObject;
+            var secondObject = choseIndex[choseIndex.Count - 1] as XiaochuObject;
 
-            Vector3 pos1 = new Vector3(firestObject.getX(), firestObject.getY(), 0);
-            Vector3 pos2 = new Vector3(sceondObject.getX(), sceondObject.getY(), 0);
-            lineInstance.transform.position = new Vector3((firestObject.item.transform.position.x + sceondObject.item.transform.position.x) / 2, (firestObject.item.transform.position.y + sceondObject.item.transform.position.y) / 2, (firestObject.item.transform.position.z + sceondObject.item.transform.position.z) / 2);
+            Vector3 pos1 = new Vector3(firstObject.getX(), firstObject.getY(), 0);
+            Vector3 pos2 = new Vector3(secondObject.getX(), secondObject.getY(), 0);
+            lineInstance.transform.position = new Vector3((firstObject.item.transform.position.x + secondObject.item.transform.position.x) / 2, (firstObject.item.transform.position.y + secondObject.item.transform.position.y) / 2, (firstObject.item.transform.position.z + secondObject.item.transform.position.z) / 2);
 
             lineInstance.transform.rotation = decideAngle(pos1, pos2);
 
@@ -79,17 +78,17 @@ public partial class XiaochuControler : MonoBehaviour
     }
 
 
-    Quaternion decideAngle(Vector3 firestObject, Vector3 sceondObject)
+    Quaternion decideAngle(Vector3 firstPos, Vector3 secondPos)
     {
-        // The all-zero quaternion is returned only if the points are equal, since every other case
-        // is covered by a branch.
+        // The all-zero quaternion is never returned, since every pair of points takes a branch
+        // (equal points take the first one and give -90).
         var result = new Quaternion(0, 0, 0, 0);
         // The rotation comes from grid coordinates, with angles in degrees around Z. For example,
         // going from (2,3) to (3,4) has x increasing and y increasing, which gives -135.
         // Horizontal and vertical steps give multiples of 90, and diagonals give ±45 or ±135.
-        if (firestObject.x == sceondObject.x)
+        if (firstPos.x == secondPos.x)
         {
-            if (firestObject.y > sceondObject.y)
+            if (firstPos.y > secondPos.y)
             {
                 result = Quaternion.Euler(0, 0, 90);
             }
@@ -98,9 +97,9 @@ public partial class XiaochuControler : MonoBehaviour
                 result = Quaternion.Euler(0, 0, -90);
             }
         }
-        else if (firestObject.y == sceondObject.y)
+        else if (firstPos.y == secondPos.y)
         {
-            if (firestObject.x > sceondObject.x)
+            if (firstPos.x > secondPos.x)
             {
                 result = Quaternion.Euler(0, 0, 0);
             }
@@ -109,9 +108,9 @@ public partial class XiaochuControler : MonoBehaviour
                 result = Quaternion.Euler(0, 0, 180);
             }
         }
-        else if (firestObject.x < sceondObject.x)
+        else if (firstPos.x < secondPos.x)
         {
-            if (firestObject.y < sceondObject.y)
+            if (firstPos.y < secondPos.y)
             {
                 result = Quaternion.Euler(0, 0, -135);
             }
@@ -120,9 +119,9 @@ public partial class XiaochuControler : MonoBehaviour
                 result = Quaternion.Euler(0, 0, 135);
             }
         }
-        else if (firestObject.x > sceondObject.x)
+        else if (firstPos.x > secondPos.x)
         {
-            if (firestObject.y > sceondObject.y)
+            if (firstPos.y > secondPos.y)
             {
                 result = Quaternion.Euler(0, 0, 45);
             }
