@@ -167,7 +167,7 @@ public partial class XiaochuControler : MonoBehaviour
 
     int decideExpObectNum(DataManager.TiledType type)
     {
-        var rect = 0;
+        var count = 0;
         for (int i = 0; i < getMaxColumn(); i++)
         {
             for (int j = 0; j < getMaxRow(); j++)
@@ -181,14 +181,14 @@ public partial class XiaochuControler : MonoBehaviour
                     // hits or fewer to break.
                     if (decideMiddleObjectCanBeExp(i, j, 5))
                     {
-                        rect++;
+                        count++;
                     }
 
                 }
             }
         }
 
-        return rect;
+        return count;
 
     }
     bool decideMiddleObjectCanBeExp(int i, int j, int count)
@@ -206,7 +206,7 @@ public partial class XiaochuControler : MonoBehaviour
         // row 6 and never looks above it, so the board must have at least 7 rows.
         for (int i = 6; i >= 0; --i)
         {
-            var tempList = new ArrayList();
+            var freeCells = new ArrayList();
             for (int j = 0; j < getMaxColumn(); j++)
             {
                 // A cell qualifies if it can be linked or is empty, and it must also have nothing
@@ -215,16 +215,16 @@ public partial class XiaochuControler : MonoBehaviour
                 {
                     if (topObjects[j, i].getTopObjectType() == TopObjectType.none && middleObjects[j, i].getSkillType() == SkillType.normal)
                     {
-                        tempList.Add(new Vector2(j, i));
+                        freeCells.Add(new Vector2(j, i));
                     }
 
                 }
 
             }
-            if (tempList.Count > 0)
+            if (freeCells.Count > 0)
             {
-                var randNum = UnityEngine.Random.Range(0, tempList.Count);
-                return (Vector2)tempList[randNum];
+                var randNum = UnityEngine.Random.Range(0, freeCells.Count);
+                return (Vector2)freeCells[randNum];
             }
         }
 
@@ -290,7 +290,7 @@ public partial class XiaochuControler : MonoBehaviour
         // The skill object moves on the Hero layer so it draws above the board, then returns to
         // MiddleObject when the move ends.
         skillObject.item.GetComponent<SpriteRenderer>().sortingLayerName = "Hero";
-        var skillMoveTowin = skillObject.item.transform.DOMove(indexToLocalPositionXiaochu(x, y), 0.5f).SetEase(Ease.Linear);
+        var skillMoveTween = skillObject.item.transform.DOMove(indexToLocalPositionXiaochu(x, y), 0.5f).SetEase(Ease.Linear);
         // The flag allows only one drop sound while drops overlap. Each move resets the flag when
         // it finishes, so a drop that ends early can let the next one play the sound again.
         if (!havaPlayDropSkillSound)
@@ -299,7 +299,7 @@ public partial class XiaochuControler : MonoBehaviour
             playSound("Sound_skilldrop", skillObject.item);
         }
 
-        skillMoveTowin.OnComplete(() =>
+        skillMoveTween.OnComplete(() =>
         {
             havaPlayDropSkillSound = false;
             skillObject.item.GetComponent<SpriteRenderer>().sortingLayerName = "MiddleObject";
@@ -323,9 +323,9 @@ public partial class XiaochuControler : MonoBehaviour
         middleObjects[targetX, targetY] = skillObject;
 
 
-        var scaleTowin1 = pointAni.transform.DOScale(new Vector3(1.3f, 1.3f, 0), 0.2f);
-        var scaleTowin2 = pointAni.transform.DOScale(new Vector3(0, 0, 0), 0.2f).SetDelay(0.2f);
-        scaleTowin2.OnComplete(() =>
+        pointAni.transform.DOScale(new Vector3(1.3f, 1.3f, 0), 0.2f);
+        var shrinkTween = pointAni.transform.DOScale(new Vector3(0, 0, 0), 0.2f).SetDelay(0.2f);
+        shrinkTween.OnComplete(() =>
         {
             // The scale is reset to 1 before despawn so the pooled object comes back at normal
             // size on its next spawn.
@@ -488,7 +488,7 @@ public partial class XiaochuControler : MonoBehaviour
         skillObjectList.Add(new Vector3(origionX, origionY, 4));
         if (expCircle[origionX, origionY] == null)
         {
-            if (middleObjects[origionX, origionY].getMiddleType() != MiddleType.zhangai || ((XiaochuZhangai)middleObjects[origionX, origionY]).getZhangaiType() != Assets.Scripts.Xiaochu.XiaochuZhangaiType.caodui)
+            if (middleObjects[origionX, origionY].getMiddleType() != MiddleType.zhangai || middleObjects[origionX, origionY].getZhangaiType() != XiaochuZhangaiType.caodui)
             {
                 expCircle[origionX, origionY] = creatExpCircleFromPool("expCircle", origionX, origionY);
             }
@@ -514,7 +514,7 @@ public partial class XiaochuControler : MonoBehaviour
                             // Cells whose middle object is a caodui obstacle get no expCircle, and
                             // neither do cells of a ring that holds only such obstacles, which
                             // leaves that ring as an empty list.
-                            if (middleObjects[i, j].getMiddleType() != MiddleType.zhangai || ((XiaochuZhangai)middleObjects[i, j]).getZhangaiType() != Assets.Scripts.Xiaochu.XiaochuZhangaiType.caodui)
+                            if (middleObjects[i, j].getMiddleType() != MiddleType.zhangai || middleObjects[i, j].getZhangaiType() != XiaochuZhangaiType.caodui)
                             {
                                 expIndex.Add(new Vector2(i, j));
                                 expCircle[i, j] = creatExpCircleFromPool("expCircle", i, j);
@@ -535,14 +535,12 @@ public partial class XiaochuControler : MonoBehaviour
 
     void addPreObjectToPool()
     {
-        var obj1 = Resources.LoadAll<Transform>("Prefabs/xiaochu1");
-        var obj2 = Resources.LoadAll<Transform>("Prefabs/xiaochu2");
-        var pools = PoolManager.Pools;
-        var poolName = "objectPool";
-        SpawnPool pool = pools[poolName];
-        for (int i = 0; i < obj1.Length; ++i)
+        var xiaochu1Prefabs = Resources.LoadAll<Transform>("Prefabs/xiaochu1");
+        var xiaochu2Prefabs = Resources.LoadAll<Transform>("Prefabs/xiaochu2");
+        SpawnPool pool = PoolManager.Pools["objectPool"];
+        for (int i = 0; i < xiaochu1Prefabs.Length; ++i)
         {
-            PrefabPool prefabPool = new PrefabPool(obj1[i]);
+            PrefabPool prefabPool = new PrefabPool(xiaochu1Prefabs[i]);
             prefabPool.preloadAmount = 5;
             // PrefabPool entries are compared by reference, so this check does not stop a prefab
             // from being added twice across repeated calls.
@@ -553,9 +551,9 @@ public partial class XiaochuControler : MonoBehaviour
             }
 
         }
-        for (int i = 0; i < obj2.Length; ++i)
+        for (int i = 0; i < xiaochu2Prefabs.Length; ++i)
         {
-            PrefabPool prefabPool = new PrefabPool(obj2[i]);
+            PrefabPool prefabPool = new PrefabPool(xiaochu2Prefabs[i]);
             prefabPool.preloadAmount = 1;
             if (pool._perPrefabPoolOptions.Contains(prefabPool) == false)
             {
@@ -575,33 +573,33 @@ public partial class XiaochuControler : MonoBehaviour
         // The bend size is height/20, between 0.5 and 1.2 world units, scaled along the path as
         // 0.4375, 0.625, 0.8125, 1 and back down, which makes a symmetric arc over 9 points.
         var height = UnityEngine.Random.Range(10, 25);
-        var bizi = new int[] { -1, 1 };
-        var randNum = bizi[(UnityEngine.Random.Range(0, 2))];
+        var sides = new int[] { -1, 1 };
+        var side = sides[UnityEngine.Random.Range(0, 2)];
         Vector3 pianyiliang = targetPos - startPos;
         Vector3[] pathToGo = new Vector3[9];
         pathToGo[0] = startPos;
-        // If bending toward randNum would push the midpoint past x = ±3, the bend is mirrored to
+        // If bending toward side would push the midpoint past x = ±3, the bend is mirrored to
         // the other side so the trail stays on screen. The test uses height/100 while the real
         // offset uses height/20.
-        if ((startPos.x + (pianyiliang.x / 2) + randNum * ((float)height / 100f)) <= -3f || (startPos.x + (pianyiliang.x / 2) + randNum * ((float)height / 100f)) >= 3f)
+        if ((startPos.x + (pianyiliang.x / 2) + side * (height / 100f)) <= -3f || (startPos.x + (pianyiliang.x / 2) + side * (height / 100f)) >= 3f)
         {
-            pathToGo[1] = startPos + pianyiliang / 8 + new Vector3(-randNum * ((float)height / 20f) * 0.4375f, 0, 0);
-            pathToGo[2] = startPos + (2 * pianyiliang) / 8 + new Vector3(-randNum * ((float)height / 20f) * 0.625f, 0, 0);
-            pathToGo[3] = startPos + (3 * pianyiliang) / 8 + new Vector3(-randNum * ((float)height / 20f) * 0.8125f, 0, 0);
-            pathToGo[4] = startPos + (4 * pianyiliang) / 8 + new Vector3(-randNum * ((float)height / 20f), 0, 0);
-            pathToGo[5] = startPos + (5 * pianyiliang) / 8 + new Vector3(-randNum * ((float)height / 20f) * 0.8125f, 0, 0);
-            pathToGo[6] = startPos + (6 * pianyiliang) / 8 + new Vector3(-randNum * ((float)height / 20f) * 0.625f, 0, 0);
-            pathToGo[7] = startPos + (7 * pianyiliang) / 8 + new Vector3(-randNum * ((float)height / 20f) * 0.4375f, 0, 0);
+            pathToGo[1] = startPos + pianyiliang / 8 + new Vector3(-side * (height / 20f) * 0.4375f, 0, 0);
+            pathToGo[2] = startPos + (2 * pianyiliang) / 8 + new Vector3(-side * (height / 20f) * 0.625f, 0, 0);
+            pathToGo[3] = startPos + (3 * pianyiliang) / 8 + new Vector3(-side * (height / 20f) * 0.8125f, 0, 0);
+            pathToGo[4] = startPos + (4 * pianyiliang) / 8 + new Vector3(-side * (height / 20f), 0, 0);
+            pathToGo[5] = startPos + (5 * pianyiliang) / 8 + new Vector3(-side * (height / 20f) * 0.8125f, 0, 0);
+            pathToGo[6] = startPos + (6 * pianyiliang) / 8 + new Vector3(-side * (height / 20f) * 0.625f, 0, 0);
+            pathToGo[7] = startPos + (7 * pianyiliang) / 8 + new Vector3(-side * (height / 20f) * 0.4375f, 0, 0);
         }
         else
         {
-            pathToGo[1] = startPos + pianyiliang / 8 + new Vector3(randNum * ((float)height / 20f) * 0.4375f, 0, 0);
-            pathToGo[2] = startPos + (2 * pianyiliang) / 8 + new Vector3(randNum * ((float)height / 20f) * 0.625f, 0, 0);
-            pathToGo[3] = startPos + (3 * pianyiliang) / 8 + new Vector3(randNum * ((float)height / 20f) * 0.8125f, 0, 0);
-            pathToGo[4] = startPos + (4 * pianyiliang) / 8 + new Vector3(randNum * ((float)height / 20f), 0, 0);
-            pathToGo[5] = startPos + (5 * pianyiliang) / 8 + new Vector3(randNum * ((float)height / 20f) * 0.8125f, 0, 0);
-            pathToGo[6] = startPos + (6 * pianyiliang) / 8 + new Vector3(randNum * ((float)height / 20f) * 0.625f, 0, 0);
-            pathToGo[7] = startPos + (7 * pianyiliang) / 8 + new Vector3(randNum * ((float)height / 20f) * 0.4375f, 0, 0);
+            pathToGo[1] = startPos + pianyiliang / 8 + new Vector3(side * (height / 20f) * 0.4375f, 0, 0);
+            pathToGo[2] = startPos + (2 * pianyiliang) / 8 + new Vector3(side * (height / 20f) * 0.625f, 0, 0);
+            pathToGo[3] = startPos + (3 * pianyiliang) / 8 + new Vector3(side * (height / 20f) * 0.8125f, 0, 0);
+            pathToGo[4] = startPos + (4 * pianyiliang) / 8 + new Vector3(side * (height / 20f), 0, 0);
+            pathToGo[5] = startPos + (5 * pianyiliang) / 8 + new Vector3(side * (height / 20f) * 0.8125f, 0, 0);
+            pathToGo[6] = startPos + (6 * pianyiliang) / 8 + new Vector3(side * (height / 20f) * 0.625f, 0, 0);
+            pathToGo[7] = startPos + (7 * pianyiliang) / 8 + new Vector3(side * (height / 20f) * 0.4375f, 0, 0);
         }
         pathToGo[8] = targetPos;
         return pathToGo;
@@ -613,19 +611,19 @@ public partial class XiaochuControler : MonoBehaviour
         var tuowei = PoolManager.Pools["objectPool"].Spawn("trail" + tiledType.ToString()).gameObject;
         tuowei.transform.position = startPos;
         Vector3[] pathToGo = getCurclePath(tuowei.transform.position, Vector3.zero);
-        Tweener tuoweiTowin;
+        Tweener tuoweiTween;
         // Mush, Strawberry and Leave fly straight to the centre. The other types follow the curved
         // path, and both take 0.3s.
         if (tiledType == DataManager.TiledType.Mush || tiledType == DataManager.TiledType.Strawberry || tiledType == DataManager.TiledType.Leave)
         {
-            tuoweiTowin = tuowei.transform.DOMove(Vector3.zero,0.3f).SetEase(Ease.Linear);
+            tuoweiTween = tuowei.transform.DOMove(Vector3.zero,0.3f).SetEase(Ease.Linear);
         }
         else
         {
-            tuoweiTowin = tuowei.transform.DOPath(pathToGo, 0.3f, PathType.Linear, PathMode.Sidescroller2D, 5).SetEase(Ease.Linear);
+            tuoweiTween = tuowei.transform.DOPath(pathToGo, 0.3f, PathType.Linear, PathMode.Sidescroller2D, 5).SetEase(Ease.Linear);
         }
 
-        tuoweiTowin.OnComplete(() =>
+        tuoweiTween.OnComplete(() =>
         {
             PoolManager.Pools["objectPool"].Despawn(tuowei.transform);
             var exp = PoolManager.Pools["objectPool"].Spawn("tuoweiexp" + tiledType.ToString());
