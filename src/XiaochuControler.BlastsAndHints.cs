@@ -17,8 +17,8 @@ public partial class XiaochuControler : MonoBehaviour
     {
         // The expCircle null test is what stops a cell from being counted twice when blasts cross
         // or a chained skill re-covers the same line.
-        if (x < getMaxColumn() && x >= 0 && y >= 0 && y < getMaxRow() && !(expCircle[x, y] != null) && !(middleObjects[x, y].getMiddleType() == MiddleType.zhangai
-                && ((XiaochuZhangai)middleObjects[x, y]).getZhangaiType() == XiaochuZhangaiType.caodui))
+        if (x < getMaxColumn() && x >= 0 && y >= 0 && y < getMaxRow() && expCircle[x, y] == null && !(middleObjects[x, y].getMiddleType() == MiddleType.zhangai
+                && middleObjects[x, y].getZhangaiType() == XiaochuZhangaiType.caodui))
         {
             expCircle[x, y] = creatExpCircleFromPool("expCircle", x, y);
             return new Vector2(x, y);
@@ -39,25 +39,25 @@ public partial class XiaochuControler : MonoBehaviour
             currentFlyObject.Add(new Vector3(x, y, 1));
         // The origin cell is marked directly rather than through getExpBatch, so no bounds check
         // is made here. (x,y) must already lie on the board.
-        if (!(expCircle[x, y] != null))
+        if (expCircle[x, y] == null)
         {
-            if (!(middleObjects[x, y].getMiddleType() == MiddleType.zhangai && ((XiaochuZhangai)middleObjects[x, y]).getZhangaiType() == XiaochuZhangaiType.caodui))
+            if (!(middleObjects[x, y].getMiddleType() == MiddleType.zhangai && middleObjects[x, y].getZhangaiType() == XiaochuZhangaiType.caodui))
             {
                 expCircle[x, y] = creatExpCircleFromPool("expCircle", x, y);
             }
         }
         for (int i = 1; i <= length; i++)
         {
-            ArrayList loadArrayList = new ArrayList();
+            ArrayList stepCells = new ArrayList();
             Vector2 vect = getExpBatch(x + i, y);
             if (vect != new Vector2(-1, -1))
-                loadArrayList.Add(vect);
+                stepCells.Add(vect);
             vect = getExpBatch(x - i, y);
             if (vect != new Vector2(-1, -1))
-                loadArrayList.Add(vect);
+                stepCells.Add(vect);
             // A step list is added even when it is empty, so its index in the record still equals
             // the distance from the origin.
-            currentFlyObject.Add(loadArrayList);
+            currentFlyObject.Add(stepCells);
 
         }
         if (!isSuperSkill)
@@ -80,23 +80,23 @@ public partial class XiaochuControler : MonoBehaviour
         ArrayList currentFlyObject = new ArrayList();
         if (!isSuperSkill)
             currentFlyObject.Add(new Vector3(x, y, 2));
-        if (!(expCircle[x, y] != null))
+        if (expCircle[x, y] == null)
         {
-            if (!(middleObjects[x, y].getMiddleType() == MiddleType.zhangai && ((XiaochuZhangai)middleObjects[x, y]).getZhangaiType() == XiaochuZhangaiType.caodui))
+            if (!(middleObjects[x, y].getMiddleType() == MiddleType.zhangai && middleObjects[x, y].getZhangaiType() == XiaochuZhangaiType.caodui))
             {
                 expCircle[x, y] = creatExpCircleFromPool("expCircle", x, y);
             }
         }
         for (int i = 1; i <= length; i++)
         {
-            ArrayList loadArrayList = new ArrayList();
+            ArrayList stepCells = new ArrayList();
             Vector2 vect = getExpBatch(x, y + i);
             if (vect != new Vector2(-1, -1))
-                loadArrayList.Add(vect);
+                stepCells.Add(vect);
             vect = getExpBatch(x, y - i);
             if (vect != new Vector2(-1, -1))
-                loadArrayList.Add(vect);
-            currentFlyObject.Add(loadArrayList);
+                stepCells.Add(vect);
+            currentFlyObject.Add(stepCells);
         }
         if (!isSuperSkill)
             expFlyObject.Add(currentFlyObject);
@@ -174,29 +174,29 @@ public partial class XiaochuControler : MonoBehaviour
         ArrayList currentFlyObject = new ArrayList();
         if (!isSuperSkill)
             currentFlyObject.Add(new Vector3(x, y, 4));
-        if (!(expCircle[x, y] != null))
+        if (expCircle[x, y] == null)
         {
-            if (!(middleObjects[x, y].getMiddleType() == MiddleType.zhangai && ((XiaochuZhangai)middleObjects[x, y]).getZhangaiType() == XiaochuZhangaiType.caodui))
+            if (!(middleObjects[x, y].getMiddleType() == MiddleType.zhangai && middleObjects[x, y].getZhangaiType() == XiaochuZhangaiType.caodui))
             {
                 expCircle[x, y] = creatExpCircleFromPool("expCircle", x, y);
             }
         }
         for (int i = 1; i <= length; i++)
         {
-            ArrayList loadArrayList = new ArrayList();
+            ArrayList stepCells = new ArrayList();
             Vector2 vect = getExpBatch(x + i, y);
             if (vect != new Vector2(-1, -1))
-                loadArrayList.Add(vect);
+                stepCells.Add(vect);
             vect = getExpBatch(x - i, y);
             if (vect != new Vector2(-1, -1))
-                loadArrayList.Add(vect);
+                stepCells.Add(vect);
             vect = getExpBatch(x, y + i);
             if (vect != new Vector2(-1, -1))
-                loadArrayList.Add(vect);
+                stepCells.Add(vect);
             vect = getExpBatch(x, y - i);
             if (vect != new Vector2(-1, -1))
-                loadArrayList.Add(vect);
-            currentFlyObject.Add(loadArrayList);
+                stepCells.Add(vect);
+            currentFlyObject.Add(stepCells);
         }
         if (!isSuperSkill)
             expFlyObject.Add(currentFlyObject);
@@ -292,10 +292,10 @@ public partial class XiaochuControler : MonoBehaviour
     /// </summary>
     public XiaochuObject addXiaochuObjectToKuosanObject(int x, int y, XiaochuType type)
     {
-        XiaochuObject item = null;
+        XiaochuObject replaced = null;
         if (middleObjects[x, y].getMiddleType() == MiddleType.xiaochuObject && middleObjects[x, y].getXiaochuType() != XiaochuType.demo && middleObjects[x, y].getXiaochuType() != XiaochuType.bomb && middleObjects[x, y].getXiaochuType() != XiaochuType.present && topObjects[x, y].getTopObjectType() == TopObjectType.none && middleObjects[x, y].getSkillType() == SkillType.normal && !choseIndex.Contains(middleObjects[x, y]) && middleObjects[x, y].getXiaochuType() != type)
         {
-            item = middleObjects[x, y] as XiaochuObject;
+            replaced = middleObjects[x, y] as XiaochuObject;
             // The old piece goes back to the pool before the slot is reassigned, so the old
             // reference is invalid once the call returns.
             DeswapanXiaochuObject(middleObjects[x, y]);
@@ -305,7 +305,7 @@ public partial class XiaochuControler : MonoBehaviour
                 (middleObjects[x, y].item.GetComponent<SpriteRenderer>()).sortingLayerName = "Lawn";
             }
         }
-        return item;
+        return replaced;
     }
     /// <summary>
     /// Reverts every spread group and removes it from the list.
@@ -314,10 +314,10 @@ public partial class XiaochuControler : MonoBehaviour
     {
         for (int i = getKuosanObject().Count - 1; i >= 0; i--)
         {
-            ArrayList loadArrayList = getKuosanObject()[i] as ArrayList;
-            for (int j = 0; j < loadArrayList.Count; j++)
+            ArrayList group = getKuosanObject()[i] as ArrayList;
+            for (int j = 0; j < group.Count; j++)
             {
-                XiaochuObject xiaochuObject = loadArrayList[j] as XiaochuObject;
+                XiaochuObject xiaochuObject = group[j] as XiaochuObject;
                 changeKuosanObjectToNomal(xiaochuObject, xiaochuObject.getXiaochuType());
             }
             getKuosanObject().RemoveAt(i);
@@ -325,10 +325,10 @@ public partial class XiaochuControler : MonoBehaviour
     }
     public void removeKuosan(int index)
     {
-        ArrayList loadArrayList = getKuosanObject()[index] as ArrayList;
-        for (int j = 0; j < loadArrayList.Count; j++)
+        ArrayList group = getKuosanObject()[index] as ArrayList;
+        for (int j = 0; j < group.Count; j++)
         {
-            XiaochuObject xiaochuObject = loadArrayList[j] as XiaochuObject;
+            XiaochuObject xiaochuObject = group[j] as XiaochuObject;
             changeKuosanObjectToNomal(xiaochuObject, xiaochuObject.getXiaochuType());
         }
         getKuosanObject().RemoveAt(index);
@@ -422,9 +422,9 @@ public partial class XiaochuControler : MonoBehaviour
         return canPlay && gameCtr.canPlay;
     }
 
-    public void setCanplay(bool wc)
+    public void setCanplay(bool allow)
     {
-        canPlay = wc;
+        canPlay = allow;
     }
 
     /// <summary>
@@ -439,7 +439,7 @@ public partial class XiaochuControler : MonoBehaviour
             for (int y = 0; y < getMaxRow(); y++)
             {
                 remindList.Clear();
-                if (ifCanbeLianxian(x, y) && havaTwoSmaObjectsRound(x, y, middleObjects[x, y].getXiaochuType()))
+                if (ifCanbeLianxian(x, y) && havaTwoSameObjectsRound(x, y, middleObjects[x, y].getXiaochuType()))
                 {
                     return true;
                 }
@@ -453,20 +453,20 @@ public partial class XiaochuControler : MonoBehaviour
     /// one must be a spread piece, and that piece must be able to convert a free neighbour to make
     /// a third.
     /// </summary>
-    bool havaTwoSmaObjectsRound(int x, int y, XiaochuType type)
+    bool havaTwoSameObjectsRound(int x, int y, XiaochuType type)
     {
         remindList.Add(middleObjects[x, y]);
         recordRemindList(x - 1, y, x, y, type); recordRemindList(x + 1, y, x, y, type); recordRemindList(x, y + 1, x, y, type); recordRemindList(x, y - 1, x, y, type);
         recordRemindList(x - 1, y - 1, x, y, type); recordRemindList(x + 1, y - 1, x, y, type); recordRemindList(x - 1, y + 1, x, y, type); recordRemindList(x + 1, y + 1, x, y, type);
         if (remindList.Count >= 3)
         {
-            bool hava = false;
+            bool havaNotKuoshan = false;
             for (int i = 0; i < remindList.Count; i++)
             {
                 if ((remindList[i] as XiaochuObject).getSkillType() != SkillType.kuoshan)
-                    hava = true;
+                    havaNotKuoshan = true;
             }
-            if (hava)
+            if (havaNotKuoshan)
                 return true;
             else
                 return false;
