@@ -9,7 +9,7 @@ public partial class XiaochuControler : MonoBehaviour {
 	#region get type object
 	/// <summary>
 	/// Pooled objects keep their last transform, so position, scale and rotation are reset on every
-	/// spawn. Tile kinds other than present and bomb are tinted with their colour. Any type not
+	/// spawn. Only the five plain kinds are tinted with their colour. Any type not
 	/// listed becomes a Diamond tile.
 	/// </summary>
 	public XiaochuObject creatXiaochuObjectFromPool(string name, int i, int j, XiaochuType xiaochuType,
@@ -363,7 +363,7 @@ public partial class XiaochuControler : MonoBehaviour {
 		return kingnum;
 	}
 	#endregion
-	#region 本地数据 与 KitchenType.XiaochuType 之间的转换
+	#region 本地数据 与 XiaochuType 之间的转换
 	/// <summary>
 	/// Unknown values fall back to flower.
 	/// </summary>
@@ -448,7 +448,7 @@ public partial class XiaochuControler : MonoBehaviour {
 			int y = xiaochuObject.getY();
 			if(topObjects[x,y].getTopObjectType() == TopObjectType.fruitBsket)
 			{
-				(topObjects[x,y] as FruitBasket).setPreDestoryCount((topObjects[x,y] as FruitBasket).getDestoryCount() - num);
+				(topObjects[x,y] as FruitBasket).setPreDestoryCount(topObjects[x,y].getDestoryCount() - num);
 				addNumToObject.setNum(topObjects[x,y].item.transform, (topObjects[x,y] as FruitBasket).getPreDestoryCount(),0);
 				(topObjects[x,y] as FruitBasket).TextNum = (topObjects[x,y] as FruitBasket).getPreDestoryCount();
 			}
@@ -461,7 +461,7 @@ public partial class XiaochuControler : MonoBehaviour {
 			int y = xiaochuObject.getY();
 			if(topObjects[x,y].getTopObjectType() == TopObjectType.fruitBsket)
 			{
-				(topObjects[x,y] as FruitBasket).setPreDestoryCount((topObjects[x,y] as FruitBasket).getDestoryCount() - list.Count);
+				(topObjects[x,y] as FruitBasket).setPreDestoryCount(topObjects[x,y].getDestoryCount() - list.Count);
 				addNumToObject.setNum(topObjects[x,y].item.transform, (topObjects[x,y] as FruitBasket).getPreDestoryCount(),0);
 				(topObjects[x,y] as FruitBasket).TextNum = (topObjects[x,y] as FruitBasket).getPreDestoryCount();
 			}
@@ -536,12 +536,12 @@ public partial class XiaochuControler : MonoBehaviour {
 			XiaochuObject lastXiaochu = choseIndex[choseIndex.Count - 1] as XiaochuObject;
 			// The remaining baskets are recounted against the shortened chain. The copy without
 			// the last tile is used because removeObjectFromchose runs only after this.
-			ArrayList calTempList = new ArrayList();
+			ArrayList shortenedChain = new ArrayList();
 			for (int i = 0; i < choseIndex.Count; i++) {
-				calTempList.Add(choseIndex[i]);
+				shortenedChain.Add(choseIndex[i]);
 			}
-			calTempList.Remove(lastXiaochu);
-			changeObjectNumBuLianxianTuige(calTempList);
+			shortenedChain.Remove(lastXiaochu);
+			changeObjectNumBuLianxianTuige(shortenedChain);
 
 			removeObjectFromchose(lastXiaochu,1);
 			xiaochuObject.preSkill();
@@ -708,7 +708,7 @@ public partial class XiaochuControler : MonoBehaviour {
 						Vector2 newVect = decideAddPointAniPos();
 						if(newVect != new Vector2(-1,-1)){
 							pointAni.transform.position = indexToLocalPositionXiaochu((int)(newVect.x),(int)(newVect.y));
-							lastPointIndex = new Vector2((int)(newVect.x),(int)(newVect.y));
+							lastPointIndex = newVect;
 						}else{
 							// When no tile in the chain is uncovered, canCompose is cleared and
 							// the marker is hidden.
