@@ -112,8 +112,7 @@ namespace Assets.Scripts.Xiaochu
         {
             // The path is linear with Sidescroller2D orientation, and it eases in so the fall
             // speeds up toward the end.
-            Tweener tween = item.transform.DOPath(path, time, PathType.Linear, PathMode.Sidescroller2D, 5).SetEase(Ease.InSine);
-            return tween;
+            return item.transform.DOPath(path, time, PathType.Linear, PathMode.Sidescroller2D, 5).SetEase(Ease.InSine);
         }
 
 
@@ -131,13 +130,13 @@ namespace Assets.Scripts.Xiaochu
                     // that has not been visited yet.
                     for (int i = xiaochuControler.getSkillObject().Count, j = 0; j < i; j++)
                     {
-                        XiaochuObject temp = xiaochuControler.getSkillObject()[i - 1 - j] as XiaochuObject;
-                        if (!xiaochuControler.getChosedObject().Contains(temp))
+                        XiaochuObject skillPiece = xiaochuControler.getSkillObject()[i - 1 - j] as XiaochuObject;
+                        if (!xiaochuControler.getChosedObject().Contains(skillPiece))
                         {
                             // The kuoshan entry is removed by the same index before the skill
                             // entry is dropped. Reversing these two lines would remove it after
                             // the list has already shifted.
-                            if (temp.getSkillType() == SkillType.kuoshan)//因为上一步中可能有新加入的可消除物，但新的可消除物原本是不可消除的扩散物，所以其上的扩散需要去掉
+                            if (skillPiece.getSkillType() == SkillType.kuoshan)//因为上一步中可能有新加入的可消除物，但新的可消除物原本是不可消除的扩散物，所以其上的扩散需要去掉
                                 xiaochuControler.removeKuosan(i - 1 - j);
                             xiaochuControler.getSkillObject().RemoveAt(i - 1 - j);
                         }
@@ -181,12 +180,12 @@ namespace Assets.Scripts.Xiaochu
                             // still expects the skill list to have at least one element.
                             if (xiaochuControler.getSkillObject()[0] != null)
                             {
-                                XiaochuObject xiao = xiaochuControler.getSkillObject()[0] as XiaochuObject;
-                                if (xiao.getSkillType() == SkillType.hengxiao)
+                                XiaochuObject firstSkill = xiaochuControler.getSkillObject()[0] as XiaochuObject;
+                                if (firstSkill.getSkillType() == SkillType.hengxiao)
                                     decideAddHengExpCircle();
-                                else if (xiao.getSkillType() == SkillType.zhongxiao)
+                                else if (firstSkill.getSkillType() == SkillType.zhongxiao)
                                     decideAddShuExpCircle();
-                                else if (xiao.getSkillType() == SkillType.shizi)
+                                else if (firstSkill.getSkillType() == SkillType.shizi)
                                     decideAddShiziExpCircle();
                             }
                         }
