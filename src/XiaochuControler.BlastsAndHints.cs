@@ -394,7 +394,7 @@ public partial class XiaochuControler : MonoBehaviour
         return addNumToObject;
     }
 
-    public LoadXioachuResouce getXiaochuResouce()
+    public LoadXiaochuResouce getXiaochuResouce()
     {
         return loadXiaochuResouce;
     }

@@ -557,19 +557,19 @@ public partial class XiaochuControler : MonoBehaviour
                 recordXiaochuCount(middleObjects[x, y].getTileType(), 1);
                 //随机产生一样道具                
                 int ran = UnityEngine.Random.Range(1, 5);
-                if (guideManger.GuideIfmation.DaojuGuideType == DaojuGuideType.magic)
+                if (guideManger.GuideInformation.DaojuGuideType == DaojuGuideType.magic)
                 {
                     ran = 3;
                 }
-                else if (guideManger.GuideIfmation.DaojuGuideType == DaojuGuideType.brush)
+                else if (guideManger.GuideInformation.DaojuGuideType == DaojuGuideType.brush)
                 {
                     ran = 2;
                 }
-                else if (guideManger.GuideIfmation.DaojuGuideType == DaojuGuideType.forceSwap)
+                else if (guideManger.GuideInformation.DaojuGuideType == DaojuGuideType.forceSwap)
                 {
                     ran = 4;
                 }
-                else if (guideManger.GuideIfmation.DaojuGuideType == DaojuGuideType.hammer)
+                else if (guideManger.GuideInformation.DaojuGuideType == DaojuGuideType.hammer)
                 {
                     ran = 1;
                 }

@@ -342,7 +342,7 @@ public partial class XiaochuControler : MonoBehaviour {
 		// anything.
 		if (choseIndex.Count >= 3 && gameCtr.stepManager.StepNum > 0) {
 			if(guideManger.ifGuideLevel() && !guideManger.AllGuideComplete){//如果有可玩性指导关卡  判断玩家滑动的小触形式是否正确
-				if (guideManger.decideXiaochuGuiSuccess()) { //正确
+				if (guideManger.decideXiaochuGuideSuccess()) { //正确
 					playSoundWithVolumn("Sound_touchup",((XiaochuObject)choseIndex[0]).item,0.5f);
 					useSkill();
 					gameCtr.ShowQiPanMask();

@@ -44,7 +44,7 @@ public partial class XiaochuControler : MonoBehaviour
     private ArrayList beAffectXiaochuZhangai;
     private int[] preFillObjects;
     private AddNumToObject addNumToObject;
-    private LoadXioachuResouce loadXiaochuResouce;
+    private LoadXiaochuResouce loadXiaochuResouce;
     private bool havaXiaoChuGuoDong;
     [SerializeField]
     private UnityEngine.UI.Image daojuGuideMengban;
@@ -155,7 +155,7 @@ public partial class XiaochuControler : MonoBehaviour
 
         // The resource loader must exist before pieces are added to the pool and the board is
         // built, and changeBg uses it too.
-        loadXiaochuResouce = new LoadXioachuResouce();
+        loadXiaochuResouce = new LoadXiaochuResouce();
         this.addPreObjectToPool();
         this.initialXiaochu();
         

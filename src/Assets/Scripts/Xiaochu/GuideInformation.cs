@@ -10,7 +10,7 @@ namespace Assets.Scripts.Xiaochu
     /// the board cells of each step as Vector2(column, row). A board cell (column, row) shows the
     /// level data's tile [column - 1, row - 2]; row 2 is the bottom row.
     /// </summary>
-    public class GuideIfmation
+    public class GuideInformation
     {
         /// <summary>
         /// GuideManager.ifGuideLevel reads exactly these 14 entries.
@@ -36,7 +36,7 @@ namespace Assets.Scripts.Xiaochu
         /// </summary>
         private DaojuGuideType daojuGuideType = (DaojuGuideType)(-1);
 
-        public GuideIfmation(int level)
+        public GuideInformation(int level)
         {
             switch (level)
             {

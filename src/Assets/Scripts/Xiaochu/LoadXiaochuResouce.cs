@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace Assets.Scripts.Xiaochu
 {
-    public class LoadXioachuResouce
+    public class LoadXiaochuResouce
     {
         /// <summary>
         /// Sprites and audio clips share one table keyed by name, so an audio clip named like a
@@ -11,7 +11,7 @@ namespace Assets.Scripts.Xiaochu
         /// </summary>
         public Hashtable resouceTable = new Hashtable();
 
-        public LoadXioachuResouce()
+        public LoadXiaochuResouce()
         {
             loadResouce();
         }
