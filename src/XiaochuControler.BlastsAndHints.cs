@@ -237,7 +237,7 @@ public partial class XiaochuControler : MonoBehaviour
         return tiggerExp;
     }
 
-    public void setTriggerSkill(bool tigger)
+    public void setTriggerExp(bool tigger)
     {
         this.tiggerExp = tigger;
     }
@@ -298,7 +298,7 @@ public partial class XiaochuControler : MonoBehaviour
             replaced = middleObjects[x, y] as XiaochuObject;
             // The old piece goes back to the pool before the slot is reassigned, so the old
             // reference is invalid once the call returns.
-            DeswapanXiaochuObject(middleObjects[x, y]);
+            DespawnXiaochuObject(middleObjects[x, y]);
             middleObjects[x, y] = creatXiaochuObjectFromPool(type.ToString(), x, y, type, SkillType.normal, indexToLocalPositionXiaochu(x, y));
             if (DataManager.level == "6" && !guideManger.AllGuideComplete)
             {
@@ -364,21 +364,21 @@ public partial class XiaochuControler : MonoBehaviour
     /// The activeSelf guard skips items already despawned, so a second despawn of the same item is
     /// not sent to the pool.
     /// </summary>
-    public void DeswapanXiaochuObject(MiddleObject middleObject)
+    public void DespawnXiaochuObject(MiddleObject middleObject)
     {
         if (middleObject.item.activeSelf)
         {
             PoolManager.Pools["objectPool"].Despawn(middleObject.item.transform);
         }
     }
-    public void DeswapanTopObject(TopObject topObject)
+    public void DespawnTopObject(TopObject topObject)
     {
         if (topObject.item.activeSelf)
         {
             PoolManager.Pools["objectPool"].Despawn(topObject.item.transform);
         }
     }
-    public void DeswapanButtomObject(ButtomObject buttomObject)
+    public void DespawnButtomObject(ButtomObject buttomObject)
     {
         if (buttomObject.item.activeSelf)
         {

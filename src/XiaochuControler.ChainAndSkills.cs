@@ -281,7 +281,7 @@ public partial class XiaochuControler : MonoBehaviour
         // in the grid, so the cell is never left pointing at a despawned item.
         if (middleObjects[x, y].item != null && middleObjects[x, y].item.activeSelf)
         {
-            DeswapanXiaochuObject(middleObjects[x, y]);
+            DespawnXiaochuObject(middleObjects[x, y]);
         }
         var skillObject = creatXiaochuObjectFromPool(type.ToString() + skillType.ToString(), x, y, type, skillType, startPos);
 
@@ -310,7 +310,7 @@ public partial class XiaochuControler : MonoBehaviour
     {
         int targetX = (int)composeIndex.x;
         int targetY = (int)composeIndex.y;
-        DeswapanXiaochuObject(middleObjects[targetX, targetY]);
+        DespawnXiaochuObject(middleObjects[targetX, targetY]);
         var type = getPetSkillIfm(composeObject.getTileType()).getXiaochuType();
         var skillType = getPetSkillIfm(composeObject.getTileType()).getSkillType();
 
@@ -786,7 +786,7 @@ public partial class XiaochuControler : MonoBehaviour
             if ((middleObjects[x, y] as XiaochuZhangai).getDestoryCount() <= 0)
             {
                 recordXiaochuCount(middleObjects[x, y].getTileType(), 1);
-                DeswapanXiaochuObject(middleObjects[x, y]);
+                DespawnXiaochuObject(middleObjects[x, y]);
                 middleObjects[x, y] = creatEmptyMiddleObject(x, y);
 
 

@@ -120,7 +120,7 @@ public partial class XiaochuControler : MonoBehaviour
                         // The bomb tile is removed before its own skill is looked up, so a later
                         // wave that reaches this cell finds it empty and cannot start the skill a
                         // second time.
-                        DeswapanXiaochuObject(middleObjects[x, y]);
+                        DespawnXiaochuObject(middleObjects[x, y]);
                         middleObjects[x, y] = creatEmptyMiddleObject(x, y);
                         for (int k = 0; k < expFlyObject.Count; k++)    //找到对应爆炸技能
                         {
@@ -342,7 +342,7 @@ public partial class XiaochuControler : MonoBehaviour
             // at arrival time, not at launch.
             if (topObjects[flyObject.getX(), flyObject.getY()].getTopObjectType() != TopObjectType.fruitBsket && topObjects[flyObject.getX(), flyObject.getY()].getTopObjectType() != TopObjectType.zhizhuwang && endDestory)
             {
-                DeswapanXiaochuObject(flyObject);
+                DespawnXiaochuObject(flyObject);
             }
         });
         return tween;
@@ -359,7 +359,7 @@ public partial class XiaochuControler : MonoBehaviour
     {
         StartCoroutine(playDemoDropSound(flyObject.item, time));
         // demoEmpty is true only when no demo tile can still fall.
-        demoEmpty = checkHavaDemo();
+        demoEmpty = checkDemoEmpty();
         Sequence fallSequnce = DOTween.Sequence();
         var fallTweener = flyObject.fallingAction(time, getFallingLoad, path);
         Sequence flySequnce = DOTween.Sequence();
@@ -381,7 +381,7 @@ public partial class XiaochuControler : MonoBehaviour
             {
                 flyObject.item.transform.localScale = new Vector3(1, 1, 1);
                 flyObject.item.GetComponent<SpriteRenderer>().sortingLayerName = "MiddleObject";
-                DeswapanXiaochuObject(flyObject);
+                DespawnXiaochuObject(flyObject);
             });
     }
 
@@ -394,7 +394,7 @@ public partial class XiaochuControler : MonoBehaviour
     /// <summary>
     /// 检测是否有demo需要下落
     /// </summary>
-    public bool checkHavaDemo()
+    public bool checkDemoEmpty()
     {
         // This returns false as soon as it finds the first demo tile that can fall.
         for (int i = 0; i < getMaxColumn(); i++)
@@ -480,14 +480,14 @@ public partial class XiaochuControler : MonoBehaviour
                     }
                     else
                     {
-                        DeswapanXiaochuObject(middleObjects[x, y]);
+                        DespawnXiaochuObject(middleObjects[x, y]);
                     }
                     middleObjects[x, y] = creatEmptyMiddleObject(x, y);
                 }
                 // The basket or web is recorded as one cleared goal of its own tile type after the
                 // tile beneath it has been handled.
                 recordXiaochuCount(topObjects[x, y].getTileType(), 1);
-                DeswapanTopObject(topObjects[x, y]);
+                DespawnTopObject(topObjects[x, y]);
                 topObjects[x, y] = new TopObject(TopObjectType.none, null, 0, this);
             }
             else
@@ -509,7 +509,7 @@ public partial class XiaochuControler : MonoBehaviour
             if (buttomObjects[x, y].getDestoryCount() <= 0)
             {
                 recordXiaochuCount(DataManager.TiledType.Swamp, 1);
-                DeswapanButtomObject(buttomObjects[x, y]);
+                DespawnButtomObject(buttomObjects[x, y]);
                 buttomObjects[x, y] = new ButtomObject(null, ButtomObjectType.none, this);
             }
         }
@@ -600,7 +600,7 @@ public partial class XiaochuControler : MonoBehaviour
                                 break;
                         }
                     });                
-                DeswapanXiaochuObject(obj);
+                DespawnXiaochuObject(obj);
                 middleObjects[x, y] = creatEmptyMiddleObject(x, y);
             }
         }
@@ -632,7 +632,7 @@ public partial class XiaochuControler : MonoBehaviour
             if (topObjects[x, y].getDestoryCount() <= 0)
             {
                 recordXiaochuCount(topObjects[x, y].getTileType(), 1);
-                DeswapanTopObject(topObjects[x, y]);
+                DespawnTopObject(topObjects[x, y]);
                 topObjects[x, y] = new TopObject(TopObjectType.none, null, 0, this);
             }
         }
@@ -730,7 +730,7 @@ public partial class XiaochuControler : MonoBehaviour
                     {
                         // Whatever occupies the landing cell is despawned before the falling tile
                         // and its top object are moved there.
-                        DeswapanXiaochuObject(middleObjects[preFallingX, preFallingY]);//把需要被覆盖的小触方块销毁
+                        DespawnXiaochuObject(middleObjects[preFallingX, preFallingY]);//把需要被覆盖的小触方块销毁
                         middleObjects[preFallingX, preFallingY] = middleObjects[i, j] as XiaochuObject;
                         middleObjects[i, j] = creatEmptyMiddleObject(i, j);
                         middleObjects[preFallingX, preFallingY].setIndex(preFallingX, preFallingY);

@@ -390,14 +390,14 @@ public partial class XiaochuControler : MonoBehaviour {
 		lianxuRemindCount = 8;
 		decideFlyObject ();
 		StartCoroutine(flyObject());
-		setTriggerSkill (false);
+		setTriggerExp (false);
 		tiggerSkillObject.Clear ();
 		expTriggerExpSkillObject.Clear ();
 		clearExpCircle (false);
 		getKuosanObject ().Clear ();
 	}
 	public void cancleSkill(){
-		setTriggerSkill (false);
+		setTriggerExp (false);
 		expFlyObject.Clear ();
 		clearExpCircle(true);
 		tiggerSkillObject.Clear ();
@@ -408,7 +408,7 @@ public partial class XiaochuControler : MonoBehaviour {
 	public void changeKuosanObjectToNomal(XiaochuObject kuosanObject,XiaochuType type){
 		int i = kuosanObject.getX ();
 		int j = kuosanObject.getY ();
-		DeswapanXiaochuObject(middleObjects[i,j]);
+		DespawnXiaochuObject(middleObjects[i,j]);
 		middleObjects[i,j] = creatXiaochuObjectFromPool(type.ToString(),i,j,
 		                                                type,SkillType.normal,indexToLocalPositionXiaochu(i,j));
 	}

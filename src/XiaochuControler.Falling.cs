@@ -67,7 +67,7 @@ public partial class XiaochuControler : MonoBehaviour
                     {
                         // The landing cell holds an empty placeholder, which is released before
                         // the piece takes its place.
-                        DeswapanXiaochuObject(middleObjects[index_x, index_y]);
+                        DespawnXiaochuObject(middleObjects[index_x, index_y]);
                         XiaochuObject Item = middleObjects[i, j] as XiaochuObject;
                         // The vacated cell gets a fresh empty object so later checks in this same
                         // scan see it as a free cell.
@@ -165,7 +165,7 @@ public partial class XiaochuControler : MonoBehaviour
                 // new piece starts one cell higher than the last one spawned there.
                 preFillObjects[i]++;
 
-                DeswapanXiaochuObject(middleObjects[i, j]);
+                DespawnXiaochuObject(middleObjects[i, j]);
                 middleObjects[i, j] = creatXiaochuObjectFromPool(((XiaochuType)temp_random_Xiaochu).ToString(), i, j,
                                                                 (XiaochuType)temp_random_Xiaochu, SkillType.normal,
                                                                 indexToLocalPositionXiaochu(i, j + preFillObjects[i]));
@@ -181,7 +181,7 @@ public partial class XiaochuControler : MonoBehaviour
                     // animates in from above.
                     if (f_index_x != i || f_index_y != j)
                     {
-                        DeswapanXiaochuObject(middleObjects[f_index_x, f_index_y]);
+                        DespawnXiaochuObject(middleObjects[f_index_x, f_index_y]);
                         XiaochuObject Item = middleObjects[i, j] as XiaochuObject;
                         middleObjects[i, j] = creatEmptyMiddleObject(i, j);
                         middleObjects[f_index_x, f_index_y] = Item;

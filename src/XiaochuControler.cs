@@ -178,11 +178,11 @@ public partial class XiaochuControler : MonoBehaviour
             for (int j = 0; j < this.getMaxRow(); j++){
                 if (buttomObjects[i, j].item != null && buttomObjects[i, j].item.activeSelf)
                 {
-                    this.DeswapanButtomObject(buttomObjects[i, j]);
+                    this.DespawnButtomObject(buttomObjects[i, j]);
                 }
                 if (middleObjects[i, j].item != null && middleObjects[i, j].item.activeSelf)
                 {
-                    DeswapanXiaochuObject(middleObjects[i, j]);
+                    DespawnXiaochuObject(middleObjects[i, j]);
                     // Before despawning, a touchable piece's sprite is set back to its unchosen
                     // look, so a reused instance does not show a leftover selection.
                     if (middleObjects[i, j].item.GetComponent<TouchItem>() != null)
@@ -194,7 +194,7 @@ public partial class XiaochuControler : MonoBehaviour
                 }
 
                 if (topObjects[i, j].item != null && topObjects[i, j].item.activeSelf){
-                    this.DeswapanTopObject(topObjects[i, j]);
+                    this.DespawnTopObject(topObjects[i, j]);
                 }
                 if (cellObjects[i, j].activeSelf){
                     PathologicalGames.PoolManager.Pools["objectPool"].Despawn(cellObjects[i, j].transform);
@@ -524,7 +524,7 @@ public partial class XiaochuControler : MonoBehaviour
                     {
                     if (i == 4 && j == 7)
                         {
-                        this.DeswapanXiaochuObject(middleObjects[i, j]);
+                        this.DespawnXiaochuObject(middleObjects[i, j]);
                         middleObjects[i, j] = creatXiaochuObjectFromPool(XiaochuType.leaf.ToString() + SkillType.hengxiao.ToString(),
                            i, j, XiaochuType.leaf, SkillType.hengxiao,indexToLocalPositionXiaochu(i,j));
                         }
@@ -536,7 +536,7 @@ public partial class XiaochuControler : MonoBehaviour
                     {
                     if (i == 4 && j == 5)
                         {
-                        this.DeswapanXiaochuObject(middleObjects[i, j]);
+                        this.DespawnXiaochuObject(middleObjects[i, j]);
                         middleObjects[i, j] = creatXiaochuObjectFromPool(XiaochuType.flower.ToString() + SkillType.kuoshan.ToString(),
                             i, j, XiaochuType.flower, SkillType.kuoshan,indexToLocalPositionXiaochu(i,j));
                         }

@@ -87,7 +87,7 @@ namespace Assets.Scripts.Xiaochu
 								XiaochuType type = xiaochuControler.getMiddleObject () [x, y].getXiaochuType ();
 								SkillType skillType = accountSkillTypes [Random.Range (0, accountSkillTypes.Length)];
 								//先回收掉当前小怪，再创建同颜色的技能小怪
-								xiaochuControler.DeswapanXiaochuObject (xiaochuControler.getMiddleObject () [x, y]);
+								xiaochuControler.DespawnXiaochuObject (xiaochuControler.getMiddleObject () [x, y]);
 								xiaochuControler.getMiddleObject () [x, y] = xiaochuControler.creatXiaochuObjectFromPool (type.ToString () + skillType.ToString (),
 					                                               x, y, type, skillType, xiaochuControler.indexToLocalPositionXiaochu (x, y));
 								GameObject composeAni = xiaochuControler.playEffect ("compose", xiaochuControler.indexToLocalPositionXiaochu (x, y));
@@ -128,7 +128,7 @@ namespace Assets.Scripts.Xiaochu
 										xiaochuControler.playSound ("Sound_bombhs", effect);
 										xiaochuControler.recordXiaochuCount (middleObject.getTileType (), 1);
 										//清空当前对象
-										xiaochuControler.DeswapanXiaochuObject (middleObject);
+										xiaochuControler.DespawnXiaochuObject (middleObject);
 										xiaochuControler.getMiddleObject () [i, j] = xiaochuControler.creatEmptyMiddleObject (i, j);
 										xiaochuControler.destoryZaoze (i, j);
 										xiaochuControler.destoryRoundLianxianZhangai (i, j);

@@ -213,7 +213,7 @@ namespace Assets.Scripts.Xiaochu
 																xiaochuControler.hammerShuExp (i, j);
 														}
 														//清空当前对象
-														xiaochuControler.DeswapanXiaochuObject (xiaochuControler.getMiddleObject () [i, j]);
+														xiaochuControler.DespawnXiaochuObject (xiaochuControler.getMiddleObject () [i, j]);
 														// The pooled object is despawned before the slot
 														// gets an empty placeholder, so the grid never
 														// points at a recycled object.
@@ -473,7 +473,7 @@ namespace Assets.Scripts.Xiaochu
 												}
 
 												//清空当前对象
-												xiaochuControler.DeswapanXiaochuObject (xiaochuControler.getMiddleObject () [i, j]);
+												xiaochuControler.DespawnXiaochuObject (xiaochuControler.getMiddleObject () [i, j]);
 												// Despawn first, then replace with an empty
 												// placeholder, so the slot never keeps a recycled
 												// object.
@@ -512,7 +512,7 @@ namespace Assets.Scripts.Xiaochu
 										XiaochuObject xiao = xiaochuControler.getMiddleObject () [i, j] as XiaochuObject;
 										if (xiao.getXiaochuType () != XiaochuType.bomb && xiao.getXiaochuType () != XiaochuType.demo && xiao.getXiaochuType () != XiaochuType.present) {
 												//先回收掉当前小怪
-												xiaochuControler.DeswapanXiaochuObject (xiaochuControler.getMiddleObject () [i, j]);
+												xiaochuControler.DespawnXiaochuObject (xiaochuControler.getMiddleObject () [i, j]);
 
 												//创建一个新的小怪物体
 												DataManager.TiledType tiledType = xiaochuControler.getMiddleObject () [i, j].getTileType ();
@@ -655,7 +655,7 @@ namespace Assets.Scripts.Xiaochu
 								xiaochuControler.recordXiaochuCount (DataManager.TiledType.Diamond, 1);	//主角增加一个属性，用于提供奖励使用
 					
 					
-								xiaochuControler.DemoEmpty = xiaochuControler.checkHavaDemo ();	//每当小乘回去一个，小乘的记录就会发生改变，当小乘走走没有的时候，设置其他属性，能够跳到月球的场景去
+								xiaochuControler.DemoEmpty = xiaochuControler.checkDemoEmpty ();	//每当小乘回去一个，小乘的记录就会发生改变，当小乘走走没有的时候，设置其他属性，能够跳到月球的场景去
 					
 								//播放回去的声音
 								xiaochuControler.playSound ("Sound_demoDrop", item);
@@ -723,7 +723,7 @@ namespace Assets.Scripts.Xiaochu
 						}
 
 						//先回收掉当前小怪
-						xiaochuControler.DeswapanXiaochuObject (xiaochuControler.getMiddleObject () [x, y]);
+						xiaochuControler.DespawnXiaochuObject (xiaochuControler.getMiddleObject () [x, y]);
 						//创建一个新的小怪物体
 						xiaochuControler.getMiddleObject () [x, y] = xiaochuControler.creatXiaochuObjectFromPool (xiaotype.ToString (),
 					                                               x, y, xiaotype, SkillType.normal, xiaochuControler.indexToLocalPositionXiaochu (x, y));		//默认为无技能的小怪类型

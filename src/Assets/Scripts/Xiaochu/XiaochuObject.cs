@@ -203,7 +203,7 @@ namespace Assets.Scripts.Xiaochu
             if (!xiaochuControler.getSkillObject().Contains(this))
                 xiaochuControler.addSkillObject(getX(), getY());
             if (!xiaochuControler.getTriggerExp())
-                xiaochuControler.setTriggerSkill(true);
+                xiaochuControler.setTriggerExp(true);
         }
 
         /// <summary>
